@@ -1,0 +1,10 @@
+namespace RalneVo.DBConf.v2
+{
+    public interface IintEnumerator
+    {
+        int Current { get; }
+
+        bool MoveNext();
+        void Reset();
+    }
+}

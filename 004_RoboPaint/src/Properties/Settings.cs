@@ -1,0 +1,23 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+
+namespace RoboPaint.Properties
+{
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]
+	internal sealed class Settings : ApplicationSettingsBase
+	{
+		private static Settings defaultInstance = (Settings)ApplicationSettingsBase.Synchronized(new Settings());
+
+		public static Settings Default
+		{
+			get
+			{
+				return Settings.defaultInstance;
+			}
+		}
+
+		public Settings()
+		{
+		}
+	}
+}
