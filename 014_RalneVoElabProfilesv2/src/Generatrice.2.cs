@@ -10,6 +10,13 @@ namespace RalneVo.ElabProfiles.v2
         EnTpaWrapYetProcessed = -8,
     }
 
+    // The same codes under their other name (the one Profile3D's wrap and projection give back)
+    public enum EnPrinefenCodErrWrap
+    {
+        EnPrinefenWrapGenNotCreate = EnTpaCodErrWrap.EnTpaWrapGenNotCreate,
+        EnPrinefenWrapPntExternal = EnTpaCodErrWrap.EnTpaWrapPntExternal,
+    }
+
     public enum ErrorsGeneratrice
     {
         RetOk = 0,

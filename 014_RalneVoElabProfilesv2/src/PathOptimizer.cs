@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using RalneVo.CadGeos.v2;
-using RalneVo.PrinefenMath.v2;
-using RalneVo.PrinefenIni.v2;
 
 namespace RalneVo.ElabProfiles.v2
 {

@@ -184,7 +184,7 @@ namespace RalneVo.ElabProfiles.v2
 			return c;
 		}
 
-		public bool GetCrossingPointInX(double xs, double ys, double xe, out double xNearestCrossingPoint, out double xFarestCrossingPoint, out bool isInside)
+		public bool GetCrossingPointInX(double xs, double ys, double xe, ref double xNearestCrossingPoint, ref double xFarestCrossingPoint, ref bool isInside)
 		{
 			int c = 0;
 			bool anyCrossings = false;
@@ -223,7 +223,7 @@ namespace RalneVo.ElabProfiles.v2
 			return anyCrossings;
 		}
 
-		public bool GetCrossingPointInY(double xs, double ys, double ye, out double yNearestCrossingPoint, out double yFarestCrossingPoint, out bool isInside)
+		public bool GetCrossingPointInY(double xs, double ys, double ye, ref double yNearestCrossingPoint, ref double yFarestCrossingPoint, ref bool isInside)
 		{
 			int c = 0;
 			bool anyCrossings = false;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using RalneVo.PrinefenMath;
-using RalneVo.PrinefenIni.v2;
 using RalneVo.CadGeos.v2;
 
 namespace RalneVo.ElabProfiles.v2
