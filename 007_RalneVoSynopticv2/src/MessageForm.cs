@@ -19,7 +19,7 @@ namespace RalneVo.Synoptic.v2
 	{
 		public static ClassLibraries.TpaLanguage synLang;
 
-		public TabControl tab;
+		public System.Windows.Forms.TabControl tab;
 
 		private System.ComponentModel.Container components = null;
 
