@@ -14,6 +14,21 @@ namespace RalneVo.ClassLibraries
 
 		public event OnIpcEventHandler OnIpc;
 
+		public GplIpc(bool clipper)
+		{
+			this.clipper = clipper;
+			if (clipper)
+			{
+				ipcClipper = new GplipcNetClass();
+				ipcClipper.OnIpc += ipcClipper_OnIpc;
+			}
+			else
+			{
+				ipcLocal = new GplipcClass();
+				ipcLocal.OnIpc += ipcLocal_OnIpc;
+			}
+		}
+
 		public void Check()
 		{
             if(clipper)
