@@ -92,7 +92,7 @@ namespace RalneVo.DBConf.v2
 
         public Line Line { get { return _line; } }
 
-        public int ID { get { return _id; } set { if (_id != value) { if (_line.Machines.Contains(_id)) {_line.Machines.Add(value, this); _line.Machines.Remove(_id); } _id = value; } } }
+        public int ID { get { return _id; } set { if (_id != value) { if (_line.Machines.Contains(_id) && _line.Machines[_id] == this) {_line.Machines.Add(value, this); _line.Machines.Remove(_id); } _id = value; } } }
         public MachineType Type
         {
             get { return _type; }
