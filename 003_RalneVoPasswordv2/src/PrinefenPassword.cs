@@ -13,6 +13,21 @@ namespace RalneVo.Password.v2
         private PasswordClass _password16 = null;
         private CLoggedUserServerClass _password32 = null;
 
+        public PrinefenPassword()
+        {
+            _albatros32 = GetAlbatrosVersion();
+            if (_albatros32)
+            {
+                _password32 = new CLoggedUserServerClass();
+                _password32.SendPassword += password_SendPassword;
+            }
+            else
+            {
+                _password16 = new PasswordClass();
+                _password16.SendPassword += password_SendPassword;
+            }
+        }
+
         // Elenco di valori possibili per password
 
         public enum PasswordLevel : short
@@ -41,7 +56,7 @@ namespace RalneVo.Password.v2
 
         public bool Login(string psw)
         {
-            return _password32.Login(psw);
+            return _albatros32 ? _password32.Login(psw) : _password16.Login(psw);
         }
 
         // Funzione per richiamare form logon

@@ -371,7 +371,7 @@ namespace RalneVo.CncInizialization.v2
                 // <dir>\Optimizer.exe. A missing file is skipped without error and the method
                 // always returns false. Any failure is thrown again with the fixed text Failed to
                 // start Optimizer Process, for helpers as well.
-                Process[] processes = Process.GetProcesses();
+                Process[] processes = Process.GetProcessesByName(processName);
                 mAlreadyRun = false;
                 foreach (Process proc in processes)
                 {
@@ -483,6 +483,31 @@ namespace RalneVo.CncInizialization.v2
         {
             mOptimizeName = "Optimizer";
             mAlbyAppConnected = false;
+        }
+
+        /// <summary>
+        /// Obtains the application object late-bound by its ProgID, keeps its visibility for
+        /// TerminateConnection and marks the connection. When the application cannot be had the
+        /// object stays null, so StartNotify and the window-state methods do nothing.
+        /// </summary>
+        public bool InitConnection()
+        {
+            bool functionReturnValue = default;
+            try
+            {
+                mAlbatrosApplication = Interaction.CreateObject("Albatros.Application");
+                mInitialVisibleState = Conversions.ToBoolean(NewLateBinding.LateGet(mAlbatrosApplication, null, "Visible", new object[] { }, null, null, null));
+                mAlbyAppConnected = true;
+                functionReturnValue = true;
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                mAlbatrosApplication = null;
+                ProjectData.ClearProjectError();
+            }
+
+            return functionReturnValue;
         }
 
         /// <summary>
