@@ -630,7 +630,7 @@ public class Common
 
 				if (curDir != d)
 				{
-					string[] parts = curDir.TrimEnd('\\').Split('\\');
+					string[] parts = curDir.TrimEnd('\\', '/').Split('\\', '/');
 					iDrv = _drives.Count + parts.Length - 2;
 					string partialDir = d;
 

@@ -343,10 +343,10 @@ namespace RalneVo.GLStandardPreview.v2
 
 		private void DirectoryGoUp()
 		{
-			// get the string fragment from 0, to last '\' 
+			// get the string fragment from 0, to last '\' (or '/', which paths given under Mono hold)
 			// e.g. "E:\prj"
 			string	tmp	= curDir;
-			int		idx	= tmp.TrimEnd('\\').LastIndexOf("\\");
+			int		idx	= tmp.TrimEnd('\\', '/').LastIndexOfAny(new char[] { '\\', '/' });
 			// if not root
 			try
 			{
