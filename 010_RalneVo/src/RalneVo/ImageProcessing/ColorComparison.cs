@@ -72,8 +72,8 @@ namespace RalneVo.ImageProcessing
         /// </summary>
         private unsafe bool CompareDE2000(byte* Rgb0, byte* Rgb1)
         {
-            Rgb rgb = new Rgb(*(Rgb0++), *(Rgb0++), *(Rgb0++));
-            Rgb rgb2 = new Rgb(*(Rgb1++), *(Rgb1++), *(Rgb1++));
+            Rgb rgb = new Rgb(Rgb0[2], Rgb0[1], Rgb0[0]);
+            Rgb rgb2 = new Rgb(Rgb1[2], Rgb1[1], Rgb1[0]);
             ILab lab = ToColorSpace(rgb);
             ILab lab2 = ToColorSpace(rgb2);
             double chroma1 = Math.Sqrt(lab.A * lab.A + lab.B * lab.B);
@@ -88,8 +88,8 @@ namespace RalneVo.ImageProcessing
 
         private unsafe bool CompareCIE(byte* Rgb0, byte* Rgb1)
         {
-            Rgb rgb = new Rgb(*(Rgb0++), *(Rgb0++), *(Rgb0++));
-            Rgb rgb2 = new Rgb(*(Rgb1++), *(Rgb1++), *(Rgb1++));
+            Rgb rgb = new Rgb(Rgb0[2], Rgb0[1], Rgb0[0]);
+            Rgb rgb2 = new Rgb(Rgb1[2], Rgb1[1], Rgb1[0]);
             ILab lab = ToColorSpace(rgb);
             ILab lab2 = ToColorSpace(rgb2);
             return Math.Sqrt(Math.Pow(lab2.L - lab.L, 2.0) + Math.Pow(lab2.A - lab.A, 2.0) + Math.Pow(lab2.B - lab.B, 2.0)) < SingleTolerance;
@@ -112,7 +112,7 @@ namespace RalneVo.ImageProcessing
                 // The byte operands are promoted to int, so the bounds may fall below 0 or above
                 // 255 without wrapping. A reference of 250 with tolerance 5 accepts 245 through
                 // 255.
-                flag &= (Rgb0[b] >= Rgb1[b] - Tolerance_RGB[b] && Rgb0[b] <= Rgb1[b] + Tolerance_RGB[b]);
+                flag &= (Rgb0[b] >= Rgb1[b] - Tolerance_RGB[2 - b] && Rgb0[b] <= Rgb1[b] + Tolerance_RGB[2 - b]);
             }
             return flag;
         }

@@ -10,6 +10,7 @@ namespace RalneVo.ImageProcessing
 	public enum FloodApplication
 	{
 		Disable,
+		Disabled = Disable,
 		Auto,
 		Manual
 	}
@@ -18,6 +19,7 @@ namespace RalneVo.ImageProcessing
 	{
 		RGB,
 		Euclidean,
+		RGB_3d = Euclidean,
 		DE_CIE76,
 		DE_CIE94
 	}

@@ -568,7 +568,7 @@ namespace RalneVo.ImageProcessing
         measuredRadii[index] = Math.Sqrt( Math.Pow((measuredPoints[index].X - centerX), 2) + Math.Pow((measuredPoints[index].Y - centerY), 2) );
         referenceRadii[index] = Math.Sqrt( Math.Pow((referencePoints[index].X - centerX), 2) + Math.Pow((referencePoints[index].Y - centerY),2) );
       }
-      if (!GeometryHelper.CalibrateDistortion(measuredRadii, referenceRadii, ref message)) {
+      if (!Curves.GeometryHelper.TryFitQuartic(measuredRadii, referenceRadii, ref message)) {
         MessageBox.Show(message);
       }
       String targetFile = ClassLibraries.PrinefenIni.GetDirTmp() + @"\grayfield_undistort.bmp";
@@ -580,7 +580,7 @@ namespace RalneVo.ImageProcessing
           double cosT = x - centerX;
           double sinT = y - centerY;
           double θ = Math.Atan2(sinT, cosT);
-          double r = GeometryHelper.CorrectRadius(Math.Sqrt(cosT * cosT + sinT * sinT));
+          double r = Curves.GeometryHelper.Evaluate(Math.Sqrt(cosT * cosT + sinT * sinT));
           cosT = r * Math.Cos(θ);
           sinT = r * Math.Sin(θ);
           double XPunktu = centerX + cosT;

@@ -510,14 +510,14 @@ namespace RalneVo.ImageProcessing
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool CompareTwoImagesUnSafe(string outputPath)
     {
-      bool[,] resultCells;
-      double[,] values1;
-      double[,] values2;
-      return this.CompareTwoImagesUnSafe(outputPath, out resultCells, out values1, out values2);
+      bool[,] resultCells = null;
+      double[,] values1 = null;
+      double[,] values2 = null;
+      return this.CompareTwoImagesUnSafe(outputPath, ref resultCells, ref values1, ref values2);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool CompareTwoImagesUnSafe(string outputPath, out bool[,] resultCells, out double[,] values1, out double[,] values2)
+    public bool CompareTwoImagesUnSafe(string outputPath, ref bool[,] resultCells, ref double[,] values1, ref double[,] values2)
     {
       this.data1 = this.image1.LockBits(new Rectangle(0, 0, this.image1.Width, this.image1.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
       this.data2 = this.image2.LockBits(new Rectangle(0, 0, this.image2.Width, this.image2.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
@@ -640,7 +640,7 @@ namespace RalneVo.ImageProcessing
               this.RemoveShadows(result, shadow);
             }
             this.CleanCells(result, 3);
-            if (this.floodApplication != FloodApplication.None)
+            if (this.floodApplication != FloodApplication.Disable)
             {
               this.ApplyFloodFill(result, original);
               this.CleanCells(result, 3);
