@@ -3,6 +3,7 @@
  * messages and errors), which the panel binds late by the ProgID Albatros.Application. The host is
  * not rebuilt: one application per process keeps its window state and the registered sinks, and
  * hands them the messages written into the folder that [cnctpa] MessageDir in RalneVo.ini names
+ * when a sink registers
  * (default: the TMP folder's CNC\). Each file *.msg there is read once, then deleted; it holds one
  * message a line:
  *   kind;add;module;task;code;numInfo;text
@@ -25,6 +26,7 @@ namespace CncApplication
 		static readonly Dictionary<int, object> sinks = new Dictionary<int, object>();
 		static int lastId;
 		static Timer reader;
+		static string folder;
 		static bool visible;
 
 		public bool Connected
@@ -50,6 +52,7 @@ namespace CncApplication
 			lock (sinks)
 			{
 				sinks.Add(++lastId, sink);
+				folder = PrinefenIni.GetIniStringInSection("cnctpa", "MessageDir", PrinefenIni.GetDirTmp() + "CNC\\");
 				if (reader == null)
 					reader = new Timer(ReadMessages, null, 200, Timeout.Infinite);
 				return lastId;
@@ -72,7 +75,6 @@ namespace CncApplication
 			List<object> targets;
 			lock (sinks)
 				targets = new List<object>(sinks.Values);
-			string folder = PrinefenIni.GetIniStringInSection("cnctpa", "MessageDir", PrinefenIni.GetDirTmp() + "CNC\\");
 			if (targets.Count > 0 && Directory.Exists(folder))
 			{
 				string[] files = Directory.GetFiles(folder, "*.msg");

@@ -64,11 +64,13 @@ namespace RoboPaint.Tests.DBConf
             {
                 timer.Tick += delegate
                 {
-                    foreach (Form form in Application.OpenForms)
+                    // the message box is the form opened last (earlier tests may leave forms open)
+                    int n = Application.OpenForms.Count;
+                    if (n > 0)
                     {
+                        Form form = Application.OpenForms[n - 1];
                         caption = form.Text;
                         form.Close();
-                        break;
                     }
                 };
                 timer.Start();
