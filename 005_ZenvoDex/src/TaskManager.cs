@@ -73,9 +73,15 @@ namespace ZenvoDex
       _activeProcesses.Clear();
       foreach (Process activeProcess in arrActiveProcess)
       {
+        try // Mono reads the name only now: a process that has ended since GetProcesses() throws
+        {
         if (_names.Contains(activeProcess.ProcessName.ToUpperInvariant()))
         {
           _activeProcesses[activeProcess.ProcessName.ToUpperInvariant()] = activeProcess;       
+        }
+        }
+        catch (InvalidOperationException)
+        {
         }
       }
     }//CheckActiveProcesses
