@@ -13,6 +13,7 @@ namespace RalneVo.DigitalSynoptic.v2
 		public enum DeviceType
 		{
 			standardDevice =		0,
+			LED =					standardDevice,
 			gplUpDownDevice	=		1,
 			gplVariableDevice =		2,
 			gplTrackDevice	=		3,

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Gauge=Dundas.Gauge.WinControl.DigitalGauge;
 using RalneVo.Synoptic.v2.Properties;
 using System.Globalization;
 

@@ -50,7 +50,8 @@ namespace RalneVo.Synoptic.v2
 		UnKnown=9,
 		Axis=10,
 		String=11,
-		Timer=12
+		Timer=12,
+		Date=13
 	}
 	#endregion
 
@@ -59,6 +60,7 @@ namespace RalneVo.Synoptic.v2
 	public enum DeviceType
 	{
 		UnAssigned = 0,// Non e' ancora stato assegnato il tipo
+		Unknown = UnAssigned,
 		DigitalInput,//Ingresso Digitale
 		DigitalOutput,//Uscita Digitale
 		AnalogInput,//Ingresso Analogico

@@ -6,8 +6,6 @@ using System.Data;
 using DevComponents.DotNetBar;
 using RalneVo.Share.v2;
 using RalneVo.DBConf.v2;
-using RalneVo.SysImageList.v2;
-using RalneVo.TpaLanguage.v2;
 using RalneVo.CncInizialization.v2;
 using RalneVo.DigitalSynoptic.v2;
 using RalneVo.ClassLibraries;

@@ -5,7 +5,6 @@
  */
 using System.Collections;
 
-using RalneVo.GplIpc.v2;
 using RalneVo.ClassLibraries;
 
 namespace RalneVo.Synoptic.v2

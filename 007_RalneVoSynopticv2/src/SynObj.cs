@@ -22,7 +22,7 @@ namespace RalneVo.Synoptic.v2
         private Pen myPen = new Pen(Color.Black);
         private SolidBrush myBrush = new SolidBrush(Color.Black);
         private TypeSynObj typeSyn;
-        private object image;
+        private Control image;
         private int xStart;
         private int yStart;
         private int dim;
@@ -100,7 +100,7 @@ namespace RalneVo.Synoptic.v2
 
         #region Proprietà
 
-        public object Image
+        public Control Image
         {
             get { return image; }
 

@@ -17,7 +17,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RalneVo.ClassLibraries;
 using Dundas.Gauges.WinControl;
-using RalneVo.GplIpc.v2;
 using RalneVo.Password.v2;
 
 namespace RalneVo.Synoptic.v2

@@ -18,8 +18,6 @@ using Microsoft.Win32;
 
 using RalneVo.DBConf.v2;
 using RalneVo.Password.v2;
-using RalneVo.GplIpc.v2;
-using RalneVo.SysImageList.v2;
 using RalneVo.CncInizialization.v2;
 using RalneVo.ClassLibraries;
 

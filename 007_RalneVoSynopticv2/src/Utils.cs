@@ -207,7 +207,7 @@ namespace RalneVo.Synoptic.v2
 
 		ICollection IDictionary.Keys
 		{
-			get { return Keys; }
+			get { return (ICollection)Keys; }
 		}
 
 		public object SyncRoot
@@ -229,7 +229,7 @@ namespace RalneVo.Synoptic.v2
 
 		ICollection IDictionary.Values
 		{
-			get { return Values; }
+			get { return (ICollection)Values; }
 		}
 
 		public void Add(string key, SynopticPage value)
@@ -292,12 +292,12 @@ namespace RalneVo.Synoptic.v2
 
 		IDictionaryEnumerator IDictionary.GetEnumerator()
 		{
-			return this.GetEnumerator();
+			return (IDictionaryEnumerator)this.GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return this.GetEnumerator();
+			return (IEnumerator)this.GetEnumerator();
 		}
 
 		public void Remove(string key)
@@ -459,7 +459,7 @@ namespace RalneVo.Synoptic.v2
 
 			IEnumerator IEnumerable.GetEnumerator()
 			{
-				return this.GetEnumerator();
+				return (IEnumerator)this.GetEnumerator();
 			}
 		}
 
@@ -541,7 +541,7 @@ namespace RalneVo.Synoptic.v2
 
 			IEnumerator IEnumerable.GetEnumerator()
 			{
-				return this.GetEnumerator();
+				return (IEnumerator)this.GetEnumerator();
 			}
 		}
 
