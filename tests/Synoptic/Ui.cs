@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace RoboPaint.Tests.Synoptic
+{
+    /// <summary>Drives the panel's controls as an operator would: events, modal dialogs, the message loop.</summary>
+    static class Ui
+    {
+        /// <summary>Runs the message loop until the condition holds or the time is up; returns the condition.</summary>
+        public static bool Pump(Func<bool> until, int milliseconds = 5000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return until();
+        }
+
+        /// <summary>Raises a control's own event through its protected On… method (OnMouseUp, OnDoubleClick …).</summary>
+        public static void Raise(Control control, string onMethod, EventArgs e)
+        {
+            control.GetType().GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        public static MouseEventArgs Click
+        {
+            get { return new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0); }
+        }
+
+        /// <summary>
+        /// Runs act on the next open form that is a T, from a timer of the message loop that the
+        /// modal dialog then runs; the caller's ShowDialog (or whatever opens it) follows this call.
+        /// A step that throws closes the dialog.
+        /// </summary>
+        public static System.Windows.Forms.Timer OnDialog<T>(Action<T> act, string typeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form is T && form.Visible && (typeName == null || form.GetType().Name == typeName))
+                    {
+                        timer.Stop();
+                        try
+                        {
+                            act((T)form);
+                        }
+                        catch (Exception)
+                        {
+                            // a failed step closes the dialog, so the test goes on to fail on its results
+                            form.Close();
+                        }
+                        return;
+                    }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Types the keys on an on-screen keypad and presses OK.</summary>
+        public static void Type(Form keypad, params string[] keys)
+        {
+            foreach (string key in keys)
+                foreach (Control c in keypad.Controls)
+                    if (c is Button && c.Text == key)
+                        ((Button)c).PerformClick();
+        }
+    }
+}
