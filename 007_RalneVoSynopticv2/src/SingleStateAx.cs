@@ -1,6 +1,6 @@
 /*
- * The state of one axis as the controller reports it over IPC, in the order of the block: real
- * and theoretical position, speed, following error, state, mode (1 = normal) and enable.
+ * The state of one axis as the controller reports it over IPC, in the order of the block:
+ * theoretical and real position, speed, following error, state, mode (1 = normal) and enable.
  */
 namespace RalneVo.Synoptic.v2
 {
