@@ -48,7 +48,7 @@ namespace RoboPaint.Tests.Synoptic
         }
 
         [Fact]
-        public void JogHeldAndReleased_AbsoluteAndStepMoves_AndStop_AreRaisedForItsMatrixLine()
+        public void JogHeldAndReleased_AbsoluteAndStepMoves_AndStop_AreRaisedForItsMatrixLine_AtTheLastPositiveSpeed()
         {
             ((RadioButton)Find("jogRb")).Checked = true;
             Ui.Raise(Find("plus"), "OnMouseDown", Ui.Click);
@@ -69,8 +69,13 @@ namespace RoboPaint.Tests.Synoptic
             ((Button)Find("minus")).PerformClick();
             ((Button)Find("stop")).PerformClick();
 
+            ((RadioButton)Find("jogRb")).Checked = true;
+            Find("inputVel").Text = "-3";
+            Ui.Raise(Find("plus"), "OnMouseDown", Ui.Click);
+
             Assert.Equal(new[] { "jog+ 3 5", "stop 3", "jog- 3 5", "stop 3", "abs 3 5 120.5", "abs 3 5 -4",
-                "step 3 5 0.5", "step 3 5 -0.5", "stop 3" }, _sent);
+                "step 3 5 0.5", "step 3 5 -0.5", "stop 3", "jog+ 3 5" }, _sent);
+            Assert.Equal("5", Find("inputVel").Text);
         }
 
         [Fact]
