@@ -42,6 +42,7 @@ namespace RoboPaint.Tests.DigitalSynoptic
         public void Dispose()
         {
             _form.Dispose();
+            Ui.DisposeForms();
         }
 
         SuperTabControl Strip

@@ -40,6 +40,7 @@ namespace RoboPaint.Tests.Synoptic
         public void Dispose()
         {
             _window.Dispose();
+            Ui.DisposeForms();
         }
 
         Control Find(string name)

@@ -53,6 +53,7 @@ namespace RoboPaint.Tests.Synoptic
         {
             File.WriteAllText(_ini, _shipped);
             _form.Dispose();
+            Ui.DisposeForms();
         }
 
         Control Device(int index)

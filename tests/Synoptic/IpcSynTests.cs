@@ -62,6 +62,7 @@ namespace RoboPaint.Tests.Synoptic
             foreach (RalneVo.Synoptic.v2.Module module in _synoptic.modHash.Values)
                 ((Timer)typeof(IpcSyn).GetField("timer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module.ipc)).Stop();
             _form.Dispose();
+            Ui.DisposeForms();
             DeleteBlocks();
         }
 

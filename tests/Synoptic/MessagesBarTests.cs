@@ -36,6 +36,7 @@ namespace RoboPaint.Tests.Synoptic
         public void Dispose()
         {
             _form.Dispose();
+            Ui.DisposeForms();
             File.WriteAllText(_ini, _shipped);
             Directory.Delete(_folder, true);
         }

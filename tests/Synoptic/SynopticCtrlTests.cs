@@ -51,6 +51,7 @@ namespace RoboPaint.Tests.Synoptic
         public void Dispose()
         {
             _form.Dispose();
+            Ui.DisposeForms();
         }
 
         Control At(int x, int y)

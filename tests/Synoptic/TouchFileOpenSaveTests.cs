@@ -41,6 +41,7 @@ namespace RoboPaint.Tests.Synoptic
         public void Dispose()
         {
             Directory.Delete(_dir, true);
+            Ui.DisposeForms();
         }
 
         static ListView Files(Form dialog)

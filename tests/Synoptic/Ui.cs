@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -60,6 +61,17 @@ namespace RoboPaint.Tests.Synoptic
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>
+        /// Disposes the forms this thread left open: the keypads, history and axis windows that the
+        /// controls keep hidden for their next use would else stay among the open forms.
+        /// </summary>
+        public static void DisposeForms()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                if (!form.InvokeRequired)
+                    form.Dispose();
         }
 
         /// <summary>Types the keys on an on-screen keypad and presses OK.</summary>
