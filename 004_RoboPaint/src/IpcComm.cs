@@ -39,6 +39,28 @@ namespace RoboPaint
         private short[] _laserReceiveData = new short[20 * 100];    // Array fotogrammi arrivo laser
         private short[] _programSendData = new short[62 * 100]; // Array fotogrammi trueshape
 
+        //  Commands of the controller (first field of Gpl_I_Cmd_For_Web), apart from GplCommandEnum
+        public const int BOARD_NOTHING = 100;
+        public const int BOARD_HOLD = 101;
+        public const int BOARD_START = 102;
+        public const int BOARD_SETPOINT = 103;
+        public const int BOARD_CHANGE = 104;
+        public const int BOARD_END = 105;
+        public const int BOARD_END_100 = 106;
+        public const int GET_LIST_ROW = 107;
+        public const int GET_MASK_INFO = 108;
+        public const int GET_PROG_FRAME = 109;
+        public const int GET_EXE = 110;
+        public const int GET_EXE_ROW = 111;
+        public const int GET_COMPILE = 112;
+        public const int GET_LASER_READ = 113;
+        public const int GET_SCAN_DIM = 114;
+        public const int GET_CS_TAKE_PH1 = 115;
+        public const int GET_CS_TAKE_PH2 = 116;
+        public const int GET_CS_SIM_FLIP = 117;
+        public const int GET_AXIS_A_LIMITS = 118;
+        public const int GET_CS_X_ORIGIN = 119;
+
         //  Timer
         Timer timer1 = new Timer();
 

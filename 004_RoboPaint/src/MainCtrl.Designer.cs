@@ -91,9 +91,9 @@ namespace RoboPaint
             // btnCameraSystem
             // 
             this.btnCameraSystem.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCameraSystem.ImageDisable = global::RoboPaint.Properties.Resources.TpaCameraIcon;
-            this.btnCameraSystem.ImageNormal = global::RoboPaint.Properties.Resources.TpaCameraIcon;
-            this.btnCameraSystem.ImagePressed = global::RoboPaint.Properties.Resources.TpaCameraIcon;
+            this.btnCameraSystem.ImageDisable = global::RoboPaint.Properties.Resources.PrinefenCameraIcon;
+            this.btnCameraSystem.ImageNormal = global::RoboPaint.Properties.Resources.PrinefenCameraIcon;
+            this.btnCameraSystem.ImagePressed = global::RoboPaint.Properties.Resources.PrinefenCameraIcon;
             this.btnCameraSystem.IsPressed = false;
             this.btnCameraSystem.IsStateButton = false;
             this.btnCameraSystem.Location = new System.Drawing.Point(855, 390);

@@ -26,11 +26,11 @@ namespace RoboPaint
 
         protected int MAX_TABLE_SIZE = 481;
 
-        protected PaintPlan _actualLoaded = null;
+        private PaintPlan _actualLoaded = null;
         protected TpaLanguage _lang = null;
         protected bool _bModified = false;
-        protected PaintList _list;
-        protected PaintListRow _defaultRow = new PaintListRow();
+        private PaintList _list;
+        private PaintListRow _defaultRow = new PaintListRow();
 
         protected string _settingDir;
         protected string _lsxDirectoryRoot;

@@ -1204,9 +1204,9 @@ namespace RoboPaint
             // btnAbout
             // 
             this.btnAbout.AutoSize = true;
-            this.btnAbout.ImageDisable = global::RoboPaint.Properties.Resources.LogoTpa_64x64;
-            this.btnAbout.ImageNormal = global::RoboPaint.Properties.Resources.LogoTpa_64x64;
-            this.btnAbout.ImagePressed = global::RoboPaint.Properties.Resources.LogoTpa_64x64;
+            this.btnAbout.ImageDisable = global::RoboPaint.Properties.Resources.LogoPrinefen_64x64;
+            this.btnAbout.ImageNormal = global::RoboPaint.Properties.Resources.LogoPrinefen_64x64;
+            this.btnAbout.ImagePressed = global::RoboPaint.Properties.Resources.LogoPrinefen_64x64;
             this.btnAbout.IsPressed = false;
             this.btnAbout.IsStateButton = false;
             this.btnAbout.Location = new System.Drawing.Point(954, 9);

@@ -304,7 +304,7 @@ namespace RoboPaint
 			}
 			using (StreamWriter streamWriter = new StreamWriter(pathfile))
 			{
-				streamWriter.WriteLine(string.Concat(new object[39]
+				streamWriter.WriteLine(string.Concat(new object[40]
 				{
 					GetTypeLetter(), StringTable.Get(1092), _width, StringTable.Get(1092), _height, StringTable.Get(1092), _widthInner, StringTable.Get(1092), _heightInner, StringTable.Get(1092),
 					_edgesHeight, StringTable.Get(1092), _shapeOverlap[0], StringTable.Get(1092), _shapeOverlap[1], StringTable.Get(1092), _angleTriggerSpace[0], StringTable.Get(1092), _angleTriggerSpace[1], StringTable.Get(1092),
