@@ -76,13 +76,13 @@ namespace RoboPaint
             RalneVo.SplashAbout.v2.SplashScreen.Status = "";
             RalneVo.SplashAbout.v2.SplashScreen.Progress = 40;
 
-            if (File.Exists(TpaIni.GetDirSystem() + ""))
-                _lang.OpenRead(TpaIni.GetDirSystem() + "");
+            if (File.Exists(TpaIni.GetDirSystem() + "RoboPaint.xmlng"))
+                _lang.OpenRead(TpaIni.GetDirSystem() + "RoboPaint.xmlng");
 
-            if (File.Exists(TpaIni.GetDirConfig(0) + ""))
-                _langCust.OpenRead(TpaIni.GetDirConfig(0) + "");
+            if (File.Exists(TpaIni.GetDirConfig(0) + "Custom.xmlng"))
+                _langCust.OpenRead(TpaIni.GetDirConfig(0) + "Custom.xmlng");
 
-            if (!File.Exists(TpaIni.GetDirSystem() + "") || !ReadConfigFile(TpaIni.GetDirSystem() + ""))
+            if (!File.Exists(TpaIni.GetDirSystem() + "RoboPaint.xml") || !ReadConfigFile(TpaIni.GetDirSystem() + "RoboPaint.xml"))
             {
                 MessageBox.Show("" + TpaIni.GetDirSystem() + "", "");
                 Thread.CurrentThread.Abort();
