@@ -253,7 +253,7 @@ namespace RoboPaint
         private void ApplyMessages()
         {
             // common languages
-            if (_lang.GetMessage(1).StartsWith(((char)0).ToString()))
+            if (_lang.GetMessage(1).StartsWith(((char)0).ToString(), StringComparison.Ordinal))
                 return;
 
             lblMainName.Text = _lblMain = _lang.GetMessage(lblMainName.Text);

@@ -1,7 +1,9 @@
 /*
  * The start-up window of the cell's programs: the program's name, a status line and a progress
  * bar, shown while the main window is built. The main window is built on the same thread before
- * its message loop runs, so the window is repainted at once on every change.
+ * its message loop runs, so Show lets the window system show the window first (with no message
+ * loop, Mono draws a window only after its pending events are handled), and the window is
+ * repainted at once on every change.
  */
 using System.Drawing;
 using System.Windows.Forms;
@@ -45,7 +47,7 @@ namespace RalneVo.SplashAbout.v2
             _form.StartPosition = FormStartPosition.CenterScreen;
             _form.Text = Application.ProductName;
             _form.Show();
-            _form.Refresh();
+            Application.DoEvents();
         }
 
         public static string Status
