@@ -1009,7 +1009,7 @@ namespace RoboPaint
             List<PaintRecord> res = new List<PaintRecord>();
             List<PaintRecord> program = front ? _actualLoaded.ProgramFront : _actualLoaded.ProgramBack;
 
-            for (int i = 0; i < 20; i++)
+            for (int i = (frameId - 1) * 20; i < frameId * 20; i++)
             {
                 if (i < program.Count) res.Add(program[i]);
                 else res.Add(new PaintRecord());

@@ -344,6 +344,7 @@ namespace RoboPaint
             // Compilo il file lxp
             if (!LoadProgram(row, idPiece, out framesFront, out framesBack))
                 return;
+            framesFront = (framesFront + 19) / 20;
 
             widthPiece = row.ProgramSizes[idPiece].Width;
             heightPiece = row.ProgramSizes[idPiece].Height;
@@ -426,7 +427,7 @@ namespace RoboPaint
             List<PaintRecord> recs = new List<PaintRecord>();
             List<PaintRecord> progs = (front) ? _actualLoaded.ProgramFront : _actualLoaded.ProgramBack;
 
-            for (int dx = 0; dx < 20; dx++)
+            for (int dx = (frameId - 1) * 20; dx < frameId * 20; dx++)
             {
                 // il numero di record puo essere anche minore di 20,
                 // in quel caso si completa il frame con record vuoti.

@@ -1,6 +1,6 @@
 /*
- * A small modal form that reads a typed number and sends it through the module's ipc channel as
- * the new value of one axis. Key presses are filtered while the user types and the text is parsed
+ * A small modal form that reads a typed number and sends it through the module's ipc channel (or,
+ * without a module, through the axis window that opened it) as the new value of one axis. Key presses are filtered while the user types and the text is parsed
  * on OK; the form closes after a send or on Cancel.
  */
 using System;
@@ -136,7 +136,8 @@ namespace RalneVo.Synoptic.v2 {
 				return;
 			}
 			//
-			mod.ipc.SendAxisSetValue(axis.axis.MatrixLine,G);
+			if (mod != null) mod.ipc.SendAxisSetValue(axis.axis.MatrixLine,G);
+			else ((AxisControl)Owner).AxisSetValue(G);
 			//
 			Close();
 		}

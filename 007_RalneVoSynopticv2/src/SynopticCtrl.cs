@@ -197,6 +197,7 @@ namespace RalneVo.Synoptic.v2
                 _axCtrl.AxisData.quotaR = newData.PositionR;
                 _axCtrl.AxisData.quotaT = newData.PositionT;
                 _axCtrl.AxisData.vel = newData.Speed;
+                _axCtrl.AxisData.modo = newData.IsNormal;
                 _axCtrl.updateFields(_axCtrl.AxisData);
             }
         }
