@@ -1185,6 +1185,7 @@ namespace RalneVo.Synoptic.v2
 
 		private void AxisControl_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (Modal) return;
 			e.Cancel = true;
 			this.Hide();
 		}
