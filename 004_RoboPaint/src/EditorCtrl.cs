@@ -103,7 +103,7 @@ namespace RoboPaint
             set
             {
                 if (value == null) return;
-                _fileNamePath = value.ToUpperInvariant();
+                _fileNamePath = value;
                 lblProgramName.Text = System.IO.Path.GetFileName(_fileNamePath);
             }
         }

@@ -213,7 +213,6 @@ namespace RoboPaint
             this.ColName.FillWeight = 250F;
             this.ColName.HeaderText = "Name";
             this.ColName.Name = "ColName";
-            this.ColName.ReadOnly = true;
             this.ColName.Width = 250;
             // 
             // colWidth
@@ -221,7 +220,6 @@ namespace RoboPaint
             this.colWidth.FillWeight = 70F;
             this.colWidth.HeaderText = "Width";
             this.colWidth.Name = "colWidth";
-            this.colWidth.ReadOnly = true;
             this.colWidth.Width = 70;
             // 
             // colHeight
@@ -229,7 +227,6 @@ namespace RoboPaint
             this.colHeight.FillWeight = 70F;
             this.colHeight.HeaderText = "Height";
             this.colHeight.Name = "colHeight";
-            this.colHeight.ReadOnly = true;
             this.colHeight.Width = 70;
             // 
             // ColExecuted
@@ -244,7 +241,6 @@ namespace RoboPaint
             this.ColRepetitions.FillWeight = 70F;
             this.ColRepetitions.HeaderText = "Repetitions";
             this.ColRepetitions.Name = "ColRepetitions";
-            this.ColRepetitions.ReadOnly = true;
             this.ColRepetitions.Width = 70;
             // 
             // ColEdit
@@ -252,7 +248,6 @@ namespace RoboPaint
             this.ColEdit.FillWeight = 70F;
             this.ColEdit.HeaderText = "Edit";
             this.ColEdit.Name = "ColEdit";
-            this.ColEdit.ReadOnly = true;
             this.ColEdit.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.ColEdit.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.ColEdit.Width = 70;
@@ -262,7 +257,6 @@ namespace RoboPaint
             this.ColSingleStart.FillWeight = 70F;
             this.ColSingleStart.HeaderText = "Start";
             this.ColSingleStart.Name = "ColSingleStart";
-            this.ColSingleStart.ReadOnly = true;
             this.ColSingleStart.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.ColSingleStart.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.ColSingleStart.Width = 70;

@@ -156,7 +156,7 @@ namespace RoboPaint
             set
             {
                 if(value != null)
-                    lblListName.Text = value.ToUpperInvariant().Replace(_lsxDirectoryRoot, string.Empty);
+                    lblListName.Text = value.Replace(_lsxDirectoryRoot, string.Empty);
             }
         }
 
@@ -445,11 +445,11 @@ namespace RoboPaint
         internal void ReadConfig(XmlReader reader)
         {
             _fieldMaxHeight[0] = 500;
-            double.TryParse(reader.GetAttribute("FieldMaxHeightH1"), out _fieldMaxHeight[0]);
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH1"), out double h1)) _fieldMaxHeight[0] = h1;
             _fieldMaxHeight[1] = 500;
-            double.TryParse(reader.GetAttribute("FieldMaxHeightH2"), out _fieldMaxHeight[1]);
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH2"), out double h2)) _fieldMaxHeight[1] = h2;
             _fieldMaxHeight[2] = 500;
-            double.TryParse(reader.GetAttribute("FieldMaxHeightH3"), out _fieldMaxHeight[2]);
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH3"), out double h3)) _fieldMaxHeight[2] = h3;
 
             _selCabinetParts.FieldMaxHeight = _fieldMaxHeight;
         }
@@ -1848,8 +1848,8 @@ namespace RoboPaint
                             this._selCabinetParts.ProgramNames = new string[] { plr.ProgramName, plr.ProgramName2, plr.ProgramName3 };
                             this._selCabinetParts.ProgramHeight = new double[] { plr.ProgramSizes[0].Height, plr.ProgramSizes[1].Height, plr.ProgramSizes[2].Height };
                             this._selCabinetParts.ProgramWidth = new double[] {plr.ProgramSizes[0].Width, plr.ProgramSizes[1].Width, plr.ProgramSizes[2].Width };
-                            this._selCabinetParts.AddingView = false;
                             this._selCabinetParts.ModifyMode = false;
+                            this._selCabinetParts.AddingView = false;
                             if (this._selCabinetParts.ShowDialog() != DialogResult.OK)
                                 break;
                             fName = this._selCabinetParts.Selected;

@@ -542,7 +542,7 @@ namespace RoboPaint
        static int _simulOfsYFlip = 0;
        static double _surfMinEmpty = 0;
        static double _surfMinLine = 0;
-       static string _lastHomePage = null;
+       static string _lastHomePage = String.Empty;
        static double _minFragmentedLine = 0;
        static bool _jigRemoval = false;
        static bool _colorJigRemoval = false;
@@ -588,7 +588,7 @@ namespace RoboPaint
                 else
                 { WriteDefault(PATH_DEFAULT_FILE); }
 
-                DebugEnabled = TpaIni.GetIniStringInSection("ROBOPAINT", "DEBUG", "0") == "1";
+                DebugEnabled = TpaIni.GetDebug();
 
                 _readed = true;
             }

@@ -277,8 +277,8 @@ namespace RoboPaint
         //**********************************************************************
         internal PaintListRow Clone()
         {
-            // Copies names, counts, type and the three program sizes into a fresh row; InnerSize
-            // and EdgesHeight are not copied and stay zero.
+            // Copies names, counts, type, the three program sizes and the inner size into a fresh
+            // row; EdgesHeight is not copied and stays zero.
             PaintListRow plr = new PaintListRow();
             plr.LineIndex = LineIndex;
             plr.ProgramName = ProgramName;
@@ -294,6 +294,7 @@ namespace RoboPaint
             plr.ProgramSizes[0].Width = ProgramSizes[0].Width;
             plr.ProgramSizes[1].Width = ProgramSizes[1].Width;
             plr.ProgramSizes[2].Width = ProgramSizes[2].Width;
+            plr.InnerSize = InnerSize;
             return plr;
         }
         //**********************************************************************
