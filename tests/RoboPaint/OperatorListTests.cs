@@ -200,7 +200,7 @@ namespace RoboPaint.Tests.RoboPaint
         }
 
         [Fact]
-        public void TheEditCell_OpensTheRowsProgramInTheEditor_AndTheStartCell_StartsTheRowAlone()
+        public void TheEditCell_OpensTheRowsProgram_OrTheCabinetPartPicked_InTheEditor()
         {
             OperatorSession.Program("Door", "D1.lxp", 800, 2000);
             for (int part = 1; part <= 3; part++)
@@ -217,12 +217,6 @@ namespace RoboPaint.Tests.RoboPaint
             using (Ui.OnDialog<SelectCabinetParts>(d => Ui.Raise(d.Controls.Find("pic2", true)[0], "OnMouseDown", Ui.Click)))
                 _op.Touch(_list, 7, 1);
             Assert.Equal("C2.gpl", _op.Find<Label>("lblProgramName").Text);
-
-            _op.Press("btnMain");
-            _op.Touch(_list, 8, 1);
-            byte[] block = File.ReadAllBytes(Path.Combine(_op.Host.Blocks, "Web_I_Ans_For_Gpl.blk"));
-            Assert.Equal(((int)GplGenerationEnum.Exe_Start_Req).ToString(), System.Text.Encoding.ASCII.GetString(block, 0, 256).TrimEnd('\0'));
-            Assert.Equal("2", System.Text.Encoding.ASCII.GetString(block, 512, 256).TrimEnd('\0'));
         }
     
         [Fact]

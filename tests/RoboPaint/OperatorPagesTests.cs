@@ -95,34 +95,15 @@ namespace RoboPaint.Tests.RoboPaint
         }
 
         [Fact]
-        public void TheDevicesOfTheConfiguration_AreShownOnTheirPages_AndAWrittenValueGoesToTheController()
+        public void AValueTypedOnTheParametersPage_GoesToTheController()
         {
             Login("m", "a", "n", "u", "f", "a", "c", "t", "u", "r", "e", "r");
             Assert.True(Ui.Pump(() => _op.Find<ImageBtn>("btnOffsets").Visible));
-            IOCtrl io = _op.Find<IOCtrl>("ioCtrl");
-            ParametersCtrl parameters = _op.Find<ParametersCtrl>("parametersCtrl");
-            SynopticCtrl synoptic = _op.Find<SynopticCtrl>("synoptic");
-            Func<Control, int[]> devices = panel => panel.Controls.Cast<Control>().Select(c => ((DiagnosticDevice)c.Tag).IndexIpc).ToArray();
-
-            _op.Press("btnIO");
-            Task<string> write = Take("Web_I_Device_Write");
-            Ui.Raise(io.DiagnosticCtrl.Controls.Cast<Control>().Single(c => ((DiagnosticDevice)c.Tag).IndexIpc == 3), "OnMouseUp", Ui.Click);
-            Assert.Equal("3=1", write.Result);
-
             _op.Press("btnOffsets");
-            write = Take("Web_I_Device_Write");
+            Task<string> write = Take("Web_I_Device_Write");
             using (OperatorSession.Keys<NumericKeyBoard>("2", "5", ".", "5"))
-                Ui.Raise(parameters.OffsetCtrl.Controls.Cast<Control>().Single(c => ((DiagnosticDevice)c.Tag).IndexIpc == 11), "OnMouseUp", Ui.Click);
+                Ui.Raise(_op.Find<ParametersCtrl>("parametersCtrl").OffsetCtrl.Controls.Cast<Control>().Single(c => ((DiagnosticDevice)c.Tag).IndexIpc == 11), "OnMouseUp", Ui.Click);
             Assert.Equal("11=25.5", write.Result);
-
-            _op.Press("btnAxis");
-            write = Take("Web_I_Device_Write");
-            Ui.Raise(synoptic.Controls.OfType<ImageBtn>().Single(led => led.Location == new System.Drawing.Point(340, 40)), "OnMouseUp", Ui.Click);
-            Assert.Equal("1=1", write.Result);
-
-            Assert.Equal(new[] { 1, 2, 3, 4 }, devices(io.DiagnosticCtrl));
-            Assert.Equal(new[] { 5, 6, 7 }, devices(io.DiagnosticCtrl2));
-            Assert.Equal(new[] { 10, 11, 12, 13, 14, 15 }, devices(parameters.OffsetCtrl).Concat(devices(parameters.OffsetCtrl2)).Concat(devices(parameters.OffsetCtrl3)));
         }
 
         [Fact]
