@@ -444,12 +444,13 @@ namespace RoboPaint
        
         internal void ReadConfig(XmlReader reader)
         {
+            double val;
             _fieldMaxHeight[0] = 500;
-            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH1"), out double h1)) _fieldMaxHeight[0] = h1;
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH1"), out val)) _fieldMaxHeight[0] = val;
             _fieldMaxHeight[1] = 500;
-            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH2"), out double h2)) _fieldMaxHeight[1] = h2;
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH2"), out val)) _fieldMaxHeight[1] = val;
             _fieldMaxHeight[2] = 500;
-            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH3"), out double h3)) _fieldMaxHeight[2] = h3;
+            if (double.TryParse(reader.GetAttribute("FieldMaxHeightH3"), out val)) _fieldMaxHeight[2] = val;
 
             _selCabinetParts.FieldMaxHeight = _fieldMaxHeight;
         }
