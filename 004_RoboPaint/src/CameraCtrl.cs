@@ -69,11 +69,11 @@ namespace RoboPaint
         private TouchFileOpenSave TsfdCam = new TouchFileOpenSave();
 
         // Percorsi
-        private string _dirPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem() + @"CameraData\";
-        private string _imgAfterPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\A_CAMERA.BMP";
-        private string _imgABeforePath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_A_CAMERA.BMP";
-        private string _imgBBeforePath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_B_CAMERA.BMP";
-        private string _imgResultPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\C_CAMERA.BMP";
+        private string _dirPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"CAMERADATA\";
+        private string _imgAfterPath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\A_CAMERA.BMP");
+        private string _imgABeforePath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_A_CAMERA.BMP");
+        private string _imgBBeforePath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_B_CAMERA.BMP");
+        private string _imgResultPath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\C_CAMERA.BMP");
         private string _imgShotPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\SHOT.BMP";
         // Traduzioni
         private string _errShotMissing = "BTN_TEST1";
