@@ -185,7 +185,7 @@ namespace RoboPaint
                             }
                         }
                     }
-                    bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\ToolPath.bmp");
+                    bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\ToolPath.bmp"));
                 }
 
                 MainCtrl.Log("[ImageDebugCreator::CreateDebugProgramImage exit]");
@@ -262,7 +262,7 @@ namespace RoboPaint
 
                 if (NonVolatileData.DebugEnabled == false)
                 {
-                    bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\PieceRough" + id + ".bmp");
+                    bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\PieceRough" + id + ".bmp"));
                     return;
                 }
 
@@ -285,7 +285,7 @@ namespace RoboPaint
                     }
                 }
 
-                bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\PieceRough" + id + ".bmp");
+                bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\PieceRough" + id + ".bmp"));
             }
         }
 
@@ -298,8 +298,8 @@ namespace RoboPaint
 
                 if (NonVolatileData.DebugEnabled == false)
                 {
-                    bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp");
-                    bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp");
+                    bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp"));
+                    bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp"));
                     return;
                 }
 
@@ -348,7 +348,7 @@ namespace RoboPaint
                 }
 
                 if (File.Exists(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp")) { File.Delete(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp"); }
-                bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp");
+                bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Piece.bmp"));
 
                 foreach (PixelShapeProfile pp in opt.PixelProfiles)
                 {
@@ -409,7 +409,7 @@ namespace RoboPaint
                 }
 
                 if (File.Exists(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp")) { File.Delete(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp"); }
-                bmp.Save(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp");
+                bmp.Save(Path.GetFullPath(RalneVo.ClassLibraries.TpaIni.GetDirTmp() + @"\Profile.bmp"));
             }
         }
 

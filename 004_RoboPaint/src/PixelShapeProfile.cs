@@ -1624,7 +1624,7 @@ namespace RoboPaint
             {
                 for (int j = i + 2; j < lineList.Count; j++)
                 {
-                    if (CadPnt.PntIntLinLin(lineList[i], lineList[j], 0.1, ref pintInt) == CAD_RESOLTYPE.VALUEONLINE && (j - i) < edgeProfile.Count * 0.5 && (j - i) > 4)
+                    if (CadPnt.PntIntLinLin(lineList[i], lineList[j], 0.1, ref pintInt) == CAD_RESOLTYPE.INT_END && (j - i) < edgeProfile.Count * 0.5 && (j - i) > 4)
                     {
                         //definisco le parti che non devono stare sul profilo
                         CheckAforAngular(ref edgeProfile, i, j);

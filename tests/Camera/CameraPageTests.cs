@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using RalneVo.ClassLibraries;
+using Xunit;
+
+namespace RoboPaint.Tests.Camera
+{
+    /// <summary>
+    /// The camera page as the controller and the operator use it: photos before and after a piece
+    /// is laid on the table (a red 400 x 200 pixel rectangle at (200, 100), so 40 x 20 cells of
+    /// 10 x 10 pixels, and 400 x 200 mm from X 150 to 550, Y 50 to 250 in machine coordinates).
+    /// </summary>
+    [Collection("RalneVo.ini")]
+    public class CameraPageTests : IDisposable
+    {
+        static readonly Rectangle Piece = new Rectangle(200, 100, 400, 200);
+        static readonly string PhotoOk = ((int)GplGenerationEnum.Photo_Ok).ToString();
+        readonly CameraCell _cell = new CameraCell();
+
+        public void Dispose()
+        {
+            _cell.Dispose();
+        }
+
+        void TakePhotos()
+        {
+            _cell.Controller.Command(IpcComm.GET_CS_TAKE_PH1);
+            Assert.Equal(PhotoOk, _cell.Controller.Answer());
+            _cell.Show(Piece);
+            _cell.Controller.Command(IpcComm.GET_CS_TAKE_PH2, 0);
+            Assert.Equal(PhotoOk, _cell.Controller.Answer());
+        }
+
+        static int Cells(bool[,] matrix)
+        {
+            return matrix.Cast<bool>().Count(c => c);
+        }
+
+        [Fact]
+        public void PhotosBeforeAndAfter_CompareThePieceIntoCellsAndItsProfile()
+        {
+            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0");
+            TakePhotos();
+
+            Assert.True(File.Exists(CameraCell.Data("B_A_CAMERA.BMP")));
+            Assert.True(File.Exists(CameraCell.Data("A_CAMERA.BMP")));
+            using (Image result = Image.FromFile(CameraCell.Data("C_CAMERA.BMP")))
+                Assert.Equal(new Size(81, 41), result.Size);
+            Assert.InRange(Cells(_cell.Camera.Matrix), 40 * 20, 41 * 21);
+            PixelShapeProfile profile = _cell.Camera.TrueShapeOptimizer.PixelProfiles.Single();
+            Assert.InRange(profile.PieceLength, 400, 420);
+            Assert.InRange(profile.PieceHeight, 200, 220);
+            Assert.InRange(profile.PieceOrigin.X, 140, 150);
+            Assert.InRange(profile.PieceOrigin.Y, 40, 50);
+        }
+
+        /// <summary>Row 1 (asked for first, as the controller does) photographed and compiled for the given side; the answer.</summary>
+        string Compile(params object[] side)
+        {
+            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0", "2;10;0;0;0;50;0;0;0;0;1;15;0;0;1000;0");
+            TakePhotos();
+            _cell.Controller.Command(IpcComm.GET_AXIS_A_LIMITS, -180, 540);
+            _cell.Controller.Command(IpcComm.GET_LIST_ROW, 1);
+            _cell.Controller.ListBlock();
+            _cell.Controller.Command(IpcComm.GET_COMPILE, new object[] { 1, 1 }.Concat(side).ToArray());
+            return _cell.Controller.Answer();
+        }
+
+        List<ProgramRecord> Works
+        {
+            get { return _cell.Camera.TrueShapeOptimizer.ProgramPLC; }
+        }
+
+        [Fact]
+        public void Compile_AnswersWithTheEdgeAndSurfaceWorksOfThePhotographedPiece()
+        {
+            string answer = Compile();
+
+            Assert.Equal((int)GplGenerationEnum.Ts_Optimizer_Compilation + " " + (Works.Count + 99) / 100, answer);
+            List<ProgramRecord> edge = Works.Where(r => r.CodOp == 101).ToList();
+            Assert.InRange(edge.Min(r => r.PX), 140, 150);
+            Assert.InRange(edge.Max(r => r.PX), 550, 570);
+            Assert.InRange(edge.Min(r => r.PY), 40, 50);
+            Assert.InRange(edge.Max(r => r.PY), 250, 260);
+            Assert.DoesNotContain(edge, r => r.Int2 == 1);     // a plain rectangle: the gun stays open
+            Assert.Equal(new[] { 245.0, 195, 145, 95, 45 }, Works.Where(r => r.CodOp == 10).Select(r => r.PY));
+            Assert.False(File.Exists("TMP/ToolPath.csv"));
+            // the photos are used up by the last side (the program has no back side)
+            Assert.False(File.Exists(CameraCell.Data("A_CAMERA.BMP")));
+        }
+
+        [Fact]
+        public void Compile_WithDebugOn_WritesTheToolPathAndTheDebugImages()
+        {
+            NonVolatileData.DebugEnabled = true;
+            try
+            {
+                Compile();
+            }
+            finally
+            {
+                NonVolatileData.DebugEnabled = false;
+            }
+            Assert.Equal(Works.Count + 1, File.ReadAllLines("TMP/ToolPath.csv").Length);
+            foreach (string image in new[] { "PieceRough0.bmp", "Piece.bmp", "Profile.bmp", "ToolPath.bmp" })
+                Assert.True(File.Exists("TMP/" + image), image);
+        }
+
+        /// <summary>
+        /// The back side mirrors the profile in Y; a program file holds no back side (its side
+        /// marks are hidden strings), so there is nothing to paint there and the compile fails.
+        /// </summary>
+        [Fact]
+        public void Compile_OfTheBackSide_MirrorsTheProfileInY()
+        {
+            string answer = Compile("back");
+
+            Assert.Equal(((int)GplGenerationEnum.Command_Failed).ToString(), answer);
+            List<PointD> profile = _cell.Camera.TrueShapeOptimizer.PixelProfiles.Single().SmoothedProfile;
+            Assert.InRange(profile.Min(p => p.Y), -260, -240);
+            Assert.InRange(profile.Max(p => p.Y), -60, -40);
+        }
+    }
+}
