@@ -67,6 +67,14 @@ namespace RoboPaint.Tests.Camera
             }
         }
 
+        /// <summary>Adds an existing program (see Open) through the add button as the kind the button names.</summary>
+        public void AddExisting(string kindButton, string name)
+        {
+            Ui.OnDialog<SelectDoorWindow>(kind => ((Button)kind.Controls.Find(kindButton, true)[0]).PerformClick());
+            Ui.OnDialog<Form>(dialog => Open(dialog, name), "OpenSaveFileDialog");
+            Ui.Raise(Host.Find<ImageBtn>("btnAddCameraProgram"), "OnMouseDown", Ui.Click);
+        }
+
         /// <summary>
         /// Adds the shape program name (in the shape programs' folder, written here in the format
         /// PaintPlan reads: a header line, then one PaintRecord a line) to the camera page's list as
@@ -76,9 +84,7 @@ namespace RoboPaint.Tests.Camera
         {
             Directory.CreateDirectory(EditorCtrl.PrgDirectoryShape);
             File.WriteAllLines(Path.Combine(EditorCtrl.PrgDirectoryShape, name), new[] { ";400;200;0;0;0" }.Concat(records));
-            Ui.OnDialog<SelectDoorWindow>(kind => ((Button)kind.Controls.Find("btnShapeCamera", true)[0]).PerformClick());
-            Ui.OnDialog<Form>(dialog => Open(dialog, name), "OpenSaveFileDialog");
-            Ui.Raise(Host.Find<ImageBtn>("btnAddCameraProgram"), "OnMouseDown", Ui.Click);
+            AddExisting("btnShapeCamera", name);
         }
 
         /// <summary>
@@ -96,10 +102,19 @@ namespace RoboPaint.Tests.Camera
             Ui.Raise(Host.Find<ImageBtn>("btnOpen"), "OnMouseDown", Ui.Click);
         }
 
-        /// <summary>Chooses the file name in the touch open dialog and presses OK.</summary>
+        /// <summary>
+        /// Chooses the file name in the touch open dialog and presses OK; a name with a folder
+        /// part (relative to the folder shown) goes to that folder first.
+        /// </summary>
         public static void Open(Form dialog, string name)
         {
             ListView files = (ListView)dialog.Controls.Find("fileListView", true)[0];
+            if (Path.GetDirectoryName(name) != "")
+            {
+                dialog.Controls.Find("fileNameTb", true)[0].Text = Path.GetDirectoryName(name).Replace('/', '\\');
+                ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick();
+                name = Path.GetFileName(name);
+            }
             files.Items.Cast<ListViewItem>().Single(i => i.Text == name).Selected = true;
             ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick();
         }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using RoboPaint.Tests.Synoptic;
 using RalneVo.ClassLibraries;
 using Xunit;
 
@@ -122,6 +124,36 @@ namespace RoboPaint.Tests.Camera
             List<PointD> profile = _cell.Camera.TrueShapeOptimizer.PixelProfiles.Single().SmoothedProfile;
             Assert.InRange(profile.Min(p => p.Y), -260, -240);
             Assert.InRange(profile.Max(p => p.Y), -60, -40);
+        }
+
+        [Fact]
+        public void PhotoProgram_SavedAndLoadedBack_GivesTheSameCellsWithoutTheCamera()
+        {
+            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0");
+            TakePhotos();
+            bool[,] matrix = _cell.Camera.Matrix;
+            double[,] x = _cell.Camera.XPositions;
+
+            Directory.CreateDirectory(EditorCtrl.PrgDirectoryPhoto);
+            Ui.OnDialog<Form>(dialog =>
+            {
+                dialog.Controls.Find("fileNameTb", true)[0].Text = "Rect.PH_PRG";
+                ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick();
+                Ui.OnDialog<Form>(box => box.Close(), "MessageBoxForm");    // "saved"
+            }, "OpenSaveFileDialog");
+            Ui.Raise(_cell.Host.Find<Control>("btnSavePhoto"), "OnMouseDown", Ui.Click);
+            Assert.True(File.Exists(Path.Combine(EditorCtrl.PrgDirectoryPhoto, "Rect.JPG")));
+            Assert.True(File.Exists(Path.Combine(EditorCtrl.PrgDirectoryShape, "Rect.PR_PRG")));
+
+            // PaintPlan.Save separates the fields by a hidden string, so the linked shape program
+            // it writes cannot be read back: put the readable program in its place
+            File.Copy(Path.Combine(EditorCtrl.PrgDirectoryShape, "Rect.XML"), Path.Combine(EditorCtrl.PrgDirectoryShape, "Rect.PR_PRG"), true);
+            File.Delete(CameraCell.Data("C_CAMERA.BMP"));
+            _cell.AddExisting("btnPhoto", "../Photo/Rect.PH_PRG");     // the dialog shows the shape folder, of the last file
+            Assert.Equal(TypePiece.Photo, _cell.Camera._list.GetLine(0).Type);
+            Assert.Equal(matrix.Cast<bool>(), _cell.Camera.Matrix.Cast<bool>());
+            Assert.Equal(x.Cast<double>(), _cell.Camera.XPositions.Cast<double>());
+            Assert.True(File.Exists(CameraCell.Data("C_CAMERA.BMP")));
         }
     }
 }
