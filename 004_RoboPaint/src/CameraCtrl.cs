@@ -2307,8 +2307,9 @@ namespace RoboPaint
             if (System.IO.File.Exists(_imgResultPath))
             {
                 System.IO.FileStream fs = new System.IO.FileStream(_imgResultPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                currentGraph = MakeSurfaceBigger(Image.FromStream(fs));
-                currentGraph.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                Image photo = Image.FromStream(fs);
+                photo.RotateFlip(RotateFlipType.Rotate180FlipNone);    // before it is drawn on: libgdiplus fails to turn a bitmap once drawn on
+                currentGraph = MakeSurfaceBigger(photo);
                 fs.Close();
 
             }
@@ -2326,8 +2327,9 @@ namespace RoboPaint
             if (System.IO.File.Exists(_imgResultPath))
             {
                 System.IO.FileStream fs = new System.IO.FileStream(_imgResultPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                currentGraph = MakeSurfaceBigger(Image.FromStream(fs));
-                currentGraph.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                Image photo = Image.FromStream(fs);
+                photo.RotateFlip(RotateFlipType.RotateNoneFlipX);    // before it is drawn on: libgdiplus fails to turn a bitmap once drawn on
+                currentGraph = MakeSurfaceBigger(photo);
                 fs.Close();
 
             }

@@ -155,5 +155,35 @@ namespace RoboPaint.Tests.Camera
             Assert.Equal(x.Cast<double>(), _cell.Camera.XPositions.Cast<double>());
             Assert.True(File.Exists(CameraCell.Data("C_CAMERA.BMP")));
         }
+
+        [Fact]
+        public void ViewButtons_ShowTheBeforeAfterAndCompareImages()
+        {
+            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0");
+            TakePhotos();
+            PictureBox preview = _cell.Host.Find<PictureBox>("pbCameraPreview");
+
+            _cell.Host.Find<Button>("btnShowBefore").PerformClick();
+            Assert.Equal(0, CameraCell.Count(preview.Image, CameraCell.Piece));
+            _cell.Host.Find<Button>("btnShowAfter").PerformClick();
+            Assert.InRange(CameraCell.Count(preview.Image, CameraCell.Piece), 300 * 150, 400 * 200);
+            _cell.Host.Find<Button>("btnShowCompare").PerformClick();
+            Assert.NotEqual(0, CameraCell.Count(preview.Image, Color.Aqua));     // the cells outside the area
+            _cell.Host.Find<Button>("btnShowSimulation").PerformClick();          // turns the result for the plot
+            Assert.Null(preview.Image);
+        }
+
+        [Fact]
+        public void MachineSideB_FromTheIoValues_TakesTheBeforePhotoOfSideB()
+        {
+            double[] devices = new double[20];
+            devices[18] = 1;
+            _cell.Controller.Devices(devices);
+            Assert.True(Ui.Pump(() => !File.Exists(Path.Combine(_cell.Host.Blocks, "ASx_I_Device_Info.blk"))));
+            _cell.Controller.Command(IpcComm.GET_CS_TAKE_PH1);
+            Assert.Equal(PhotoOk, _cell.Controller.Answer());
+            Assert.True(File.Exists(CameraCell.Data("B_B_CAMERA.BMP")));
+            Assert.False(File.Exists(CameraCell.Data("B_A_CAMERA.BMP")));
+        }
     }
 }
