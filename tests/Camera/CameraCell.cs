@@ -35,11 +35,13 @@ namespace RoboPaint.Tests.Camera
         public CameraCell(bool cameraFound = true, bool laser = false)
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string folder in new[] { "SYSTEM/CAMERADATA", "PRODUCT", "TMP" })
+            foreach (string folder in new[] { "SYSTEM/CAMERADATA", "PRODUCT" })
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
             Directory.CreateDirectory("SYSTEM/CAMERADATA");
-            Directory.CreateDirectory("TMP/v0m80lkdb");  // made by the program's build beside it
+            // the debug files of an earlier compile (the shipped debug log stays)
+            foreach (string file in Directory.GetFiles("TMP", "*.*").Where(f => !f.EndsWith("debug_painter.txt")))
+                File.Delete(file);
             SetFile = Path.GetFullPath("SYSTEM/cell.set");
             File.WriteAllText(SetFile, Settings + "\r\n");
             NonVolatileData.LastCameraSettings = SetFile;

@@ -185,5 +185,33 @@ namespace RoboPaint.Tests.Camera
             Assert.True(File.Exists(CameraCell.Data("B_B_CAMERA.BMP")));
             Assert.False(File.Exists(CameraCell.Data("B_A_CAMERA.BMP")));
         }
+
+        [Fact]
+        public void SettingsDialog_SavesTheSettingsAndLoadsOthersFromSetFiles()
+        {
+            string folder = Path.GetFullPath("SYSTEM/Data ROBOPAINT 1.0/Saved Parameters Camera Ctrl");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "other.set"), "700;60;40;40;760;360;0.5;5;30;31;32;33;34;35;0;0;0;0;0;0;\r\n");
+            File.Delete(Path.Combine(folder, "saved.set"));
+
+            Ui.OnDialog<CameraCrtl_Settings>(settings =>
+            {
+                Ui.OnDialog<Form>(dialog =>
+                {
+                    dialog.Controls.Find("fileNameTb", true)[0].Text = "saved.set";
+                    ((Button)dialog.Controls.Find("btnOk", true)[0]).PerformClick();
+                }, "OpenSaveFileDialog");
+                ((Button)settings.Controls.Find("btnSaveParam", true)[0]).PerformClick();
+                Ui.OnDialog<Form>(dialog => CameraCell.Open(dialog, "other.set"), "OpenSaveFileDialog");
+                ((Button)settings.Controls.Find("btnLoadParam", true)[0]).PerformClick();
+                ((Button)settings.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            _cell.Host.Find<Button>("btnOpenCameraSettings").PerformClick();
+
+            Assert.Equal(CameraCell.Settings, File.ReadAllLines(Path.Combine(folder, "saved.set"))[0]);
+            Assert.Equal(Path.Combine(folder, "other.set"), Path.GetFullPath(NonVolatileData.LastCameraSettings));
+            Assert.Equal(0.5, CameraValues.ImgResolution);
+            Assert.Equal(700, CameraValues.OriginX);
+        }
     }
 }
