@@ -85,5 +85,26 @@ namespace RoboPaint.Tests.TrueShape
             // the reads logged as the scanner test routine reads them back: positions, then one line a beam
             Assert.Equal(1 + 256, File.ReadAllLines("TMP/laserReadLog.txt").Length);
         }
+
+        [Fact]
+        public void JigRemoval_OnTheConveyor_LeavesThePieceWithoutTheJigBar()
+        {
+            NonVolatileData.JigRemoval = NonVolatileData.ConveyorLoading = true;
+            try
+            {
+                _cell.Controller.Command(IpcComm.GET_AXIS_A_LIMITS, -180, 540);
+                _cell.Controller.Command(IpcComm.GET_LASER_READ, 60);
+                // a piece of 400 x 200 mm (beams 30 to 49), and a jig bar of two beams under the whole read
+                _cell.Controller.Put("ASx_D_Laser_Info", Frames(0, 60, (read, beam) => beam == 100 || beam == 101 ||
+                    read >= 10 && read < 50 && beam >= 30 && beam < 50));
+                Assert.True(Ui.Pump(() => Optimizer.PixelProfiles.Count > 0));
+            }
+            finally
+            {
+                NonVolatileData.JigRemoval = NonVolatileData.ConveyorLoading = false;
+            }
+            PixelShapeProfile profile = Optimizer.PixelProfiles.Single();
+            Assert.InRange(profile.PieceHeight, 200, 220);
+        }
     }
 }
