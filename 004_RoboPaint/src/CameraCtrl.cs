@@ -2278,8 +2278,8 @@ namespace RoboPaint
 
             if (!_simulStart)
             {
-                lastPointX = (float)values[0].PositionR;
-                lastPointY = (float)values[1].PositionR;
+                lastPointX = ((float)values[0].PositionR - (float)_machineXOrigin) / (float)_ip.Resolution / _ip.DeltaPixel + _simulOfsX;
+                lastPointY = currentGraph.Height - (float)values[1].PositionR / (float)_ip.Resolution / _ip.DeltaPixel - _simulOfsY;
                 _simulStart = true;
             }
             PointF startPoint = new PointF(lastPointX, lastPointY);

@@ -63,8 +63,8 @@ namespace RoboPaint.Tests.Camera
         string Compile(params object[] side)
         {
             _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0", "2;10;0;0;0;50;0;0;0;0;1;15;0;0;1000;0");
+            _cell.Controller.Command(IpcComm.GET_AXIS_A_LIMITS, -180, 540);    // taken by the profiles the after photo gives
             TakePhotos();
-            _cell.Controller.Command(IpcComm.GET_AXIS_A_LIMITS, -180, 540);
             _cell.Controller.Command(IpcComm.GET_LIST_ROW, 1);
             _cell.Controller.ListBlock();
             _cell.Controller.Command(IpcComm.GET_COMPILE, new object[] { 1, 1 }.Concat(side).ToArray());
@@ -212,6 +212,36 @@ namespace RoboPaint.Tests.Camera
             Assert.Equal(Path.Combine(folder, "other.set"), Path.GetFullPath(NonVolatileData.LastCameraSettings));
             Assert.Equal(0.5, CameraValues.ImgResolution);
             Assert.Equal(700, CameraValues.OriginX);
+        }
+
+        /// <summary>Web_I_Slider_Info: 24 axes of double T, double R, float speed, double EA, int state, int normal, int enable.</summary>
+        void Axes(double x, double y)
+        {
+            MemoryStream block = new MemoryStream();
+            using (BinaryWriter w = new BinaryWriter(block))
+            {
+                foreach (double position in new[] { x, y })
+                {
+                    w.Write(position); w.Write(position); w.Write(0f); w.Write(0.0); w.Write(0); w.Write(0); w.Write(0);
+                }
+                w.Write(new byte[22 * 40]);
+            }
+            _cell.Controller.Put("Web_I_Slider_Info", block.ToArray());
+            Assert.True(Ui.Pump(() => !File.Exists(Path.Combine(_cell.Host.Blocks, "Web_I_Slider_Info.blk"))));
+            Ui.Pump(() => false, 200);
+        }
+
+        [Fact]
+        public void LivePlot_DrawsTheAxisPositionsOnTheCompiledPiece()
+        {
+            string answer = Compile();
+            _cell.Host.Find<Button>("btnShowSimulation").PerformClick();
+            Axes(300, 150);
+            Axes(400, 150);
+            Axes(400, 100);
+            PictureBox preview = _cell.Host.Find<PictureBox>("pbCameraPreview");
+            // two short segments (10 and 5 cells), no line from the machine position in mm
+            Assert.InRange(CameraCell.Count(preview.Image, Color.Red), 10, 40);
         }
     }
 }
