@@ -27,6 +27,8 @@ namespace RoboPaint.Tests.Camera
 
         readonly string _picture = Path.Combine(Path.GetTempPath(), "camera_" + Guid.NewGuid().ToString("N") + ".png");
         readonly string _pictureSetting = Environment.GetEnvironmentVariable("PRINEFEN_CAMERA_PICTURE");
+        readonly string _options = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYSTEM", "TimOptions.txt");
+        readonly string _optionsText;
         public readonly string SetFile;
         public readonly Controller Controller;
         public readonly MainFormHost Host;
@@ -35,6 +37,7 @@ namespace RoboPaint.Tests.Camera
         public CameraCell(bool cameraFound = true, bool laser = false)
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            _optionsText = File.Exists(_options) ? File.ReadAllText(_options) : null;
             foreach (string folder in new[] { "SYSTEM/CAMERADATA", "PRODUCT" })
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
@@ -142,6 +145,11 @@ namespace RoboPaint.Tests.Camera
         public void Dispose()
         {
             Controller.Dispose();
+            // the options the program saved with the camera on go, so later starts open as before
+            if (_optionsText == null)
+                File.Delete(_options);
+            else
+                File.WriteAllText(_options, _optionsText);
             NonVolatileData.CameraSystemEnabled = false;
             NonVolatileData.RotaryLoading = false;
             NonVolatileData.LastHomePage = "main";
