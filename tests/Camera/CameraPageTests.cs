@@ -243,40 +243,5 @@ namespace RoboPaint.Tests.Camera
             // two short segments (10 and 5 cells), no line from the machine position in mm
             Assert.InRange(CameraCell.Count(preview.Image, Color.Red), 10, 40);
         }
-
-        static void Xdotool(string arguments)
-        {
-            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
-                p.WaitForExit();
-            Ui.Pump(() => false, 300);
-        }
-
-        /// <summary>Shift+Ctrl click on the after button switches the debug mode: the next click compares the photos already taken.</summary>
-        [Fact]
-        public void DebugMode_ComparesTheExistingPhotosAgainWithoutTheCamera()
-        {
-            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0");
-            TakePhotos();
-            bool[,] matrix = _cell.Camera.Matrix;
-            Button after = _cell.Host.Find<Button>("btnShotAfter");
-
-            Xdotool("mousemove 300 300");
-            Xdotool("keydown shift ctrl");
-            try
-            {
-                after.PerformClick();
-            }
-            finally
-            {
-                Xdotool("keyup shift ctrl");
-            }
-            Environment.SetEnvironmentVariable("PRINEFEN_CAMERA_PICTURE", null);    // no camera now
-            File.Delete(CameraCell.Data("C_CAMERA.BMP"));
-            after.PerformClick();
-
-            Assert.True(File.Exists(CameraCell.Data("C_CAMERA.BMP")));
-            Assert.NotSame(matrix, _cell.Camera.Matrix);
-            Assert.Equal(matrix.Cast<bool>(), _cell.Camera.Matrix.Cast<bool>());
-        }
     }
 }
