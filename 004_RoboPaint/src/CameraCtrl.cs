@@ -69,11 +69,11 @@ namespace RoboPaint
         private TouchFileOpenSave TsfdCam = new TouchFileOpenSave();
 
         // Percorsi
-        private string _dirPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem() + @"CameraData\";
-        private string _imgAfterPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\A_CAMERA.BMP";
-        private string _imgABeforePath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_A_CAMERA.BMP";
-        private string _imgBBeforePath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_B_CAMERA.BMP";
-        private string _imgResultPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\C_CAMERA.BMP";
+        private string _dirPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"CAMERADATA\";
+        private string _imgAfterPath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\A_CAMERA.BMP");
+        private string _imgABeforePath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_A_CAMERA.BMP");
+        private string _imgBBeforePath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\B_B_CAMERA.BMP");
+        private string _imgResultPath = System.IO.Path.GetFullPath(RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\C_CAMERA.BMP");
         private string _imgShotPath = RalneVo.ClassLibraries.PrinefenIni.GetDirSystem().ToUpperInvariant() + @"\CAMERADATA\SHOT.BMP";
         // Traduzioni
         private string _errShotMissing = "BTN_TEST1";
@@ -2278,8 +2278,8 @@ namespace RoboPaint
 
             if (!_simulStart)
             {
-                lastPointX = (float)values[0].PositionR;
-                lastPointY = (float)values[1].PositionR;
+                lastPointX = ((float)values[0].PositionR - (float)_machineXOrigin) / (float)_ip.Resolution / _ip.DeltaPixel + _simulOfsX;
+                lastPointY = currentGraph.Height - (float)values[1].PositionR / (float)_ip.Resolution / _ip.DeltaPixel - _simulOfsY;
                 _simulStart = true;
             }
             PointF startPoint = new PointF(lastPointX, lastPointY);
@@ -2307,8 +2307,9 @@ namespace RoboPaint
             if (System.IO.File.Exists(_imgResultPath))
             {
                 System.IO.FileStream fs = new System.IO.FileStream(_imgResultPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                currentGraph = MakeSurfaceBigger(Image.FromStream(fs));
-                currentGraph.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                Image photo = Image.FromStream(fs);
+                photo.RotateFlip(RotateFlipType.Rotate180FlipNone);    // before it is drawn on: libgdiplus fails to turn a bitmap once drawn on
+                currentGraph = MakeSurfaceBigger(photo);
                 fs.Close();
 
             }
@@ -2326,8 +2327,9 @@ namespace RoboPaint
             if (System.IO.File.Exists(_imgResultPath))
             {
                 System.IO.FileStream fs = new System.IO.FileStream(_imgResultPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                currentGraph = MakeSurfaceBigger(Image.FromStream(fs));
-                currentGraph.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                Image photo = Image.FromStream(fs);
+                photo.RotateFlip(RotateFlipType.RotateNoneFlipX);    // before it is drawn on: libgdiplus fails to turn a bitmap once drawn on
+                currentGraph = MakeSurfaceBigger(photo);
                 fs.Close();
 
             }
