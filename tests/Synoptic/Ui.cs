@@ -36,16 +36,23 @@ namespace RoboPaint.Tests.Synoptic
         /// <summary>
         /// Runs act on the next open form that is a T, from a timer of the message loop that the
         /// modal dialog then runs; the caller's ShowDialog (or whatever opens it) follows this call.
-        /// A step that throws closes the dialog.
+        /// A step that throws closes the dialog. The form is taken on the tick after the one that first
+        /// sees it shown, once its modal loop runs: a form closed while it is still being shown stays open.
         /// </summary>
         public static System.Windows.Forms.Timer OnDialog<T>(Action<T> act, string typeName = null) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form seen = null;
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms)
                     if (form is T && form.Visible && (typeName == null || form.GetType().Name == typeName))
                     {
+                        if (form != seen)
+                        {
+                            seen = form;
+                            return;
+                        }
                         timer.Stop();
                         try
                         {
