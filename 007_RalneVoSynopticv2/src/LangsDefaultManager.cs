@@ -50,6 +50,10 @@ namespace RalneVo.Synoptic.v2
                 case 102:
                     section = Resources.Cancel;
                     break;
+                case 103:
+                case 104:
+                    section = Resources.Save;
+                    break;
                 case 150:
                     section = Resources.Look;
                     break;

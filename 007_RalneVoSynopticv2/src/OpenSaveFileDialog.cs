@@ -61,7 +61,12 @@ namespace RalneVo.Synoptic.v2
 		public bool TypeOpen
 		{
 			get { return _typeOpen; }
-			set { _typeOpen = value; }
+			set
+			{
+				_typeOpen = value;
+				Text = GetText(value ? "!100Open" : "!103Save");
+				btnOk.Text = GetText(value ? "!101Open" : "!104Save");
+			}
 		}
 
 		public bool Multiselect

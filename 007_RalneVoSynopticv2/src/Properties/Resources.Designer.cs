@@ -349,6 +349,12 @@ namespace RalneVo.Synoptic.v2.Properties {
             }
         }
         
+        internal static string Save {
+            get {
+                return ResourceManager.GetString("Save", resourceCulture);
+            }
+        }
+        
         internal static System.Drawing.Bitmap Selettore_16x16 {
             get {
                 object obj = ResourceManager.GetObject("Selettore_16x16", resourceCulture);
