@@ -18,6 +18,8 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGrid()
         {
             DisplayLayout = new UltraGridLayout(this);
+            // the band has no add-row: the grid only shows the rows of its DataTable
+            AllowUserToAddRows = false;
         }
 
         public UltraGridLayout DisplayLayout { get; private set; }
