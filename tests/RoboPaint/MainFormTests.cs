@@ -60,6 +60,20 @@ namespace RoboPaint.Tests.RoboPaint
         }
 
         [Fact]
+        public void Home_ItsFileDialogs_AndTheListQuestions_ShowTexts_NotMessageIds()
+        {
+            using (MainFormHost host = new MainFormHost())
+            {
+                MainCtrl main = host.Find<MainCtrl>("mainCtrl");
+                TpaLanguage messages = MainFormHost.Field<TpaLanguage>(main, "_lang");
+                // the file dialog titles are set only when the loaded table passes the page's check of message 1
+                foreach (string text in new[] { host.Find<Label>("lblListName").Text, messages.GetMessage("761"), messages.GetMessage("762"),
+                    MainFormHost.Field<RalneVo.Synoptic.v2.TouchFileOpenSave>(main, "tofd").Title, MainFormHost.Field<RalneVo.Synoptic.v2.TouchFileOpenSave>(main, "tsfd").Title })
+                    Assert.False(string.IsNullOrEmpty(text) || text.StartsWith("???") || char.IsDigit(text[0]), text);
+            }
+        }
+
+        [Fact]
         public void WithoutTheConfigurationFile_TheStartShowsAMessage_AndAbortsItsThread()
         {
             string currentDir = Environment.CurrentDirectory;

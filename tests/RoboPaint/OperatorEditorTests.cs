@@ -60,7 +60,7 @@ namespace RoboPaint.Tests.RoboPaint
             }
 
             Assert.Equal(TypePiece.Box, Program.Type);
-            Assert.Equal("60000", Text("lblProgramName"));
+            Assert.Equal("New program", Text("lblProgramName"));
             Assert.EndsWith(" " + 1000.0.ToString("F1"), Text("lblProgramWidth"));
             Assert.EndsWith(" " + 2000.0.ToString("F1"), Text("lblProgramHeight"));
             Assert.Equal(new[] { "lblProgramWidth", "lblProgramHeight", "btnFront", "btnBack" }, shown["btnDoor"]);
@@ -74,7 +74,7 @@ namespace RoboPaint.Tests.RoboPaint
             Type("lblInnerHeight", "5", "0", "0");
             Assert.Equal(new[] { 1200, 900, 700, 500.0 }, new[] { Program.Width, Program.Height, Program.InnerWidth, Program.InnerHeight });
             Assert.EndsWith(" " + 500.0.ToString("F1"), Text("lblInnerHeight"));
-            Assert.Equal("60000*", Text("lblProgramName"));
+            Assert.Equal("New program*", Text("lblProgramName"));
         }
     
         [Fact]
@@ -172,7 +172,7 @@ namespace RoboPaint.Tests.RoboPaint
             using (OperatorSession.Answer(DialogResult.Yes))
                 _op.Press("BtnDelete");
             Assert.False(File.Exists(file));
-            Assert.Equal("60000", Text("lblProgramName"));
+            Assert.Equal("New program", Text("lblProgramName"));
             Assert.Equal(0, _table.Rows.Count);
         }
 
