@@ -36,11 +36,14 @@ namespace RoboPaint.Tests.Synoptic
             Assert.Equal(new[] { "Save", "Save" }, shown);
         }
 
-        [Fact]
-        public void TheJogWindow_AndItsSetValueWindow_ShowNoMissingMessage_InAnyAxisState()
+        /// <summary>The full synoptic hands its jog window LANGUAGE/Synoptic.xmlng; RoboPaint hands its own table.</summary>
+        [Theory]
+        [InlineData("LANGUAGE/Synoptic.xmlng")]
+        [InlineData("SYSTEM/RoboPaint.xmlng")]
+        public void TheJogWindow_AndItsSetValueWindow_ShowNoMissingMessage_InAnyAxisState(string table)
         {
             PrinefenLanguage lang = new PrinefenLanguage();
-            lang.OpenRead("Synoptic");
+            lang.OpenRead(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, table));
             Axis x = new Line().AddMachine().AddAxis();
             x.Name = "X";
             AxisData data = new AxisData(x, new Label());
