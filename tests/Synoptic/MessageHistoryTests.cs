@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using RalneVo.ClassLibraries;
 using RalneVo.DBConf.v2;
@@ -41,9 +40,7 @@ namespace RoboPaint.Tests.Synoptic
 
         public void Dispose()
         {
-            // the synoptic polls its channels for the program's lifetime: the test's one stops here
-            foreach (RalneVo.Synoptic.v2.Module module in _synoptic.modHash.Values)
-                ((Timer)typeof(IpcSyn).GetField("timer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module.ipc)).Stop();
+            Ui.StopPolling(_synoptic);
             _form.Dispose();
             Ui.DisposeForms();
         }

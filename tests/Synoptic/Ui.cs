@@ -74,6 +74,13 @@ namespace RoboPaint.Tests.Synoptic
         /// Disposes the forms this thread left open: the keypads, history and axis windows that the
         /// controls keep hidden for their next use would else stay among the open forms.
         /// </summary>
+        /// <summary>Stops the full synoptic's channel polling, which runs for the program's lifetime.</summary>
+        public static void StopPolling(RalneVo.Synoptic.v2.Synoptic synoptic)
+        {
+            foreach (RalneVo.Synoptic.v2.Module module in synoptic.modHash.Values)
+                ((System.Windows.Forms.Timer)typeof(RalneVo.Synoptic.v2.IpcSyn).GetField("timer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(module.ipc)).Stop();
+        }
+
         public static void DisposeForms()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
