@@ -139,7 +139,12 @@ namespace RalneVo.DigitalSynoptic.v2
 				deviceText.DragDrop += new System.Windows.Forms.DragEventHandler(deviceDragDrop);
 			}
 			deviceText.DoubleClick += new System.EventHandler(deviceDoubleClick);
-			PutVisibleDel = new PutVisible(ApplyVisibilityDevice);
+			PutVisibleDel = new PutVisible(ApplyCurrentVisibility);
+		}
+
+		private void ApplyCurrentVisibility(bool value)
+		{
+			ApplyVisibilityDevice(_visible);
 		}
 		
 		private void _trackBar_LostFocus(object sender, System.EventArgs e)
@@ -917,7 +922,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		public bool GetDataPresent(Type  format)
 		{
-			if (format.ToString() == "RalneVo.DBConf.Device")
+			if (format == typeof(RalneVo.DBConf.v2.Device) || format.ToString() == "RalneVo.DBConf.Device")
 			{
 				return true;
 			}
@@ -953,7 +958,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		public object GetData(Type  format)
 		{
-			if (format.ToString() == "RalneVo.DBConf.Device")
+			if (format == typeof(RalneVo.DBConf.v2.Device) || format.ToString() == "RalneVo.DBConf.Device")
 			{
 				return dev;
 			}
@@ -999,7 +1004,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		public void SetData(object  data)
 		{
-			if(data.GetType().ToString() == "RalneVo.DBConf.Device")
+			if(data is RalneVo.DBConf.v2.Device)
 			{
 				this.dev = (RalneVo.DBConf.v2.Device)data;
 			}
@@ -1007,7 +1012,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		void IDataObject.SetData(Type  format, object  data)
 		{
-			if(data.GetType().ToString() == "RalneVo.DBConf.Device")
+			if(data is RalneVo.DBConf.v2.Device)
 			{
 				this.dev = (RalneVo.DBConf.v2.Device)data;
 			}
@@ -1015,7 +1020,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		void IDataObject.SetData(string  format, object  data)
 		{
-			if(data.GetType().ToString() == "RalneVo.DBConf.Device")
+			if(data is RalneVo.DBConf.v2.Device)
 			{
 				this.dev = (RalneVo.DBConf.v2.Device)data;
 			}
@@ -1023,7 +1028,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		void IDataObject.SetData(string  format, bool  autoConvert, object  data)
 		{
-			if(data.GetType().ToString() == "RalneVo.DBConf.Device")
+			if(data is RalneVo.DBConf.v2.Device)
 			{
 				this.dev = (RalneVo.DBConf.v2.Device)data;
 			}
