@@ -506,7 +506,7 @@ namespace RalneVo.DigitalSynoptic.v2
 			CustomTab2Item.Tooltip = _lang.GetMessage(CustomTab2Item.Tooltip);
 			CustomTab3Item.Tooltip = _lang.GetMessage(CustomTab3Item.Tooltip);
 			CustomTab4Item.Tooltip = _lang.GetMessage(CustomTab4Item.Tooltip);
-			deviceTabItem.Tooltip = _lang.GetMessage(deviceTabItem.Tooltip);
+			CustomTab5Item.Tooltip = _lang.GetMessage(CustomTab5Item.Tooltip);
 
 			// Uses the value of UseTabImage at this moment, so UseTabImage has to be set before
 			// Init for images to appear.
@@ -637,15 +637,20 @@ namespace RalneVo.DigitalSynoptic.v2
 
 				// Custom tab images are created when absent by copying the fixed tab image with
 				// the same position: 6 from 1, 7 from 2, and so on up to 10 from 5. After that,
-				// the custom image is loaded with no existence check.
-				if ( File.Exists(TpaIni.GetDirWsc() + SYN_IMG_TAB6) == false)
+				// the custom image is loaded; only the first one is checked to exist.
+				if ( File.Exists(TpaIni.GetDirWsc() + SYN_IMG_TAB6) == false && File.Exists(TpaIni.GetDirWsc() + SYN_IMG_TAB1))
 				{
 					// Copio le immagini dalla principale per le custom
 					File.Copy(TpaIni.GetDirWsc() + SYN_IMG_TAB1, TpaIni.GetDirWsc() + SYN_IMG_TAB6);
 				}
-				// Custom tabs get no text fallback in image mode; their label is always cleared.
-				CustomTab1Item.Text = "";
-                CustomTab1Item.Image = new Bitmap(TpaIni.GetDirWsc() + SYN_IMG_TAB6);
+				// The first custom tab falls back to its text label when no image is available.
+				if (File.Exists(TpaIni.GetDirWsc() + SYN_IMG_TAB6))
+				{
+					CustomTab1Item.Text = "";
+					CustomTab1Item.Image = new Bitmap(TpaIni.GetDirWsc() + SYN_IMG_TAB6);
+				}
+				else
+					CustomTab1Item.Text = _lang.GetMessage(CustomTab1Item.Tooltip);
 
 				if ( File.Exists(TpaIni.GetDirWsc() + SYN_IMG_TAB7) == false)
 				{
@@ -2092,6 +2097,16 @@ namespace RalneVo.DigitalSynoptic.v2
 			OnDeviceOrderChanged(dev);
 		}
 
+		/// <summary>
+		/// Disposes and removes every control in the collection.
+		/// </summary>
+		private static void DisposeControls(Control.ControlCollection controls)
+		{
+			for (int i = controls.Count - 1; i >= 0; i--)
+				controls[i].Dispose();
+			controls.Clear();
+		}
+
         /// <summary>
         /// Inserisce i device all'interno dei tab.
         /// </summary>
@@ -2099,52 +2114,52 @@ namespace RalneVo.DigitalSynoptic.v2
 		{
 			// Each panel's controls are replaced by those of its list, in list order. The list
 			// must already be sorted and rebuilt by LoadDevices before this runs.
-			deviceTab.Controls.Clear();
+			DisposeControls(deviceTab.Controls);
 			foreach (DeviceStruct devStr in devices)
 				devStr.AddToControls(deviceTab.Controls);
 			deviceTab.Invalidate();
 
-			diagnTab.Controls.Clear();
+			DisposeControls(diagnTab.Controls);
 			foreach (DeviceStruct devStr in diagnDevices)
 				devStr.AddToControls(diagnTab.Controls);
 			diagnTab.Invalidate();
 
-			synopticTab.Controls.Clear();
+			DisposeControls(synopticTab.Controls);
 			foreach (DeviceStruct devStr in synoptDevices)
 				devStr.AddToControls(synopticTab.Controls);
 			synopticTab.Invalidate();
 
-			bancoTab.Controls.Clear();
+			DisposeControls(bancoTab.Controls);
 			foreach (DeviceStruct devStr in bancoDevices)
 				devStr.AddToControls(bancoTab.Controls);
 			bancoTab.Invalidate();
 
-			armTab.Controls.Clear();
+			DisposeControls(armTab.Controls);
 			foreach (DeviceStruct devStr in armDevices)
 				devStr.AddToControls(armTab.Controls);
 			armTab.Invalidate();
 
-			CustomTab1.Controls.Clear();
+			DisposeControls(CustomTab1.Controls);
 			foreach (DeviceStruct devStr in customDevices1)
 				devStr.AddToControls(CustomTab1.Controls);
 			CustomTab1.Invalidate();
 
-			CustomTab2.Controls.Clear();
+			DisposeControls(CustomTab2.Controls);
 			foreach (DeviceStruct devStr in customDevices2)
 				devStr.AddToControls(CustomTab2.Controls);
 			CustomTab2.Invalidate();
 
-			CustomTab3.Controls.Clear();
+			DisposeControls(CustomTab3.Controls);
 			foreach (DeviceStruct devStr in customDevices3)
 				devStr.AddToControls(CustomTab3.Controls);
 			CustomTab3.Invalidate();
 
-			CustomTab4.Controls.Clear();
+			DisposeControls(CustomTab4.Controls);
 			foreach (DeviceStruct devStr in customDevices4)
 				devStr.AddToControls(CustomTab4.Controls);
 			CustomTab4.Invalidate();
 
-			CustomTab5.Controls.Clear();
+			DisposeControls(CustomTab5.Controls);
 			foreach (DeviceStruct devStr in customDevices5)
 				devStr.AddToControls(CustomTab5.Controls);
 			CustomTab5.Invalidate();
@@ -2315,7 +2330,9 @@ namespace RalneVo.DigitalSynoptic.v2
 		private void Device_DeviceDragOver(DeviceStruct  devStruct, bool up)
 		{
 			// Ridisegna la linea di posizionamento
-			Graphics g = tab.SelectedPanel.CreateGraphics();
+			using (Graphics g = tab.SelectedPanel.CreateGraphics())
+			using (Pen pen = new Pen(SystemColors.ControlDark, 2))
+			{
 			// Wipes the panel surface with the Control colour to erase the previous marker line.
 			// This drawing is outside the paint cycle, so the next repaint of the panel draws over
 			// it.
@@ -2326,11 +2343,12 @@ namespace RalneVo.DigitalSynoptic.v2
 				// A 2-pixel line just above the target's text, from the left edge of its type icon
 				// to the right edge of its text, marks an insert before it. The branch below draws
 				// it just under the text for an insert after it.
-				g.DrawLine(new Pen(SystemColors.ControlDark, 2), devStruct.iconType.Location.X, devStruct.deviceText.Location.Y-1, devStruct.deviceText.Location.X+devStruct.deviceText.Width, devStruct.deviceText.Location.Y-1);
+				g.DrawLine(pen, devStruct.iconType.Location.X, devStruct.deviceText.Location.Y-1, devStruct.deviceText.Location.X+devStruct.deviceText.Width, devStruct.deviceText.Location.Y-1);
 			}
 			else
 			{
-				g.DrawLine(new Pen(SystemColors.ControlDark, 2), devStruct.iconType.Location.X, devStruct.deviceText.Location.Y+devStruct.deviceText.Height+1, devStruct.deviceText.Location.X+devStruct.deviceText.Width, devStruct.deviceText.Location.Y+devStruct.deviceText.Height+1);
+				g.DrawLine(pen, devStruct.iconType.Location.X, devStruct.deviceText.Location.Y+devStruct.deviceText.Height+1, devStruct.deviceText.Location.X+devStruct.deviceText.Width, devStruct.deviceText.Location.Y+devStruct.deviceText.Height+1);
+			}
 			}
 			
 			dropPosUp = up;
@@ -2347,7 +2365,8 @@ namespace RalneVo.DigitalSynoptic.v2
 		private void Device_DeviceDragDrop(Device dev)
 		{
 			MoveDevice(dev, dropTabIdx, dropDevStr, dropPosUp);
-			tab.SelectedPanel.CreateGraphics().Clear(SystemColors.Control);
+			using (Graphics g = tab.SelectedPanel.CreateGraphics())
+				g.Clear(SystemColors.Control);
 		}
 		
         /// <summary>
