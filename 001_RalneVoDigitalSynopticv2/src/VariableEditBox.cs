@@ -72,7 +72,7 @@ namespace RalneVo.DigitalSynoptic.v2
 
 		void StartEditing()
 		{
-			if (!_notificable)
+			if (!_notificable || !ReadOnly)
 				return;
 			_beginText = Text;
 			ReadOnly = false;
