@@ -90,8 +90,9 @@ namespace RalneVo.DigitalSynoptic.v2
         {
             if (!_notificable)
                 return;
+            if (ReadOnly)
+                _beginValue = Value;
             ReadOnly = false;
-            _beginValue = Value;
         }
 
         private void EndEditing()
