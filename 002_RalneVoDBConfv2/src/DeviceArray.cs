@@ -153,7 +153,7 @@ namespace RalneVo.DBConf.v2 {
                 this.EnsureCapacity((this._count + collection.Count));
             }
             this._version++;
-            System.Array.Copy(collection._array, 0, this._array, this._count, collection.Count);
+            collection.CopyTo(this._array, this._count);
             this._count = (this._count + collection.Count);
         }
         
