@@ -699,6 +699,9 @@ namespace RalneVo.DBConf.v2
             foreach (Device dev in _gplTrackArr)
                 dev.UpdateLanguage();
 
+            foreach (Device dev in _gplProgressBarArr)
+                dev.UpdateLanguage();
+
             foreach (Device dev in _gplCheckBoxArr)
                 dev.UpdateLanguage();
 
@@ -746,6 +749,11 @@ namespace RalneVo.DBConf.v2
                     lastPos = dev.TabOrder;
             }
             foreach (Device dev in _gplTrackArr)
+            {
+                if (dev.SynTab == synTab && dev.TabOrder > lastPos)
+                    lastPos = dev.TabOrder;
+            }
+            foreach (Device dev in _gplProgressBarArr)
             {
                 if (dev.SynTab == synTab && dev.TabOrder > lastPos)
                     lastPos = dev.TabOrder;
