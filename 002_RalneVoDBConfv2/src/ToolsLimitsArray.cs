@@ -247,7 +247,7 @@ namespace RalneVo.DBConf.v2
 			if (_count + collection.Count > _array.Length)
 				EnsureCapacity(_count + collection.Count);
 			++_version;
-			Array.Copy(collection._array, 0, _array, _count, collection.Count);
+			collection.CopyTo(_array, _count);
 			_count += collection.Count;
 		}
 
