@@ -67,7 +67,7 @@ namespace RalneVo.Password.v2
             if (SendPassword != null)
             {
                 object parent = SendPassword.Target;
-                if (parent.GetType().BaseType.ToString() == "System.Windows.Forms.Form")
+                if (parent is Form)
                 {
                     Form tempForm = (Form) parent;
                     if (tempForm.InvokeRequired)
