@@ -284,7 +284,7 @@ namespace RoboPaint
 		private void tbShapeOverlap_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbShapeOverlap.Text);
+			numKey.ValoreFP = ParseText(tbShapeOverlap.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				if (btnE1Selection.Checked)
@@ -303,7 +303,7 @@ namespace RoboPaint
 		private void tbDeltaSpace_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbDeltaSpace.Text);
+			numKey.ValoreFP = ParseText(tbDeltaSpace.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				if (btnE1Selection.Checked)
@@ -322,7 +322,7 @@ namespace RoboPaint
 		private void tbDeltaAngle_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbDeltaAngle.Text);
+			numKey.ValoreFP = ParseText(tbDeltaAngle.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				if (btnE1Selection.Checked)
@@ -341,7 +341,7 @@ namespace RoboPaint
 		private void tbSurfMinEmpty_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbSurfMinEmpty.Text);
+			numKey.ValoreFP = ParseText(tbSurfMinEmpty.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				_surfMinEmpty = numKey.ValoreFP;
@@ -353,7 +353,7 @@ namespace RoboPaint
 		private void tbSurfMinLine_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbSurfMinLine.Text);
+			numKey.ValoreFP = ParseText(tbSurfMinLine.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				_surfMinLine = numKey.ValoreFP;
@@ -492,12 +492,22 @@ namespace RoboPaint
 			}
 		}
 
+		private static double ParseText(string text)
+		{
+			double value;
+			return double.TryParse(text, out value) ? value : 0.0;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing && numKey != null)
+			{
+				numKey.Dispose();
 			}
 			base.Dispose(disposing);
 		}
