@@ -224,16 +224,7 @@ namespace RoboPaint
             CameraValues.OriginY = iiOriginY.Value;
             CameraValues.JigXPosVrt[0] = iiXJig1.Value;
             CameraValues.JigXPosVrt[1] = iiXJig2.Value;
-            if (btnSideA.Checked)
-            {
-                CameraValues.JigYPosHor[0] = iiYJig1.Value;
-                CameraValues.JigYPosHor[1] = iiYJig2.Value;
-            }
-            else if (btnSideB.Checked)
-            {
-                CameraValues.JigYPosHor[2] = iiYJig1.Value;
-                CameraValues.JigYPosHor[3] = iiYJig2.Value;
-            }
+            StoreSideJigValues();
 
             IsModified = true;
         }
@@ -366,7 +357,9 @@ namespace RoboPaint
             }
             if (btnManualPositions.Checked)
             {
-                btnManualPositions.Font = new Font(btnManualPositions.Font, FontStyle.Bold);
+                Font oldFont = btnManualPositions.Font;
+                btnManualPositions.Font = new Font(oldFont, FontStyle.Bold);
+                oldFont.Dispose();
                 CameraValues.ManualFloodPoints.Add(FromPictureBoxToImage(e.X, e.Y));
                 DataValidated();
                 return true;
@@ -385,6 +378,19 @@ namespace RoboPaint
         private Point FromPictureBoxToImage(int pntX, int pntY)
         {
             return new Point((int)((pntX - _imgOffsetX) * (_scaleFactor)), (int)((pntY - _imgOffsetY) * (_scaleFactor)));
+        }
+        private void StoreSideJigValues()
+        {
+            if (btnSideA.Checked)
+            {
+                CameraValues.JigYPosHor[0] = iiYJig1.Value;
+                CameraValues.JigYPosHor[1] = iiYJig2.Value;
+            }
+            else if (btnSideB.Checked)
+            {
+                CameraValues.JigYPosHor[2] = iiYJig1.Value;
+                CameraValues.JigYPosHor[3] = iiYJig2.Value;
+            }
         }
         /// <summary>
         /// Visualizza un asterisco in corrispondenza del nome del SET se i settaggi sono stati modificati-
@@ -436,7 +442,9 @@ namespace RoboPaint
             if (btnManualPositions.Checked)
             {
                 btnManualPositions.Checked = false;
-                btnManualPositions.Font = new Font(btnManualPositions.Font, FontStyle.Regular);
+                Font oldFont = btnManualPositions.Font;
+                btnManualPositions.Font = new Font(oldFont, FontStyle.Regular);
+                oldFont.Dispose();
             }
             else
             {
@@ -599,6 +607,7 @@ namespace RoboPaint
         #endregion
         private void btnSideA_Click(object sender, EventArgs e)
         {
+            StoreSideJigValues();
             btnSideB.Checked = false;
             btnSideA.Checked = true;
             iiYJig1.Value = CameraValues.JigYPosHor[0];
@@ -607,6 +616,7 @@ namespace RoboPaint
 
         private void btnSideB_Click(object sender, EventArgs e)
         {
+            StoreSideJigValues();
             btnSideA.Checked = false;
             btnSideB.Checked = true;
             iiYJig1.Value = CameraValues.JigYPosHor[2];
