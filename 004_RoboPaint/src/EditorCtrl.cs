@@ -277,6 +277,7 @@ namespace RoboPaint
             SetHeight(_program.Height);
             SetInnerWidth(_program.InnerWidth);
             SetInnerHeight(_program.InnerHeight);
+            SetEdgesHeight(_program.EdgesHeight);
             btnFront_Click(null, null);
             IsModified = false;
         }
@@ -307,6 +308,7 @@ namespace RoboPaint
         }
         private void OpenFile()
         {
+            TypePiece previousType = _program.Type;
             selType.Type = _program.Type;
             if (selType.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -318,6 +320,7 @@ namespace RoboPaint
                 OpenManagement(TofdProgram.FileName);
                 return;
             }
+            _program.Type = previousType;
         }
         private void LoadProgramInGUI()
         {
@@ -659,7 +662,7 @@ namespace RoboPaint
             programTable.Rows[programTable.Rows.Count - 1].Height = 40;
             programTable.Rows[programTable.Rows.Count - 1].Cells[0].Value = programTable.Rows.Count.ToString();
             CheckEdiLine(programTable.Rows.Count - 1);
-            ChoseTheHighlitedImage((FaceSide)programTable[1, 0].Value, _program.Type, false);
+            ChoseTheHighlitedImage((FaceSide)programTable[1, programTable.Rows.Count - 1].Value, _program.Type, false);
             IsModified = true;
         }
         private void programTable_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
