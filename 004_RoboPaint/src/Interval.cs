@@ -32,7 +32,7 @@ namespace RoboPaint
             RowIndex = (uint) (rowIndex < 0 ? 0 : rowIndex);
             Max = (uint) (Math.Max(value, value2) < 0 ? 0 : Math.Max(value, value2));
             Min = (uint) (Math.Min(value, value2) < 0 ? 0 : Math.Min(value, value2));
-            _partial = Min != Max;
+            _partial = Min == Max;
         }
 
         public Interval(List<PointProfile> lst, int rowIndex)
