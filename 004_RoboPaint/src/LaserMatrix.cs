@@ -131,7 +131,10 @@ namespace RoboPaint
             int counter = 0;
             bool isFirstLine = info.Count == 0;
             if (isFirstLine)
+            {
                 _min = double.PositiveInfinity;
+                _max = double.NegativeInfinity;
+            }
 
             double pos;
             foreach (int[] read in laser)
