@@ -115,7 +115,10 @@ namespace RoboPaint
             int counter = 0;
             bool isFirstLine = infoReceived.Count == 0;
             if (isFirstLine)
+            {
                 _min = Double.PositiveInfinity;
+                _max = Double.NegativeInfinity;
+            }
 
             double pos;
             foreach (int[] read in laser)
@@ -187,6 +190,7 @@ namespace RoboPaint
         {
             string[] line;
             List<LaserRecord> tmpLaser = new List<LaserRecord>();
+            bool isHeader = true;
             List<int[]> laser = new List<int[]>();            
             try
             {
@@ -198,8 +202,9 @@ namespace RoboPaint
                         line = inputMatrix.ReadLine().Split(
                                     new char[] { ';' },
                                     StringSplitOptions.RemoveEmptyEntries);
-                        if (positions == null)
+                        if (isHeader)
                         {
+                            isHeader = false;
                             positions = new double[line.Length];
                             foreach (string xPos in line)
                             {
@@ -283,7 +288,7 @@ namespace RoboPaint
                     inputMatrix.Close();                    
                 }
             }
-            catch { MessageBox.Show("File non trovato"); }
+            catch { MessageBox.Show("File non trovato"); throw; }
             CopyToMx(bList, out mx);
 
             using (StreamReader inputMatrix = new StreamReader(pathX))
