@@ -366,6 +366,7 @@ namespace RoboPaint
             }
             catch (Exception er)
             {
+                reader.Close();
                 MessageBox.Show("Error load XML file " + er.Message, "XML Configuration Error");
                 return (false);
             }
