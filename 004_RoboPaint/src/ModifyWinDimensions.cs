@@ -34,7 +34,13 @@ namespace RoboPaint
             {
                 _lang = value;
                 if (_lang.GetMessage(lblProgramWidth.Text).StartsWith("#"))
+                {
+                    _widthDefLbl = lblProgramWidth.Text + " (mm):";
+                    _heightDefLbl = lblProgramHeight.Text + " (mm):";
+                    _widthDefInnLbl = lblInnerWidth.Text + " (mm):";
+                    _heightDefInnLbl = lblInnerHeight.Text + " (mm):";
                     return;
+                }
                 lblProgramWidth.Text = _widthDefLbl = _lang.GetMessage(lblProgramWidth.Text) + " (mm):";
                 lblProgramHeight.Text = _heightDefLbl = _lang.GetMessage(lblProgramHeight.Text) + " (mm):";
                 lblInnerWidth.Text = _widthDefInnLbl = _lang.GetMessage(lblInnerWidth.Text) + " (mm):";
