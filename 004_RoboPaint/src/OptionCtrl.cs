@@ -259,7 +259,9 @@ namespace RoboPaint
 
             this.btnConvert.Checked = NonVolatileData.ExecutePointsConversion;
 
+			Image oldDebugImage = this.pbDebugImages.Image;
 			this.pbDebugImages.Image = null;
+			if (oldDebugImage != null) oldDebugImage.Dispose();
 			btnWorkingsDebugImage.Checked = btnDebugRoughImage.Checked = btnDebugImage.Checked = false;
 
             this.bntJigRemoval.Checked = NonVolatileData.JigRemoval;
@@ -282,7 +284,7 @@ namespace RoboPaint
 		private void tbA_autoFFDeltaX_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbA_autoFFDeltaX.Text);
+			numKey.ValoreIntero = ParseInt(tbA_autoFFDeltaX.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_GridX_A = numKey.ValoreIntero;
@@ -293,7 +295,7 @@ namespace RoboPaint
 		private void tbJigRemovalTickness_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbJigRemovalTickness.Text);
+			numKey.ValoreIntero = ParseInt(tbJigRemovalTickness.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.JigRemovalTickness = numKey.ValoreIntero;
@@ -304,7 +306,7 @@ namespace RoboPaint
 		private void tbA_autoFFDeltaY_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbA_autoFFDeltaY.Text);
+			numKey.ValoreIntero = ParseInt(tbA_autoFFDeltaY.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_GridY_A = numKey.ValoreIntero;
@@ -315,7 +317,7 @@ namespace RoboPaint
 		private void tbB_autoFFDeltaX_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbB_autoFFDeltaX.Text);
+			numKey.ValoreIntero = ParseInt(tbB_autoFFDeltaX.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_GridX_B = numKey.ValoreIntero;
@@ -326,7 +328,7 @@ namespace RoboPaint
 		private void tbB_autoFFDeltaY_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbB_autoFFDeltaY.Text);
+			numKey.ValoreIntero = ParseInt(tbB_autoFFDeltaY.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_GridY_B = numKey.ValoreIntero;
@@ -337,7 +339,7 @@ namespace RoboPaint
 		private void tbSimNormX_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSimNormX.Text);
+			numKey.ValoreIntero = ParseInt(tbSimNormX.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.SimulationXOfs = numKey.ValoreIntero;
@@ -348,7 +350,7 @@ namespace RoboPaint
 		private void tbSimNormY_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSimNormY.Text);
+			numKey.ValoreIntero = ParseInt(tbSimNormY.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.SimulationYOfs = numKey.ValoreIntero;
@@ -359,7 +361,7 @@ namespace RoboPaint
 		private void tbSimFlipX_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSimFlipX.Text);
+			numKey.ValoreIntero = ParseInt(tbSimFlipX.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.SimulationXOfsFlip = numKey.ValoreIntero;
@@ -370,7 +372,7 @@ namespace RoboPaint
 		private void tbSimFlipY_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSimFlipY.Text);
+			numKey.ValoreIntero = ParseInt(tbSimFlipY.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.SimulationYOfsFlip = numKey.ValoreIntero;
@@ -381,7 +383,7 @@ namespace RoboPaint
 		private void tbBrightness_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = Convert.ToDouble(tbBrightness.Text);
+			numKey.ValoreFP = ParseDouble(tbBrightness.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_ShadowBrightness = numKey.ValoreFP;
@@ -391,7 +393,7 @@ namespace RoboPaint
 		private void tbSqInX_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSqInX.Text);
+			numKey.ValoreIntero = ParseInt(tbSqInX.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				tbSqInX.Text = numKey.ValoreIntero.ToString();
@@ -401,11 +403,23 @@ namespace RoboPaint
 		private void tbSqInY_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = true;
-			numKey.ValoreIntero = Convert.ToInt32(tbSqInY.Text);
+			numKey.ValoreIntero = ParseInt(tbSqInY.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				tbSqInY.Text = numKey.ValoreIntero.ToString();
 			}
+		}
+
+		private static int ParseInt(string text)
+		{
+			int value;
+			return int.TryParse(text, out value) ? value : 0;
+		}
+
+		private static double ParseDouble(string text)
+		{
+			double value;
+			return double.TryParse(text, out value) ? value : 0.0;
 		}
 
 		private void btnCessCalibration_Click(object sender, EventArgs e)
@@ -471,7 +485,10 @@ namespace RoboPaint
 			using (FileStream fs = new FileStream( fileToDisplay, FileMode.Open, FileAccess.Read ))
 			{
 				pbDebugImages.SizeMode = PictureBoxSizeMode.Zoom;
-				pbDebugImages.Image = Image.FromStream( fs );
+				Image oldImage = pbDebugImages.Image;
+				using (Image img = Image.FromStream( fs ))
+					pbDebugImages.Image = new Bitmap( img );
+				if (oldImage != null) oldImage.Dispose();
 				fs.Close();
 			}
 		}
