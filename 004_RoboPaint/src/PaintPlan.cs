@@ -424,7 +424,7 @@ namespace RoboPaint
 					double.TryParse(array[5], out _edgesHeight);
 				}
 			}
-			if (array.Length > 7)
+			if (array.Length > 19)
 			{
 				_shapeOverlap[0] = double.Parse(array[6]);
 				_shapeOverlap[1] = double.Parse(array[7]);
