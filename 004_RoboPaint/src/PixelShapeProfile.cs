@@ -288,10 +288,13 @@ namespace RoboPaint
                     {
                         psp.ClearPixel(ref matrixClone);
 
-                        if (matrixClone.ScannerData)
-                            ImageDebugCreator.CreateDebugRoughImageScanner((int)PieceLength, matrixClone.RowsCount * 10, matrixClone, ind + 1);
-                        else
-                            ImageDebugCreator.CreateDebugRoughImageCamera((int)(matrixClone.Min), (int)(matrixClone.Max), (int)(matrixClone.MinY), (int)(matrixClone.MaxY), matrixClone, ind + 1);
+                        if (NonVolatileData.DebugEnabled)
+                        {
+                            if (matrixClone.ScannerData)
+                                ImageDebugCreator.CreateDebugRoughImageScanner((int)PieceLength, matrixClone.RowsCount * 10, matrixClone, ind + 1);
+                            else
+                                ImageDebugCreator.CreateDebugRoughImageCamera((int)(matrixClone.Min), (int)(matrixClone.Max), (int)(matrixClone.MinY), (int)(matrixClone.MaxY), matrixClone, ind + 1);
+                        }
                     }
                 }
             }
@@ -674,6 +677,8 @@ namespace RoboPaint
                     EdgeProfile.Add(new PointEdge(tmpPoint, Avalue * RADIANT_TO_DEGREE));
                 }
                 tmpPoint = new PointD(SmoothedProfile[i].X + ((edge + ofsGun) * Math.Cos(Avalue)), SmoothedProfile[i].Y + ((edge + ofsGun) * Math.Sin(Avalue)));
+                if (i == 0 && initial <= 0)
+                    EdgeProfile.Add(new PointEdge(tmpPoint, Avalue * RADIANT_TO_DEGREE));
                 tmpPoint = new PointD(SmoothedProfile[i + 1].X + ((edge + ofsGun) * Math.Cos(Avalue)), SmoothedProfile[i + 1].Y + ((edge + ofsGun) * Math.Sin(Avalue)));
                 EdgeProfile.Add(new PointEdge(tmpPoint, Avalue * RADIANT_TO_DEGREE));
 
@@ -1640,7 +1645,7 @@ namespace RoboPaint
             //verify if is near end and walk to start must be
             int startAngular = start;
             int endAngular = end;
-            for (int i = start; i <= end; i++) //avanza fino a che non trova il primo tratto con discontinuita' >90° da cui parte la lavorazione "buona"
+            for (int i = start; i <= Math.Min(end, edgeProfile.Count - 3); i++) //avanza fino a che non trova il primo tratto con discontinuita' >90° da cui parte la lavorazione "buona"
             {
                 if (i < 2)
                     continue;
@@ -1752,7 +1757,7 @@ namespace RoboPaint
                             edgeProfile[i].Close = true;
                         }
                         if (i > 0)
-                            maxDelta = Math.Abs(edgeProfile[i].Avalue - edgeProfile[i - 1].Avalue);
+                            maxDelta = Math.Max(maxDelta, Math.Abs(edgeProfile[i].Avalue - edgeProfile[i - 1].Avalue));
                     }
                     for (i--; ++i < edgeProfile.Count;)
                     {
