@@ -36,7 +36,7 @@ namespace RoboPaint
             if (fragmentedLength < Length)
             {
                 int n = (int)(Length / fragmentedLength);
-                for (int i = 0; i < n; i++)
+                for (int i = 0; i < n && count < Length; i++)
                 {
                     continuous.Add(new PointD(prev.X + diffx * count / Length, prev.Y + diffy * count / Length));
                     count += fragmentedLength;
@@ -77,7 +77,7 @@ namespace RoboPaint
         }
         public bool Equals(PointProfile other)
         {
-            return other.Point.X == Point.X && other.Point.X == Point.X && other.Point.X == Point.X;
+            return other.Point.X == Point.X && other.Point.Y == Point.Y;
         }
     }
 }
