@@ -259,7 +259,6 @@ namespace RoboPaint
 			maxValue = paintPlan.Height;
 			for (; num < this._fieldMaxHeight.Length; num++)
 			{
-				this.FreeField(num);
 				maxValue -= this._fieldMaxHeight[num];
 				if (maxValue < 0.0)
 				{
@@ -268,8 +267,12 @@ namespace RoboPaint
 			}
 			if (maxValue > 0.0)
 			{
-				MessageBox.Show(this._lang.GetMessage("Maximum height exceeded"));
+				MessageBox.Show(this.GetLangMessage("Maximum height exceeded"));
 				return;
+			}
+			for (int i = index; i <= num && i < this._fieldMaxHeight.Length; i++)
+			{
+				this.FreeField(i);
 			}
 			this.BusyField(index, pieceName, paintPlan.Height);
 			this.CheckBlockedFields();
@@ -522,7 +525,7 @@ namespace RoboPaint
 			{
 				if (this.nkb.ValoreFP > this._fieldMaxHeight[0])
 				{
-					MessageBox.Show(this._lang.GetMessage("Maximum height exceeded"));
+					MessageBox.Show(this.GetLangMessage("Maximum height exceeded"));
 					return;
 				}
 				this._programHeight[0] = this.nkb.ValoreFP;
@@ -542,7 +545,7 @@ namespace RoboPaint
 			{
 				if (this.nkb.ValoreFP > this._fieldMaxHeight[1])
 				{
-					MessageBox.Show(this._lang.GetMessage("Maximum height exceeded"));
+					MessageBox.Show(this.GetLangMessage("Maximum height exceeded"));
 					return;
 				}
 				this._programHeight[1] = this.nkb.ValoreFP;
@@ -562,7 +565,7 @@ namespace RoboPaint
 			{
 				if (this.nkb.ValoreFP > this._fieldMaxHeight[2])
 				{
-					MessageBox.Show(this._lang.GetMessage("Maximum height exceeded"));
+					MessageBox.Show(this.GetLangMessage("Maximum height exceeded"));
 					return;
 				}
 				this._programHeight[2] = this.nkb.ValoreFP;
@@ -628,12 +631,28 @@ namespace RoboPaint
 			this.lblProgramHeight3.Text = (this._heightDefLbl = (this.lblProgramHeight2.Text = (this.lblProgramHeight1.Text = this._lang.GetMessage(this.lblProgramHeight1.Text) + " ")));
 		}
 
+		private string GetLangMessage(string key)
+		{
+			if (this._lang == null)
+			{
+				return key;
+			}
+			return this._lang.GetMessage(key);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
+			}
+			if (disposing)
+			{
+				if (this.nkb != null)
+				{
+					this.nkb.Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}
