@@ -27,7 +27,7 @@ namespace RoboPaint
         }
         internal SingleCell Clone()
         {
-            return new SingleCell(_verticalIndex, _horizontalIndex, _value) { _positionX = _positionX };
+            return new SingleCell(_verticalIndex, _horizontalIndex, _value) { _positionX = _positionX, _positionY = _positionY, _Ycustom = _Ycustom };
         }
 
         internal void Reset()
