@@ -23,12 +23,13 @@ namespace RoboPaint
         //to clear the history of the filter (set the buffer to zero)
         public void ClearFilterValues()
         {
-            _smoothValues = new List<Double>(_smoothShape.Count);
+            _smoothValues = new List<Double>(new double[_smoothShape.Count]);
         }
 
         //advanced loading, when we need to set the first value different from the others ones
         public void PushFirstValue(double firstVal)
         {
+            _smoothValues.Clear();
             for (int i = 0; i < _smoothShape.Count; ++i)
             {
                 _smoothValues.Add(firstVal);
@@ -79,11 +80,13 @@ namespace RoboPaint
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                throw;
             }
 
             _tmpForShift = new double[_smoothShape.Count];
 
             ConvertFilterInPercentage();
+            ClearFilterValues();
         }
 
         //to get a better value, we convert the filter shape in percentage
