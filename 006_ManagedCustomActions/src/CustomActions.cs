@@ -134,10 +134,10 @@ namespace ManagedCustomActions
 
             string arguments = session.CustomActionData["P_Arguments"];
 
-            internalExecuteDPInst(session, executable, arguments);
+            ActionResult result = internalExecuteDPInst(session, executable, arguments);
 
             session.Log("End ExecDPinst");
-            return ActionResult.Success;
+            return result;
         }
 
         [CustomAction]
@@ -173,6 +173,7 @@ namespace ManagedCustomActions
             catch (Exception e)
             {
                 session.Log(String.Format("Could not start process. Error = '{0}'", e.Message));
+                dpinstProcess.Dispose();
                 return ActionResult.Failure;
             }
 
@@ -180,6 +181,7 @@ namespace ManagedCustomActions
             if ((dpinstProcess.ExitCode & 2147483648L) != 0) // Documented error codes all have the sign flag in hex number set, rest is number.
             {
                 session.Log(String.Format("Could not install driver package (dpinst error code 0x{0:x}", dpinstProcess.ExitCode));
+                dpinstProcess.Dispose();
                 return ActionResult.Failure;
             }
             else
@@ -196,6 +198,7 @@ namespace ManagedCustomActions
                 }
 
                 session.Log("End exec dpinst.exe");
+                dpinstProcess.Dispose();
                 return ActionResult.Success;
             }
         }
@@ -262,11 +265,16 @@ namespace ManagedCustomActions
 
         private static bool ExtractFile(Session session, string fileName, string binaryTableId)
         {
+            View view = null;
+            Record record = null;
             try
             {
-                View view = session.Database.OpenView("SELECT Data FROM Binary WHERE Name = ?");
-                view.Execute(new Record(binaryTableId));
-                Record record = view.Fetch();
+                view = session.Database.OpenView("SELECT Data FROM Binary WHERE Name = ?");
+                using (Record queryRecord = new Record(binaryTableId))
+                {
+                    view.Execute(queryRecord);
+                }
+                record = view.Fetch();
                 Stream fileStream = record.GetStream("Data");
 
                 // Create file in temp dir.
@@ -288,12 +296,14 @@ namespace ManagedCustomActions
 
                     // Clean up.
                     fileStream.Close();
+                    record.Close();
                     view.Close();
 
                     return false;
                 }
 
                 fileStream.Close();
+                record.Close();
                 view.Close();
 
                 return true;
@@ -301,6 +311,14 @@ namespace ManagedCustomActions
             catch (Exception e)
             {
                 session.Log(String.Format("Could not read data from the binary table. Error = '{0}'", e.Message));
+                if (record != null)
+                {
+                    record.Close();
+                }
+                if (view != null)
+                {
+                    view.Close();
+                }
                 return false;
             }
         }
