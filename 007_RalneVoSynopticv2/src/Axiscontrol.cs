@@ -142,10 +142,10 @@ namespace RalneVo.Synoptic.v2
 
 		protected override void Dispose(bool disposing)
 		{
-			WriteFieldsToRegistry();
-
 			if( disposing )
 			{
+				WriteFieldsToRegistry();
+
 				if(components != null)
 				{
 					components.Dispose();
@@ -637,7 +637,7 @@ namespace RalneVo.Synoptic.v2
 		
 		private void ReadFieldsFromRegistry()
 		{
-			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey("Lister").CreateSubKey("AxisControl").CreateSubKey(Text);
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\T.P.A. S.p.A.\\Lister\\AxisControl\\" + Text);
 			
 			quotaNeg.Text = Utility.ReadReg(key, "QN", "0.0");
 			quotaPos.Text = Utility.ReadReg(key, "QP", "0.0");
@@ -660,53 +660,53 @@ namespace RalneVo.Synoptic.v2
 					stepRb.Checked = true;
 					break;
 			}
-			
+			key.Close();
 		}
 
 		private void readTextBox()
 		{
 			try
 			{
-				float tmpVal = float.Parse(inputVel.Text);
+				float tmpVal = float.Parse(inputVel.Text, NumberStyles.Float, formatPuntoDec);
 				if (tmpVal > 0)
 					varInputVel = tmpVal;
 				else
-					inputVel.Text = varInputVel.ToString();
+					inputVel.Text = varInputVel.ToString(formatPuntoDec);
 			}
 			catch
 			{
-				inputVel.Text = varInputVel.ToString();
+				inputVel.Text = varInputVel.ToString(formatPuntoDec);
 			}
 
 			try
 			{
-				varStep = double.Parse(stepCb.Text);
+				varStep = double.Parse(stepCb.Text, NumberStyles.Float, formatPuntoDec);
 			}
 			catch
 			{
-				stepCb.Text = varStep.ToString();
+				stepCb.Text = varStep.ToString(formatPuntoDec);
 			}
 			try
 			{
-				varQuotaNeg = double.Parse(quotaNeg.Text);
+				varQuotaNeg = double.Parse(quotaNeg.Text, NumberStyles.Float, formatPuntoDec);
 			}
 			catch
 			{
-				quotaNeg.Text = varQuotaNeg.ToString();
+				quotaNeg.Text = varQuotaNeg.ToString(formatPuntoDec);
 			}
 			try
 			{
-				varQuotaPos = double.Parse(quotaPos.Text);
+				varQuotaPos = double.Parse(quotaPos.Text, NumberStyles.Float, formatPuntoDec);
 			}
 			catch
 			{
-				quotaPos.Text = varQuotaPos.ToString();
+				quotaPos.Text = varQuotaPos.ToString(formatPuntoDec);
 			}
 		}
 
 		private void WriteFieldsToRegistry()
 		{
-			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey("Lister").CreateSubKey("AxisControl").CreateSubKey(Text);
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\T.P.A. S.p.A.\\Lister\\AxisControl\\" + Text);
 			key.SetValue("QN", quotaNeg.Text);
 			key.SetValue("QP", quotaPos.Text);
 			key.SetValue("VEL", inputVel.Text);
@@ -717,6 +717,7 @@ namespace RalneVo.Synoptic.v2
 				key.SetValue("RB", "A");
 			else
 				key.SetValue("RB", "S");
+			key.Close();
 		}
 
 		private void ipc_axisUpdate()
@@ -1228,11 +1229,11 @@ namespace RalneVo.Synoptic.v2
 			if(this._bTouchScreenMode)
 			{
 				double dVal;
-				Double.TryParse(stepCb.Text, out dVal);
+				Double.TryParse(stepCb.Text, NumberStyles.Float, formatPuntoDec, out dVal);
 				_numKeyboard.ValoreFP = dVal;
 				if(_numKeyboard.ShowDialog() == DialogResult.OK)
 				{
-					this.stepCb.Text = _numKeyboard.ValoreFP.ToString("0.000");
+					this.stepCb.Text = _numKeyboard.ValoreFP.ToString("0.000", formatPuntoDec);
 				}		
 			}
 		}
@@ -1242,11 +1243,11 @@ namespace RalneVo.Synoptic.v2
 			if(this._bTouchScreenMode)
 			{				
 				double dVal;
-				Double.TryParse(inputVel.Text, out dVal);
+				Double.TryParse(inputVel.Text, NumberStyles.Float, formatPuntoDec, out dVal);
 				_numKeyboard.ValoreFP = dVal;
 				if(_numKeyboard.ShowDialog() == DialogResult.OK)
 				{
-					this.inputVel.Text = _numKeyboard.ValoreFP.ToString("0.000");
+					this.inputVel.Text = _numKeyboard.ValoreFP.ToString("0.000", formatPuntoDec);
 				}		
 			}
 		}
@@ -1256,11 +1257,11 @@ namespace RalneVo.Synoptic.v2
 			if(this._bTouchScreenMode)
 			{				
 				double dVal;
-				Double.TryParse(quotaPos.Text, out dVal);
+				Double.TryParse(quotaPos.Text, NumberStyles.Float, formatPuntoDec, out dVal);
 				_numKeyboard.ValoreFP = dVal;
 				if(_numKeyboard.ShowDialog() == DialogResult.OK)
 				{
-					this.quotaPos.Text = _numKeyboard.ValoreFP.ToString("0.000");
+					this.quotaPos.Text = _numKeyboard.ValoreFP.ToString("0.000", formatPuntoDec);
 				}		
 			}
 		}
@@ -1270,11 +1271,11 @@ namespace RalneVo.Synoptic.v2
 			if(this._bTouchScreenMode)
 			{				
 				double dVal;
-				Double.TryParse(quotaNeg.Text, out dVal);
+				Double.TryParse(quotaNeg.Text, NumberStyles.Float, formatPuntoDec, out dVal);
 				_numKeyboard.ValoreFP = dVal;
 				if(_numKeyboard.ShowDialog() == DialogResult.OK)
 				{
-					this.quotaNeg.Text = _numKeyboard.ValoreFP.ToString("0.000");
+					this.quotaNeg.Text = _numKeyboard.ValoreFP.ToString("0.000", formatPuntoDec);
 				}		
 			}
 		}
