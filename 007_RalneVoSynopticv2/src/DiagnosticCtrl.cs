@@ -308,7 +308,7 @@ namespace RalneVo.Synoptic.v2
                         // this one would pass the bottom gap, the column closes after i entries.
                         if (y + prevDevice.Image.Height + addHeight + space > Height - space)
                         {
-                            maxVertDev = i;
+                            maxVertDev = i - hide;
                             break;
                         }
                         if (prevDevice== null || !prevDevice.Place(x, y, this)) // Update position and initialize.
@@ -347,6 +347,7 @@ namespace RalneVo.Synoptic.v2
                 // level 1 hides a device with VisibleLevel 2.
                 if (actDev.VisiblePswHigh && !_highPsw || actDev.VisibleLevel > _pswLevel)
                 {
+                    Controls.Remove(actDev.Image);
                     i++;
                     hide++;
                 }
@@ -412,6 +413,7 @@ namespace RalneVo.Synoptic.v2
                     maxWidth = width;
                 }
             }
+            gr.Dispose();
             return maxWidth;
         }
         private void SendDeviceWrite(int index, double value)
