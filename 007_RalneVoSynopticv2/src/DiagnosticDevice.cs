@@ -421,7 +421,7 @@ namespace RalneVo.Synoptic.v2
 			{
 				if (!parent.Controls.Contains(Image))
 				{
-					Image.Visible = true;
+					Image.Visible = Visible;
 					parent.Controls.Add(Image);
 				}
 
