@@ -663,7 +663,7 @@ namespace RalneVo.Synoptic.v2
 					break;
 			}
 			//se devo visualizzare la pagina relativa al messaggio ed esistono piu' di una pagina visualizzo la pagina
-			if (showSynpPage == 1 && this.synoptic.tab.TabPages.Count > 1)
+			if (showSynpPage == 1 && guidMsg != "-1" && this.synoptic.tab.TabPages.Count > 1)
 			{
 				this.synoptic.tab.SelectedIndex = this.synoptic.synPageHash[guidMsg].TabNumber;
 			}
@@ -678,11 +678,21 @@ namespace RalneVo.Synoptic.v2
 					fs = new FileStream(file, System.IO.FileMode.Open, FileAccess.Read);
 					BinaryReader r = new BinaryReader(fs);
 
-					// Read version
-					double version = r.ReadDouble();
+					double version;
+					int year;
+					try
+					{
+						// Read version
+						version = r.ReadDouble();
 
-					// Read year
-					int year = r.ReadInt32();
+						// Read year
+						year = r.ReadInt32();
+					}
+					catch
+					{
+						fs.Close();
+						throw;
+					}
 
 					// If not latest version on created file for current year -> overwrite
 					if ((year != DateTime.Now.Year) || (version != FILE_ERR_VERSION))
