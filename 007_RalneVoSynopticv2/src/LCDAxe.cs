@@ -46,7 +46,10 @@ namespace RalneVo.Synoptic.v2
                 // BeginInvoke needs the window handle to exist already. The indicator changes only
                 // when the queued call runs, so a Value read right after a set can still return
                 // the old number.
-                BeginInvoke(this.setAxeValueDelegate);
+                if (IsHandleCreated)
+                    BeginInvoke(this.setAxeValueDelegate);
+                else
+                    SetAxeValueMethod();
             }
             get
             {
