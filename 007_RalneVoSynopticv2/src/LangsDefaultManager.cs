@@ -15,7 +15,8 @@ namespace RalneVo.Synoptic.v2
         {
             foreach (Control ctr in ctrBase.Controls)
             {
-                ctr.Text = GetDefaultMessage(ctr.Text);
+                if (ctr.Text.StartsWith("!"))
+                    ctr.Text = GetDefaultMessage(ctr.Text);
                 ApplyStandardMessagesToForm(ctr);          
             }
            
@@ -38,7 +39,7 @@ namespace RalneVo.Synoptic.v2
                     }
                 }
                 catch { }
-                mess = int.Parse(p.Substring(1,startDigit-1));
+                int.TryParse(p.Substring(1,startDigit-1), out mess);
             }
 
             switch (mess)
