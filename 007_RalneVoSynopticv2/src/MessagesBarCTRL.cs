@@ -28,6 +28,7 @@ namespace RalneVo.Synoptic.v2
         private MessageForm _messForm = new MessageForm();
         private PrinefenLanguage _prinefenLang = new PrinefenLanguage();
         private PrinefenLanguage _prinefenLangExternal;
+        private PrinefenLanguage _prinefenLangSysErr;
         #endregion
 
         #region - Enum & deleghe & costanti-
@@ -73,6 +74,7 @@ namespace RalneVo.Synoptic.v2
             _tmrNotifyStart.Interval = 5000;
             _tmrNotifyStart.Tick += tmrNotifyStart_Tick;
             _tmrNotifyStart.Start();
+            Disposed += (s, e) => { _tmrNotifyStart.Dispose(); _messForm.Dispose(); };
 
             InitMessForm();
         }
@@ -130,6 +132,13 @@ namespace RalneVo.Synoptic.v2
 
         private void ProcessMessages()
         {
+            if (!IsHandleCreated)
+            {
+                ProcessMessagesBar(_messages);
+                ProcessErrCycBar(_cycleErr);
+                ProcessErrSysBar(_systemErr);
+                return;
+            }
             txtMessages.BeginInvoke(ProcessMessagesBar, _messages);
 
             txtCycleErr.BeginInvoke(ProcessErrCycBar, _cycleErr);
@@ -145,7 +154,8 @@ namespace RalneVo.Synoptic.v2
             m.task = task;
             m.module = module;
             m.type = Message.MessTypeEnum.SystemError;
-            CheckExternalMessageManagement(nErrorId, ref description, false);
+            CheckExternalMessageManagement(nErrorId, ref description, true);
+            m.message = description;
             if (_systemErr.Count >= 100)
             {
                 _systemErr.RemoveAt(_systemErr.Count - 1);
@@ -198,17 +208,22 @@ namespace RalneVo.Synoptic.v2
             string extensionFile = bSystemError ? PrinefenIni.GetDirWsc() + @"\ERRSYS.xmlng" : PrinefenIni.GetDirWsc() + @"\USERMSG.xmlng";
             if (_prinefenLang.GetLanguageISO().ToUpperInvariant() == "CHS" && code.GetType() == typeof(int))
             {
-                if (_prinefenLangExternal == null)
+                PrinefenLanguage external = bSystemError ? _prinefenLangSysErr : _prinefenLangExternal;
+                if (external == null)
                 {
                     if (System.IO.File.Exists(extensionFile))
                     {
-                        _prinefenLangExternal = new PrinefenLanguage();
-                        _prinefenLangExternal.OpenRead(extensionFile);
+                        external = new PrinefenLanguage();
+                        external.OpenRead(extensionFile);
+                        if (bSystemError)
+                            _prinefenLangSysErr = external;
+                        else
+                            _prinefenLangExternal = external;
                     }
                 }
-                if (_prinefenLangExternal != null)
+                if (external != null)
                 {
-                    appMsg = _prinefenLangExternal.GetMessage((int)code);
+                    appMsg = external.GetMessage((int)code);
 
                     if (!appMsg.StartsWith("???"))
                     {
@@ -449,6 +464,7 @@ namespace RalneVo.Synoptic.v2
         #region - Object life time management -
         public void CloseConnection()
         {
+            _tmrNotifyStart.Stop();
             _alby.TerminateConnection();
             _alby = null;
         }
