@@ -162,7 +162,9 @@ namespace RalneVo.Synoptic.v2
 
         public void CopyTo(intModuleEntry[] array, int arrayIndex)
         {
-            _innerHash.CopyTo(array, arrayIndex);
+            foreach (intModuleEntry entry in this) {
+                array[arrayIndex++] = entry;
+            }
         }
 
         void ICollection.CopyTo(Array array, int arrayIndex)
