@@ -92,7 +92,8 @@ namespace RalneVo.Synoptic.v2
 
 		protected override void Dispose( bool disposing )
 		{
-			WriteFieldsToRegistry();
+			if( disposing )
+				WriteFieldsToRegistry();
             if( disposing && components != null ) components.Dispose();
 			base.Dispose( disposing );
 		}
@@ -105,13 +106,18 @@ namespace RalneVo.Synoptic.v2
 				return def;
 		}
 
+		private RegistryKey openSettingsKey()
+		{
+			using (RegistryKey sw = Registry.CurrentUser.CreateSubKey("Software"))
+			using (RegistryKey ex = sw.CreateSubKey("Example Automation"))
+			using (RegistryKey li = ex.CreateSubKey("Lister"))
+			using (RegistryKey ac = li.CreateSubKey("AxisControl"))
+				return ac.CreateSubKey(this.Text);
+		}
+
 		private void ReadFieldsFromRegistry()
 		{
-			RegistryKey key = Registry.CurrentUser.CreateSubKey("Software")
-				.CreateSubKey("Example Automation")
-				.CreateSubKey("Lister")
-				.CreateSubKey("AxisControl")
-				.CreateSubKey(this.Text);
+			RegistryKey key = openSettingsKey();
 			quotaNeg.Text = readReg(key, "QN", "0.0");
 			quotaPos.Text = readReg(key, "QP", "0.0");
 			inputVel.Text = readReg(key, "VEL", "2.0");
@@ -129,15 +135,13 @@ namespace RalneVo.Synoptic.v2
 					stepRb.Checked = true;
 					break;
 			}
+			if (key != null)
+				key.Close();
 		}
 
 		private void WriteFieldsToRegistry()
 		{
-			RegistryKey key = Registry.CurrentUser.CreateSubKey("Software")
-				.CreateSubKey("Example Automation")
-				.CreateSubKey("Lister")
-				.CreateSubKey("AxisControl")
-				.CreateSubKey(this.Text);
+			RegistryKey key = openSettingsKey();
 			key.SetValue("QN", quotaNeg.Text);
 			key.SetValue("QP", quotaPos.Text);
 			key.SetValue("VEL", inputVel.Text);
@@ -148,6 +152,7 @@ namespace RalneVo.Synoptic.v2
 				key.SetValue("RB", "A");
 			else
 				key.SetValue("RB", "S");
+			key.Close();
 		}
 
 		private void readTextBox()
