@@ -305,6 +305,7 @@ namespace RalneVo.Synoptic.v2
                         default:
                             numIntTemp.Font = new Font("Tahoma", dim, FontStyle.Bold);
                             width = width < 0 ? 125 : width;
+                            numIntTemp.Size = new Size(width, (int)(dim * 1.6));
                             break;
                     }
                     numIntTemp.BackColor = Color.DimGray;
@@ -677,13 +678,13 @@ namespace RalneVo.Synoptic.v2
 
         private string GetStringFromTimer(double val)
         {
-            int d = val > 86400 ? (int)(val / 86400) : 0;
+            int d = val >= 86400 ? (int)(val / 86400) : 0;
             val = val - d * 86400;
 
-            int h = val > 3600 ? (int)(val / 3600) : 0;
+            int h = val >= 3600 ? (int)(val / 3600) : 0;
             val = val - h * 3600;
 
-            int m = val > 60 ? (int)(val / 60) : 0;
+            int m = val >= 60 ? (int)(val / 60) : 0;
             val = val - m * 60;
 
             int s = (int)(val);
@@ -711,7 +712,7 @@ namespace RalneVo.Synoptic.v2
                     case TypeSynObj.GreenLed:
                     case TypeSynObj.Image:
                         ((ImageBtn)this.Image).Visible = true;
-                        ((ImageBtn)this.Image).Location = new Point(400, 400);
+                        ((ImageBtn)this.Image).Location = new Point(this.xStart, this.yStart);
                         break;
                     case TypeSynObj.Axis:
                         ((LCDAxe)this.Image).Visible = true;
@@ -720,6 +721,7 @@ namespace RalneVo.Synoptic.v2
                         ((LabelX)this.Image).Visible = true;
                         break;
                     case TypeSynObj.Timer:
+                        ((LabelX)this.Image).Visible = true;
                         break;
                     case TypeSynObj.Message:
                         break;
@@ -753,6 +755,7 @@ namespace RalneVo.Synoptic.v2
                         ((LabelX)this.Image).Visible = false;
                         break;
                     case TypeSynObj.Timer:
+                        ((LabelX)this.Image).Visible = false;
                         break;
                     case TypeSynObj.Message:
                         break;
