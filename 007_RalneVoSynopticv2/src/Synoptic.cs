@@ -60,6 +60,10 @@ namespace RalneVo.Synoptic.v2
 				{
 					components.Dispose();
 				}
+				if (messForm != null)
+				{
+					messForm.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
