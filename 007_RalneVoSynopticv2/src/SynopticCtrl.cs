@@ -274,6 +274,7 @@ namespace RalneVo.Synoptic.v2
 			_axCtrl.SendAxisStepEv += new AxisControl.SendAxisAbsoluteDel(_axCtrl_SendAxisStepEv);
 			_axCtrl.SendAxisStopEv += new AxisControl.SendAxisCommandDel(_axCtrl_SendAxisStopEv);
 			_axCtrl.ShowDialog();
+			_axCtrl.Dispose();
 			_axCtrl = null;
 
 			if (JogWindowsClosedEv != null)
@@ -336,8 +337,8 @@ namespace RalneVo.Synoptic.v2
 
 		/// <summary>
 		/// Call only after LoadConfiguration, because Init creates each element's control on this
-		/// control. Layout is suspended while the controls are added, and _compiled is set last to
-		/// enable painting.
+		/// control. Layout is suspended while the controls are added, and _compiled is set before the
+		/// final refresh to enable painting.
 		/// </summary>
 		public void Compile()
 		{
@@ -351,8 +352,8 @@ namespace RalneVo.Synoptic.v2
             SetVisibility();
 
             this.ResumeLayout();
-			this.Refresh();
             this._compiled = true;
+			this.Refresh();
         }
         #endregion
 
