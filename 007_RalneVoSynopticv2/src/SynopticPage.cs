@@ -124,14 +124,18 @@ namespace RalneVo.Synoptic.v2
 		#region Dispose
 		protected override void Dispose( bool disposing )
 		{
-			// Saving comes first, while the splitter still exists; WriteToRegistry does nothing if
-			// Init never ran.
-			WriteToRegistry();
-
 			if( disposing )
 			{
+				// Saving comes first, while the splitter still exists; WriteToRegistry does nothing
+				// if Init never ran.
+				WriteToRegistry();
+
 				if( components != null )
 					components.Dispose();
+				if (_tmrMessage != null)
+					_tmrMessage.Dispose();
+				if (_tmrErrCyc != null)
+					_tmrErrCyc.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -365,6 +369,7 @@ namespace RalneVo.Synoptic.v2
 			set
 			{
 				_axisFont = value;
+				_axisBoxSize = Size.Empty;
 				_axisBoxSize = AxisBoxSize;
 			}
 		}
@@ -611,7 +616,7 @@ namespace RalneVo.Synoptic.v2
 
 				// The interval is FlashingMessage in milliseconds; zero or less leaves the rows
 				// steady.
-				if (machine.FlashingMessage > 0)
+				if (machine.FlashingMessage > 0 && _tmrMessage == null)
 				{
 					_tmrMessage = new Timer();
 					_tmrMessage.Interval = machine.FlashingMessage;
@@ -642,7 +647,7 @@ namespace RalneVo.Synoptic.v2
 				
 				label.DoubleClick+=new EventHandler(Cycle_DoubleClick);
 
-				if (machine.FlashingErrCyc > 0)
+				if (machine.FlashingErrCyc > 0 && _tmrErrCyc == null)
 				{
 					_tmrErrCyc = new Timer();
 					_tmrErrCyc.Interval = machine.FlashingErrCyc;
@@ -992,14 +997,15 @@ namespace RalneVo.Synoptic.v2
 			RegistryKey key
 
 				= Registry.CurrentUser.CreateSubKey(
-						"Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey(
-						"Lister").CreateSubKey("SynPage").CreateSubKey(mod.modNum.ToString()).CreateSubKey(machine.ID.ToString());
+						"Software\\T.P.A. S.p.A.\\Lister\\SynPage\\" + mod.modNum.ToString() + "\\" + machine.ID.ToString());
 
 			// The default is three quarters of the page width, with integer division first:
 			// 1072/4*3 = 804.
 			int therefaults = this.Width / 4 * 3;
 
-			this.splitter1.SplitPosition = int.Parse(readReg(key, "SplitPos", (therefaults).ToString()));
+			string splitPos = readReg(key, "SplitPos", (therefaults).ToString());
+			key.Close();
+			this.splitter1.SplitPosition = int.Parse(splitPos);
 		}
 
 		/// <summary>
@@ -1010,10 +1016,10 @@ namespace RalneVo.Synoptic.v2
 			if (mod != null && machine != null)
 			{
 				RegistryKey key = Registry.CurrentUser.CreateSubKey(
-							"Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey(
-							"Lister").CreateSubKey("SynPage").CreateSubKey(mod.modNum.ToString()).CreateSubKey(machine.ID.ToString());
+							"Software\\T.P.A. S.p.A.\\Lister\\SynPage\\" + mod.modNum.ToString() + "\\" + machine.ID.ToString());
 		
 				key.SetValue("SplitPos", this.splitter1.SplitPosition);
+				key.Close();
 			}
 		}
 		#endregion
