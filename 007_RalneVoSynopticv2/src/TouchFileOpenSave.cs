@@ -179,7 +179,7 @@ namespace RalneVo.Synoptic.v2
 			get { return(_openType); }
 			// ShowDialog copies _openType into each new dialog it creates, so the field is the
 			// value that takes effect there.
-			set {ofd.TypeOpen = value; _openType = value;}
+			set {if (ofd != null) ofd.TypeOpen = value; _openType = value;}
 		}
 
 		/// <summary>
@@ -221,6 +221,8 @@ namespace RalneVo.Synoptic.v2
 		public DialogResult ShowDialog()			{
 			// A new dialog per call means nothing from an earlier showing survives except what
 			// these fields hold.
+			if (ofd != null)
+				ofd.Dispose();
 			ofd = new OpenSaveFileDialog(lang);
 			ofd.InitDir		= initDir;
 			ofd.FileName	= fileName;
