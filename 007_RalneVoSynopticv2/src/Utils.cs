@@ -276,7 +276,10 @@ namespace RalneVo.Synoptic.v2
 
 		public void CopyTo(stringSynopticPageEntry[] array, int arrayIndex)
 		{
-			_innerHash.CopyTo(array, arrayIndex);
+			foreach (DictionaryEntry entry in _innerHash)
+			{
+				array[arrayIndex++] = entry;
+			}
 		}
 
 		void ICollection.CopyTo(Array array, int arrayIndex)
