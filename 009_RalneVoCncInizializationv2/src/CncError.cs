@@ -109,8 +109,8 @@ namespace RalneVo.CncInizialization.v2
         /// </summary>
         private object mAlbatrosApplication;
         /// <summary>
-        /// Process last started by RunProcess, whether the optimizer or a CUSTOMEXE helper;
-        /// DestroyOptimize only checks that it is non-null.
+        /// Process started by RunProcess for the optimizer; CreateCustomExe restores it after its
+        /// helpers. DestroyOptimize only checks that it is non-null.
         /// </summary>
         private Process mOptimizer;
         /// <summary>
@@ -311,23 +311,33 @@ namespace RalneVo.CncInizialization.v2
         /// <summary>
         /// Reads keys CUSTOMEXE1 through CUSTOMEXE10 from section CNCBOARD and passes each to
         /// RunProcess without arguments; a missing key gives an empty name. Each call overwrites
-        /// mAlreadyRun, and also mOptimizer whenever something starts. An exception from RunProcess
-        /// stops the loop and reaches the caller.
+        /// mAlreadyRun, and also mOptimizer whenever something starts; both are restored when the
+        /// loop ends. An exception from RunProcess stops the loop and reaches the caller.
         /// </summary>
         private bool CreateCustomExe()
         {
             bool functionReturnValue = default;
 
             // Vediamo anche quali altre finestre avviare
+            Process optimizer = mOptimizer;
+            bool alreadyRun = mAlreadyRun;
             int i = 1;
-            do
+            try
             {
-                string singlePrg = RalneVo.ClassLibraries.PrinefenIni.GetIniStringInSection("CNCBOARD", "CUSTOMEXE" + i.ToString(), "");
-                // vediamo di vedere se ci sono finestre extra da aprire
-                RunProcess(singlePrg, null);
-                i += 1;
+                do
+                {
+                    string singlePrg = RalneVo.ClassLibraries.PrinefenIni.GetIniStringInSection("CNCBOARD", "CUSTOMEXE" + i.ToString(), "");
+                    // vediamo di vedere se ci sono finestre extra da aprire
+                    RunProcess(singlePrg, null);
+                    i += 1;
+                }
+                while (i <= 10);
             }
-            while (i <= 10);
+            finally
+            {
+                mOptimizer = optimizer;
+                mAlreadyRun = alreadyRun;
+            }
             return functionReturnValue;
         }
 
@@ -406,7 +416,7 @@ namespace RalneVo.CncInizialization.v2
 
         /// <summary>
         /// Asks the optimizer to close through SinglePrgCommunication, but only when RunProcess
-        /// started a process and the last name it checked was not already running. Both operands of
+        /// started it and the optimizer was not already running. Both operands of
         /// &amp; are always evaluated. Failures are thrown again.
         /// </summary>
         private bool DestroyOptimize()
@@ -469,6 +479,13 @@ namespace RalneVo.CncInizialization.v2
             }
             while (i <= 10);
             return functionReturnValue;
+        }
+
+        private void UnNotifyError()
+        {
+            object[] args = new object[] { mAlbatros32 ? (object)mObjErrorID : mObjError };
+            NewLateBinding.LateCall(mAlbatrosApplication, null, "UnNotify", args, null, null, null, true);
+            mObjError = null;
         }
 
         #endregion
@@ -609,6 +626,12 @@ namespace RalneVo.CncInizialization.v2
                 // its Connected property converts to true.
                 if (mAlbatrosApplication is object && Conversions.ToBoolean(NewLateBinding.LateGet(mAlbatrosApplication, null, "Connected", new object[] { }, null, null, null)))
                 {
+                    // A sink that an earlier call registered is unregistered before a new one is.
+                    if (mObjError is object)
+                    {
+                        UnNotifyError();
+                    }
+
                     // Assigning through the property subscribes the relay handlers before the sink
                     // is registered, so callbacks that arrive right after registration are
                     // relayed.
