@@ -66,9 +66,9 @@ namespace RalneVo.ImageProcessing
 
         /// <summary>
         /// Halves the lightness difference and divides the chroma difference by 2(1 + 0.045 C1). It
-        /// divides the hue-angle difference by 2(1 + 0.015 C1), where C1 is the first color's
-        /// chroma and hue is the arctangent of b/a in radians. It then tests the root of their
-        /// squared sum.
+        /// divides the hue-angle difference, brought into [-pi, pi], by 2(1 + 0.015 C1), where C1 is
+        /// the first color's chroma and hue is the two-argument arctangent of b and a in radians. It
+        /// then tests the root of their squared sum.
         /// </summary>
         private unsafe bool CompareDE2000(byte* Rgb0, byte* Rgb1)
         {
@@ -78,11 +78,11 @@ namespace RalneVo.ImageProcessing
             ILab lab2 = ToColorSpace(rgb2);
             double chroma1 = Math.Sqrt(lab.A * lab.A + lab.B * lab.B);
             double chroma2 = Math.Sqrt(lab2.A * lab2.A + lab2.B * lab2.B);
-            double hue1 = Math.Atan(lab.B / lab.A);
-            double hue2 = Math.Atan(lab2.B / lab2.A);
+            double hue1 = Math.Atan2(lab.B, lab.A);
+            double hue2 = Math.Atan2(lab2.B, lab2.A);
             double deltaL = (lab2.L - lab.L) / 2.0;
             double deltaC = (chroma2 - chroma1) / (2.0 * (1.0 + 0.045 * chroma1));
-            double deltaH = (hue2 - hue1) / (2.0 * (1.0 + 0.015 * chroma1));
+            double deltaH = Math.IEEERemainder(hue2 - hue1, 2.0 * Math.PI) / (2.0 * (1.0 + 0.015 * chroma1));
             return Math.Sqrt(Math.Pow(deltaL, 2.0) + Math.Pow(deltaC, 2.0) + Math.Pow(deltaH, 2.0)) < SingleTolerance;
         }
 
