@@ -201,10 +201,10 @@ namespace RalneVo.ImageProcessing
             // Positive mode copies each accepted original pixel into bmpFinal and sets its mask
             // entry; negative mode paints FillColor and clears the entry.
             _grabcut = positive;
-            // ToWin32 gives a 0x00BBGGRR value with alpha dropped, so the repack yields alpha 0.
-            // Pure red becomes 0x000000FF, then 0x00FF0000.
+            // ToWin32 gives a 0x00BBGGRR value with alpha dropped, so the repack takes alpha from
+            // the fill color. Pure red becomes 0x000000FF, then 0xFFFF0000.
             _fillARGB = ColorTranslator.ToWin32(_fillColor);
-            _fillARGB = BGRA(GetB(_fillARGB), GetG(_fillARGB), GetR(_fillARGB), GetA(_fillARGB));
+            _fillARGB = BGRA(GetB(_fillARGB), GetG(_fillARGB), GetR(_fillARGB), _fillColor.A);
             BitmapData bitmapData = bmpOriginal.LockBits(new Rectangle(0, 0, bmpOriginal.Width, bmpOriginal.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
             IntPtr scan = bitmapData.Scan0;
             BitmapData finalData = bmpFinal.LockBits(new Rectangle(0, 0, bmpFinal.Width, bmpFinal.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
@@ -253,7 +253,7 @@ namespace RalneVo.ImageProcessing
                 left--;
                 cur--;
             }
-            while (left > 0 && TestPixel((byte*)cur, SrcClr) && !_pos_occupied[left, y]);
+            while (left >= 0 && TestPixel((byte*)cur, SrcClr) && !_pos_occupied[left, y]);
             // The loop exits one column past the last painted pixel, so step back; the same
             // applies to right below.
             left++;
@@ -280,12 +280,12 @@ namespace RalneVo.ImageProcessing
                         LinearFloodFill(image, Final, i, y - 1, dim, strid, SrcClr);
                     }
 
-                    if (x > 0 && TestPixel(image + PixelPtr(i - 1, y - 1, strid), SrcClr) && !_pos_occupied[i - 1, y - 1])
+                    if (i > 0 && TestPixel(image + PixelPtr(i - 1, y - 1, strid), SrcClr) && !_pos_occupied[i - 1, y - 1])
                     {
                         LinearFloodFill(image, Final, i - 1, y - 1, dim, strid, SrcClr);
                     }
 
-                    if (x < dim.Width - 1 && TestPixel(image + PixelPtr(i + 1, y - 1, strid), SrcClr) && !_pos_occupied[i + 1, y - 1])
+                    if (i < dim.Width - 1 && TestPixel(image + PixelPtr(i + 1, y - 1, strid), SrcClr) && !_pos_occupied[i + 1, y - 1])
                     {
                         LinearFloodFill(image, Final, i + 1, y - 1, dim, strid, SrcClr);
                     }
@@ -298,12 +298,12 @@ namespace RalneVo.ImageProcessing
                         LinearFloodFill(image, Final, i, y + 1, dim, strid, SrcClr);
                     }
 
-                    if (x > 0 && TestPixel(image + PixelPtr(i - 1, y + 1, strid), SrcClr) && !_pos_occupied[i - 1, y + 1])
+                    if (i > 0 && TestPixel(image + PixelPtr(i - 1, y + 1, strid), SrcClr) && !_pos_occupied[i - 1, y + 1])
                     {
                         LinearFloodFill(image, Final, i - 1, y + 1, dim, strid, SrcClr);
                     }
 
-                    if (x < dim.Width - 1 && TestPixel(image + PixelPtr(i + 1, y + 1, strid), SrcClr) && !_pos_occupied[i + 1, y + 1])
+                    if (i < dim.Width - 1 && TestPixel(image + PixelPtr(i + 1, y + 1, strid), SrcClr) && !_pos_occupied[i + 1, y + 1])
                     {
                         LinearFloodFill(image, Final, i + 1, y + 1, dim, strid, SrcClr);
                     }
