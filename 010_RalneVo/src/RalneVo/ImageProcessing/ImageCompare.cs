@@ -37,7 +37,7 @@ namespace RalneVo.ImageProcessing
         {
             InitializeComponent();
 
-			registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE").CreateSubKey("Verbund").CreateSubKey("ImageProcessing");
+			registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Verbund\\ImageProcessing");
 
 			openFileDialog.InitialDirectory = "C:\\Temp";
 			saveFileDialog.InitialDirectory = "C:\\Temp";
@@ -257,6 +257,12 @@ namespace RalneVo.ImageProcessing
 						imageSize = image.Size;
 						picImage1.Image = new Bitmap(image);
 					}
+					scaleX = (float)imageSize.Width / (float)picImage1.Width;
+					scaleY = (float)imageSize.Height / (float)picImage1.Height;
+					scale = Math.Max(scaleX, scaleY);
+					offsetX = (int)((picImage1.Width - imageSize.Width / scale) / 2d);
+					offsetY = (int)((picImage1.Height - imageSize.Height / scale) / 2d);
+					UpdatePoints();
 				}
 			}
 
@@ -340,7 +346,7 @@ namespace RalneVo.ImageProcessing
 
 				imageProc.CompareTwoImagesUnSafe(txtImageResult.Text);
 
-				lblStatus.Text = "Image Dimension: " + imageProc.DimX + " x " + imageProc.DimY + " - Duration: " + (DateTime.Now - start).Seconds + "s" + (DateTime.Now - start).Milliseconds + "ms";
+				lblStatus.Text = "Image Dimension: " + imageProc.DimX + " x " + imageProc.DimY + " - Duration: " + (int)(DateTime.Now - start).TotalSeconds + "s" + (DateTime.Now - start).Milliseconds + "ms";
 				txtColorPiece.BackColor = imageProc.ColorPiece;
 				using (var image = Image.FromFile(txtImageResult.Text))
 				{
@@ -394,7 +400,7 @@ namespace RalneVo.ImageProcessing
 			{
 				string[] parts = text.Split(';');
 				point = new Point((int.Parse(parts[0])) / imageProc.DeltaPixel, (int.Parse(parts[1])) / imageProc.DeltaPixel);
-				if (point.X != 0 && point.Y != 0)
+				if (point.X != 0 || point.Y != 0)
 				{
 					imageProc.ManualFloodfill.Add(point);
 				}
@@ -547,7 +553,9 @@ namespace RalneVo.ImageProcessing
       String message = "";
       List<PointF> measuredPoints = new List<PointF>();
       List<PointF> referencePoints = new List<PointF>();
-      Bitmap source = new Bitmap(Image.FromFile(ClassLibraries.PrinefenIni.GetDirTmp() + @"\grayfield4.bmp"));
+      Image loaded = Image.FromFile(ClassLibraries.PrinefenIni.GetDirTmp() + @"\grayfield4.bmp");
+      Bitmap source = new Bitmap(loaded);
+      loaded.Dispose();
       Bitmap target = new Bitmap(source.Width, source.Height);
       double centerX = source.Width / 2;
       double centerY = source.Height / 2;
@@ -591,6 +599,8 @@ namespace RalneVo.ImageProcessing
         }
       }
       target.Save(targetFile);
+      target.Dispose();
+      source.Dispose();
     }
 
     private void chkSetBottomRight_CheckedChanged(object sender, EventArgs e) {
