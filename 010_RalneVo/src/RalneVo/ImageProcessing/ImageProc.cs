@@ -521,9 +521,15 @@ namespace RalneVo.ImageProcessing
     {
       this.data1 = this.image1.LockBits(new Rectangle(0, 0, this.image1.Width, this.image1.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
       this.data2 = this.image2.LockBits(new Rectangle(0, 0, this.image2.Width, this.image2.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
-      this.CompareImages(outputPath);
-      this.image1.UnlockBits(this.data1);
-      this.image2.UnlockBits(this.data2);
+      try
+      {
+        this.CompareImages(outputPath);
+      }
+      finally
+      {
+        this.image1.UnlockBits(this.data1);
+        this.image2.UnlockBits(this.data2);
+      }
       resultCells = this.cells;
       values1 = this.firstCellValues;
       values2 = this.secondCellValues;
@@ -539,9 +545,13 @@ namespace RalneVo.ImageProcessing
         throw new Exception("File \"" + imagePath1 + "\" not found! Place this files in current dir.");
       if (!File.Exists(imagePath2))
         throw new Exception("File \"" + imagePath2 + "\" not found! Place this files in current dir.");
-      this.image1 = new Bitmap(System.Drawing.Image.FromFile(imagePath1));
-      this.image2 = new Bitmap(System.Drawing.Image.FromFile(imagePath2));
-      this.imageCopy = new Bitmap(System.Drawing.Image.FromFile(imagePath1));
+      using (System.Drawing.Image source1 = System.Drawing.Image.FromFile(imagePath1))
+      {
+        this.image1 = new Bitmap(source1);
+        this.imageCopy = new Bitmap(source1);
+      }
+      using (System.Drawing.Image source2 = System.Drawing.Image.FromFile(imagePath2))
+        this.image2 = new Bitmap(source2);
       if (this.image1.Height != this.image2.Height)
         throw new Exception("Image no. 1 and image no. 2 have different HEIGHT!");
       if (this.image1.Width != this.image2.Width)
@@ -683,7 +693,7 @@ namespace RalneVo.ImageProcessing
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ApplyFloodFill(Bitmap result, Bitmap original)
     {
-      int stepX = (this.cellBottomRight.X - this.cellTopLeft.X) / (this.autoFloodDeltaX + 1);
+      int stepX = (this.cellBottomRight.X + 1 - this.cellTopLeft.X) / (this.autoFloodDeltaX + 1);
       int stepY = (this.cellBottomRight.Y - this.cellTopLeft.Y) / (this.autoFloodDeltaY + 1);
       this.floodFiller.Tolerance = this.rgbThresholdFloodFill;
       this.floodFiller.FillStyle = FloodFillStyle.Queue;
@@ -715,7 +725,7 @@ namespace RalneVo.ImageProcessing
           return;
         foreach (Point point in this.manualFloodPoints)
         {
-          if (point.X >= this.cellTopLeft.X && point.Y >= this.cellTopLeft.Y && (point.X <= this.bottomRight.X && point.Y <= this.bottomRight.Y))
+          if (point.X >= this.cellTopLeft.X && point.Y >= this.cellTopLeft.Y && (point.X <= this.cellBottomRight.X && point.Y <= this.cellBottomRight.Y))
           {
             this.floodFiller.FloodFill(result, original, new Point(point.X, point.Y), true, ref this.cells);
           }
@@ -819,7 +829,7 @@ namespace RalneVo.ImageProcessing
           x += this.deltaPixel;
           ++column;
         }
-        this.cellBottomRight.X = column;
+        this.cellBottomRight.X = column - 1;
         this.cellBottomRight.Y = row;
         ++row;
       }
