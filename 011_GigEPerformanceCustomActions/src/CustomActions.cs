@@ -67,7 +67,7 @@ namespace GigEPerformanceCustomActions
                 System.Collections.Generic.List<ManagementObject > baslerAdapterList = new System.Collections.Generic.List<ManagementObject>();
                 foreach (ManagementObject objInstance in managementClass.GetInstances())
                 {
-                    if (((string)objInstance ["DriverName"]).Contains("baslergevk.sys"))
+                    if (((string)objInstance ["DriverName"] ?? string.Empty).Contains("baslergevk.sys"))
                     {
                         baslerAdapterList.Add(objInstance);
                     }
@@ -77,7 +77,7 @@ namespace GigEPerformanceCustomActions
                 {
                     string pnpId = (string)baslerAdapter ["PnPDeviceID"];
                     string name = adapterName + (counter > 0 ? " #" + counter : "");
-                    string param = @"""HKLM\SYSTEM\ControlSet001\Enum\" + pnpId.Replace("\"", string.Empty) + "\"";
+                    string param = @"""HKLM\SYSTEM\CurrentControlSet\Enum\" + pnpId.Replace("\"", string.Empty) + "\"";
                     string regCmd = @"REG add "+param+@" /v FriendlyName /t REG_SZ /d """+name+@""" /f";
                     session.Log ("Found adapter " + baslerAdapter["InterfaceDescription"] + ", try rename it to " + name + ".");
                     Process p = new Process();
@@ -96,6 +96,9 @@ namespace GigEPerformanceCustomActions
                     {
                         session.Log (string.Format("Could not start process. Error = '{0}'", ex.Message));
                         return ActionResult.Failure;
+                    } finally
+                    {
+                        p.Dispose();
                     }
                     counter++;
                 }
@@ -113,10 +116,11 @@ namespace GigEPerformanceCustomActions
             try {
                 RegistryKey subkeys;
                 subkeys = Registry.LocalMachine.OpenSubKey (@"System\CurrentControlSet\Control\Class\{4D36E972-E325-11CE-BFC1-08002bE10318}", RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
+                using (subkeys)
                 foreach (var subkey in subkeys.GetSubKeyNames ()) {
                     try 
                     {
-                        var rk = subkeys.OpenSubKey (subkey, true);
+                        using (var rk = subkeys.OpenSubKey (subkey, true)) {
                         var driverDesc = (string) rk.GetValue ("DriverDesc", "");
                         foreach (var name in rk.GetValueNames())
                         {
@@ -126,6 +130,7 @@ namespace GigEPerformanceCustomActions
                                 rk.SetValue (name, "1");
                                 assumeReboot = true;
                             } 
+                        }
                         }
                     } catch (System.Security.SecurityException ex)
                     {
