@@ -192,6 +192,7 @@ namespace RalneVo.ElabProfiles.v2
 			public Arc3D(Arc3D copyFrom)
 			{
 				_Delta = new Delta();
+				_Arc = new Arc(copyFrom._Arc);
 
 				StartPoint  = copyFrom.StartPoint; 
 				EndPoint = copyFrom.EndPoint;
