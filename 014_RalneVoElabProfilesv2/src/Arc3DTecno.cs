@@ -78,6 +78,7 @@ namespace RalneVo.ElabProfiles.v2
         }
 
         public Arc3DTecno(Arc3DTecno copyFrom)
+            : base(copyFrom)
         {
             this.StartPoint			= copyFrom.StartPoint;
 			this.EndPoint           = copyFrom.EndPoint;
