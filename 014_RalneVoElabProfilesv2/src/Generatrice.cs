@@ -162,6 +162,7 @@ namespace RalneVo.ElabProfiles.v2
             double cur, s, e;
             cur = s = e = 0;
 
+            _GeneratriceCreata = false;
             _prof = profGen;
 
             _ProfiloGeneratrice = new List<DatiGeneratrice>(profGen.Count);
