@@ -69,6 +69,7 @@ namespace RalneVo.ElabProfiles.v2
 				{
 					_StartPoint = new Point3D(copyfrom.StartPoint);
 					_EndPoint = new Point3D(copyfrom.EndPoint);
+					_Delta = new Delta();
 					dXYZ = copyfrom.dXYZ;
 					MinLengthDifferentPoints = copyfrom.MinLengthDifferentPoints;
 					_Angle = copyfrom.Angle;
