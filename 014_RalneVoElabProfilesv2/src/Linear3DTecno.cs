@@ -140,7 +140,7 @@ namespace RalneVo.ElabProfiles.v2
 				/// Costruttore di copia
 				/// </summary>
 				/// <param name="copyfrom"></param>
-				public Linear3DTecno(Linear3DTecno copyfrom)
+				public Linear3DTecno(Linear3DTecno copyfrom):base(copyfrom)
 				{
 					StartPoint = new Point3D(copyfrom.StartPoint);
 					EndPoint = new Point3D(copyfrom.EndPoint);
