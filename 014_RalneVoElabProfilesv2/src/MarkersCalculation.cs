@@ -221,6 +221,9 @@ namespace RalneVo.ElabProfiles.v2
             }
             catch (Exception)
             {
+                _XOffset = 0;
+                _YOffset = 0;
+                _Alfa_Rotation = 0;
                 return false;
             }
         }
@@ -242,7 +245,10 @@ namespace RalneVo.ElabProfiles.v2
 
         private int CalculateCombinations(int number, int choiches)
         {
-            return CalculateFactorial(number) / (CalculateFactorial(choiches) * CalculateFactorial(number - choiches));
+            long combinations = 1;
+            for (int i = 1; i <= choiches; i++)
+                combinations = combinations * (number - choiches + i) / i;
+            return (int)combinations;
         }
 
         private double CalculateRotationalAngle (MarkerStruct marker1, MarkerStruct marker2)
@@ -255,7 +261,13 @@ namespace RalneVo.ElabProfiles.v2
             else if (progAngle < -0.0001 && realAngle > 0.0001)
                 progAngle = progAngle + 2 * Math.PI;
 
-            return realAngle - progAngle;
+            double diffAngle = realAngle - progAngle;
+            if (diffAngle > Math.PI)
+                diffAngle = diffAngle - 2 * Math.PI;
+            else if (diffAngle < -Math.PI)
+                diffAngle = diffAngle + 2 * Math.PI;
+
+            return diffAngle;
         }
         /// <summary>
         /// Calcola lo spostamento per sistemare i riferimenti in posizione reale
