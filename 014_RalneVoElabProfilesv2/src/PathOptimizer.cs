@@ -105,10 +105,10 @@ namespace RalneVo.ElabProfiles.v2
                 }
 
                 List<SingleProfile> profilesPathOptimized = new List<SingleProfile>();
-                do
+                while (profilesToOptimize.Count > 0)
                 {
                     profilesToOptimize = OptimizePath(profilesToOptimize, ref currentPos, ref profilesPathOptimized);
-                } while (profilesToOptimize.Count > 0);
+                }
 
                 _executionTime = CalculateExecutionTime(profilesPathOptimized);
                 _FileDebug.WriteString("Execution Time: " + _executionTime.ToString());
@@ -294,7 +294,7 @@ namespace RalneVo.ElabProfiles.v2
 
                                     separatePathListFound.Add(tmpAlignedPathSorted[k]);
                                     tmpAlignedPathSorted.RemoveAt(k);
-                                    separatePathListFound.Add(new CAD_LINE2D(new CAD_PNT2D(pathFoundCad.p1.x, pathFoundCad.p1.y), new CAD_PNT2D(actualPathCad.p1.x, actualPathCad.p1.y)));
+                                    separatePathListFound.Add(new CAD_LINE3D(new CAD_PNT3D(pathFoundCad.p1), new CAD_PNT3D(actualPathCad.p1)));
                                     k = j;
                                     --tmpPathsCount;
                                     break;
@@ -311,7 +311,7 @@ namespace RalneVo.ElabProfiles.v2
 
                                     separatePathListFound.Add(tmpAlignedPathSorted[k]);
                                     tmpAlignedPathSorted.RemoveAt(k);
-                                    separatePathListFound.Add(new CAD_LINE2D(new CAD_PNT2D(pathFoundCad.p2.x, pathFoundCad.p2.y), new CAD_PNT2D(actualPathCad.p1.x, actualPathCad.p1.y)));
+                                    separatePathListFound.Add(new CAD_LINE3D(new CAD_PNT3D(pathFoundCad.p2), new CAD_PNT3D(actualPathCad.p1)));
                                     k = j;
                                     --tmpPathsCount;
                                     break;
@@ -328,7 +328,7 @@ namespace RalneVo.ElabProfiles.v2
 
                                     separatePathListFound.Add(tmpAlignedPathSorted[k]);
                                     tmpAlignedPathSorted.RemoveAt(k);
-                                    separatePathListFound.Add(new CAD_LINE2D(new CAD_PNT2D(pathFoundCad.p1.x, pathFoundCad.p1.y), new CAD_PNT2D(actualPathCad.p2.x, actualPathCad.p2.y)));
+                                    separatePathListFound.Add(new CAD_LINE3D(new CAD_PNT3D(pathFoundCad.p1), new CAD_PNT3D(actualPathCad.p2)));
                                     k = j;
                                     --tmpPathsCount;
                                     break;
@@ -346,7 +346,7 @@ namespace RalneVo.ElabProfiles.v2
 
                                     separatePathListFound.Add(tmpAlignedPathSorted[k]);
                                     tmpAlignedPathSorted.RemoveAt(k);
-                                    separatePathListFound.Add(new CAD_LINE2D(new CAD_PNT2D(pathFoundCad.p2.x, pathFoundCad.p2.y), new CAD_PNT2D(actualPathCad.p2.x, actualPathCad.p2.y)));
+                                    separatePathListFound.Add(new CAD_LINE3D(new CAD_PNT3D(pathFoundCad.p2), new CAD_PNT3D(actualPathCad.p2)));
                                     k = j;
                                     --tmpPathsCount;
                                     break;
