@@ -38,6 +38,7 @@ namespace RalneVo.ElabProfiles.v2
             this.B = copyFrom.B;
             this.Vel = copyFrom.Vel;
             this.bStop = copyFrom.bStop;
+            this.Code = copyFrom.Code;
         }
 
         // Constructors for different types of parameters
@@ -94,6 +95,8 @@ namespace RalneVo.ElabProfiles.v2
 
         public static bool operator ==(PointOut p1, PointOut p2)
         {
+            if (ReferenceEquals(p1, p2)) return true;
+            if (ReferenceEquals(p1, null) || ReferenceEquals(p2, null)) return false;
             return Math.Abs(PointOut.DistanceFromPoint(p1, p2)) < 0.0001 &&
                 Math.Abs(p1.A - p2.A) < 0.001 &&
                 Math.Abs(p1.B - p2.B) < 0.001 &&
