@@ -144,13 +144,13 @@ namespace RalneVo.ElabProfiles.v2
 
 			// Is the first point outside?
 			if( ((CrossingCounterProfile(point.p1.x, point.p1.y, 
-				point.p1.x + 100000, point.p1.x + 100000)) % 2) == 0)
+				point.p1.x + 100000, point.p1.y + 100000)) % 2) == 0)
 				return false;
 			foreach(CAD_LINE2D p in prof.Profile)
 			{
 				point = p;
 				if(((CrossingCounterProfile(point.p2.x, point.p2.y, 
-					point.p2.x + 100000, point.p2.x + 100000)) % 2) == 0)
+					point.p2.x + 100000, point.p2.y + 100000)) % 2) == 0)
 					return false;
 			}
 			// Each point is internal: it's all contained in this
