@@ -115,7 +115,7 @@ namespace RalneVo.ElabProfiles.v2
 			Linear3DTecno linear = new Linear3DTecno(_LastPoint, endPoint, vel, bStop);
 
 			object prevElem = null;
-			if (_MyProf.Count > 1)
+			if (_MyProf.Count > 0)
 			{
 				prevElem = _MyProf[_MyProf.Count-1];
 				switch (((ElemInterface)prevElem).GetElemType())
@@ -196,7 +196,7 @@ namespace RalneVo.ElabProfiles.v2
 			Arc3DTecno arc = new Arc3DTecno(_LastPoint, endPoint, centerPoint, ccw, vel, bStop);
 
 			object prevElem = null;
-			if (_MyProf.Count > 1)
+			if (_MyProf.Count > 0)
 			{
 				prevElem = _MyProf[_MyProf.Count-1];
 				switch (((ElemInterface)prevElem).GetElemType())
@@ -366,6 +366,16 @@ namespace RalneVo.ElabProfiles.v2
 						myNewArc.CordalError = cordalError;
 						iTotMicroLin += myNewArc.GetNMicroByCordalError();
 						break;
+					case ElemType.TecnoLinear:
+						Linear3DTecno myNewLinear2 = new Linear3DTecno((Linear3DTecno)elem);
+						myNewLinear2.dXYZ = dXYZ;
+						iTotMicroLin += myNewLinear2.GetnMicroByLengthMicro();
+						break;
+					case ElemType.TecnoArc:
+						Arc3DTecno myNewArc2 = new Arc3DTecno((Arc3DTecno)elem);
+						myNewArc2.CordalError = cordalError;
+						iTotMicroLin += myNewArc2.GetNMicroByCordalError();
+						break;
 				}
 			}
 			iTotMicroLin--;
@@ -385,6 +395,16 @@ namespace RalneVo.ElabProfiles.v2
 						Arc3D																																														myNewArc = new Arc3D((Arc3D)elem);
 						myNewArc.CordalError = cordalError;
 						profiMicro.AddRange(myNewArc.CreateMicroLinByCordalError(bFirst));
+						break;
+					case ElemType.TecnoLinear:
+						Linear3DTecno myNewLinear2 = new Linear3DTecno((Linear3DTecno)elem);
+						myNewLinear2.dXYZ = dXYZ;
+						profiMicro.AddRange(myNewLinear2.CreateMicroLinByLengthMicro(bFirst));
+						break;
+					case ElemType.TecnoArc:
+						Arc3DTecno myNewArc2 = new Arc3DTecno((Arc3DTecno)elem);
+						myNewArc2.CordalError = cordalError;
+						profiMicro.AddRange(myNewArc2.CreateMicroLinByCordalError(bFirst));
 						break;
 				}
 				bFirst = false;
@@ -412,6 +432,14 @@ namespace RalneVo.ElabProfiles.v2
 						Arc3D																																														myNewArc = new Arc3D((Arc3D)elem);
 						iTotMicroLin += myNewArc.GetNMicroByLengthMicro();
 						break;
+					case ElemType.TecnoLinear:
+						Linear3DTecno myNewLinear2 = new Linear3DTecno((Linear3DTecno)elem);
+						iTotMicroLin += myNewLinear2.GetnMicroByLengthMicro();
+						break;
+					case ElemType.TecnoArc:
+						Arc3DTecno myNewArc2 = new Arc3DTecno((Arc3DTecno)elem);
+						iTotMicroLin += myNewArc2.GetNMicroByLengthMicro();
+						break;
 				}
 			}
 			iTotMicroLin--;
@@ -429,6 +457,14 @@ namespace RalneVo.ElabProfiles.v2
 					case ElemType.Arc:
 						Arc3D																																														myNewArc = new Arc3D((Arc3D)elem);
 						profiMicro.AddRange(myNewArc.CreateMicroLinByLengthMicro(bFirst));
+						break;
+					case ElemType.TecnoLinear:
+						Linear3DTecno myNewLinear2 = new Linear3DTecno((Linear3DTecno)elem);
+						profiMicro.AddRange(myNewLinear2.CreateMicroLinByLengthMicro(bFirst));
+						break;
+					case ElemType.TecnoArc:
+						Arc3DTecno myNewArc2 = new Arc3DTecno((Arc3DTecno)elem);
+						profiMicro.AddRange(myNewArc2.CreateMicroLinByLengthMicro(bFirst));
 						break;
 				}
 				bFirst = false;
