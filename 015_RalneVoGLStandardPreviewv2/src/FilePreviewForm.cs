@@ -124,7 +124,7 @@ public class FilePreviewForm : Form
 		if (this.ParentControl != null)
 		{
 			Point ptAltr = new Point(_parentCtr.Left + _parentCtr.Width, _parentCtr.Top);
-			Point ptGlob = _parentCtr.PointToScreen(ptAltr);
+			Point ptGlob = _parentCtr.Parent != null ? _parentCtr.Parent.PointToScreen(ptAltr) : ptAltr;
 			this.ShowPreview(ptGlob.X, ptGlob.Y, fileName);
 		}
 	}
@@ -140,14 +140,15 @@ public class FilePreviewForm : Form
 	{
 		Microsoft.Win32.RegistryKey soft, manu, app;
 
-		soft = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software");
-		manu = soft.CreateSubKey("Example Company");
-		app = manu.CreateSubKey(_applicationRegistryName);
-
-		// Each stored value is a string, and the current size is the default when it is missing.
-		// int.Parse throws if a stored value is not an integer.
-		this.Height = int.Parse(RegistryAPI.ReadReg(app, "PreviewHeight", this.Height.ToString()));
-		this.Width = int.Parse(RegistryAPI.ReadReg(app, "PreviewWidth", this.Width.ToString()));
+		using (soft = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software"))
+		using (manu = soft.CreateSubKey("Example Company"))
+		using (app = manu.CreateSubKey(_applicationRegistryName))
+		{
+			// Each stored value is a string, and the current size is the default when it is missing.
+			// int.Parse throws if a stored value is not an integer.
+			this.Height = int.Parse(RegistryAPI.ReadReg(app, "PreviewHeight", this.Height.ToString()));
+			this.Width = int.Parse(RegistryAPI.ReadReg(app, "PreviewWidth", this.Width.ToString()));
+		}
 	}
 
 	public void SaveSettings()
@@ -156,13 +157,14 @@ public class FilePreviewForm : Form
 
 		if (_showed)
 		{
-			soft = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software");
-			manu = soft.CreateSubKey("Example Company");
-			app = manu.CreateSubKey(_applicationRegistryName);
-
-			// Both values are written as strings, which is the form LoadSettings parses back.
-			app.SetValue("PreviewHeight", this.Height.ToString());
-			app.SetValue("PreviewWidth", this.Width.ToString());
+			using (soft = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software"))
+			using (manu = soft.CreateSubKey("Example Company"))
+			using (app = manu.CreateSubKey(_applicationRegistryName))
+			{
+				// Both values are written as strings, which is the form LoadSettings parses back.
+				app.SetValue("PreviewHeight", this.Height.ToString());
+				app.SetValue("PreviewWidth", this.Width.ToString());
+			}
 		}
 	}
 
