@@ -130,6 +130,15 @@ class ExtFileInfo : IComparable
 			{
 				res = fKey.GetValue("").ToString();
 			}
+			if (fKey != null)
+			{
+				fKey.Close();
+			}
+		}
+
+		if (rKey != null)
+		{
+			rKey.Close();
 		}
 
 		return res;
@@ -582,10 +591,16 @@ public class Common
 			}
 			catch
 			{
-				using (StreamWriter wr = new StreamWriter("C:\\albatros\\tmp\\errorLog.log", true))
+				try
 				{
-					wr.WriteLine(DateTime.Now.ToString());
-					wr.Close();
+					using (StreamWriter wr = new StreamWriter("C:\\albatros\\tmp\\errorLog.log", true))
+					{
+						wr.WriteLine(DateTime.Now.ToString());
+						wr.Close();
+					}
+				}
+				catch
+				{
 				}
 			}
 
