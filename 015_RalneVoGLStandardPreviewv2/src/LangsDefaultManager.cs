@@ -13,7 +13,8 @@ namespace RalneVo.GLStandardPreview.v2 {
       /// <param name="ctrBase">Reference to the base Windows.Form</param>
       public static void ApplyStandardMessagesToForm(Control ctrBase) {
          foreach (Control ctr in ctrBase.Controls) {
-            ctr.Text = GetDefaultMessage(ctr.Text);
+            if (ctr.Text.StartsWith("!"))
+               ctr.Text = GetDefaultMessage(ctr.Text);
             ApplyStandardMessagesToForm(ctr);
          }
       }
@@ -31,7 +32,8 @@ namespace RalneVo.GLStandardPreview.v2 {
                   i++;
                }
             } catch { }
-            j = int.Parse(p.Substring(1, i - 1));
+            if (i > 1)
+               j = int.Parse(p.Substring(1, i - 1));
          }
          switch (j) {
             #region "notDefined"
