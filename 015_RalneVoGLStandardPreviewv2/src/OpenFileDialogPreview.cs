@@ -337,7 +337,7 @@ namespace RalneVo.GLStandardPreview.v2
 			else
 			{
 				locationCb.SelectedIndex = lastComboItemOk;
-				MessageBox.Show(lang.GetMessage(400).Replace("%1", dir), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show((lang != null) ? lang.GetMessage(400).Replace("%1", dir) : String.Format(LangsDefaultManager.GetDefaultMessage("!400"), dir), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 
@@ -364,7 +364,7 @@ namespace RalneVo.GLStandardPreview.v2
 			DateTime Start	= DateTime.Now;
 			WriteTimingLog("Start OpenFileDialogPreview_Load");
 
-			RegistryKey Key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey("GLPreview");
+			RegistryKey Key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\T.P.A. S.p.A.\GLPreview");
 
 			// previous location and size
 			this.Left	= int.Parse(RegistryAPI.ReadReg(Key, "LocationX", this.Left.ToString()));
@@ -422,6 +422,7 @@ namespace RalneVo.GLStandardPreview.v2
 
 			previewChk.Checked = RegistryAPI.ReadRegBool(Key, "PreviewEnabled", this.previewChk.Checked) && !_demo;
 			previewChk.Enabled = !_demo;
+			Key.Close();
 			WriteTimingLog("previewChk.Checked");
 
 			//CurDir.
@@ -448,7 +449,7 @@ namespace RalneVo.GLStandardPreview.v2
 		
 		private void OpenFileDialogPreview_Closed(object sender, EventArgs e)
 		{
-			RegistryKey Key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("T.P.A. S.p.A.").CreateSubKey("GLPreview");
+			RegistryKey Key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\T.P.A. S.p.A.\GLPreview");
 
 			// save the previous location and size
 			Key.SetValue("LocationX", this.Left);
@@ -480,6 +481,7 @@ namespace RalneVo.GLStandardPreview.v2
 			Key.SetValue("SortBy", (int) this.sortMode.Element);
 			RegistryAPI.WriteRegBool(Key, "SortDirection",this.sortMode.Reverse);
 			RegistryAPI.WriteRegBool(Key, "PreviewEnabled",this.previewChk.Checked);
+			Key.Close();
 
 			if(this.fileListView.SelectedItems.Count > 0)
 			{
@@ -599,7 +601,7 @@ namespace RalneVo.GLStandardPreview.v2
 						{
 							FileInfo fi	= new FileInfo(curDir + strFileName);
 
-							string	strName	= fi.Name.Replace(fi.Extension, string.Empty);
+							string	strName	= Path.GetFileNameWithoutExtension(fi.Name);
 							strFileName	= strName + " - Copy" + fi.Extension;
 						}
 
@@ -704,10 +706,12 @@ namespace RalneVo.GLStandardPreview.v2
 				xpos = 0;
 			
 			// fill the background
-			e.Graphics.FillRectangle(new SolidBrush(e.BackColor), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+			using (SolidBrush backBrush = new SolidBrush(e.BackColor))
+				e.Graphics.FillRectangle(backBrush, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
 			// drawing the item with a vertical offset which consider the height of font
-			e.Graphics.DrawString(tmp.FullName, e.Font, new SolidBrush(e.ForeColor), 
-				new Point(e.Bounds.X + 20 + xpos, e.Bounds.Y + (e.Bounds.Height - e.Font.Height)/2));
+			using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+				e.Graphics.DrawString(tmp.FullName, e.Font, foreBrush, 
+					new Point(e.Bounds.X + 20 + xpos, e.Bounds.Y + (e.Bounds.Height - e.Font.Height)/2));
 			// drawing the image
 			e.Graphics.DrawImage(imageListMisc.Images[tmp.IconIndex], new Rectangle(new Point(e.Bounds.X + 2 + xpos, e.Bounds.Y), new Size(16, 16)));
 		}
