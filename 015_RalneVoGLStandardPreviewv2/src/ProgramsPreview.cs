@@ -156,7 +156,7 @@ namespace RalneVo.GLStandardPreview.v2
 
             // Load form controls.
             this.tooltip = new ToolTip();
-            this.tooltip.SetToolTip(this.btnRefresh, _lang.GetMessage("!354 Refresh"));
+            this.tooltip.SetToolTip(this.btnRefresh, _lang != null ? _lang.GetMessage("!354 Refresh") : LangsDefaultManager.GetDefaultMessage("!354 Refresh"));
 
             if (_lang != null)
             {
@@ -217,6 +217,9 @@ namespace RalneVo.GLStandardPreview.v2
             // Read Preview enable
             this.previewChk.Checked = RegistryAPI.ReadRegBool(subkey, "PreviewEnabled", this.previewChk.Checked) && !this._demo;
             this.previewChk.Enabled = !this._demo;
+            subkey.Close();
+            subkey1.Close();
+            subkey0.Close();
 
             if (_initDir != null && _initDir != "")
                 _curDir = _initDir;
@@ -260,7 +263,7 @@ namespace RalneVo.GLStandardPreview.v2
                     if (_lastComboItemOk < this.locationCb.Items.Count)
                         this.locationCb.SelectedIndex = _lastComboItemOk;
                     // Message 400 gets the failed path in place of %1.
-                    MessageBox.Show(_lang.GetMessage(400).Replace("%1", dir), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(_lang != null ? _lang.GetMessage(400).Replace("%1", dir) : String.Format(LangsDefaultManager.GetDefaultMessage("!400"), dir), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
@@ -281,6 +284,9 @@ namespace RalneVo.GLStandardPreview.v2
             subkey.SetValue("SortBy", (int)_sortMode.Element);
             RegistryAPI.WriteRegBool(subkey, "SortDirection", _sortMode.Reverse);
             RegistryAPI.WriteRegBool(subkey, "PreviewEnabled", this.previewChk.Checked);
+            subkey.Close();
+            subkey1.Close();
+            subkey0.Close();
 
             // Save file preferences
             this.formFilePreview.SaveSettings();
@@ -314,11 +320,13 @@ namespace RalneVo.GLStandardPreview.v2
             // Perform drawing
 
             // Clear background
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            using (SolidBrush backBrush = new SolidBrush(e.BackColor))
+                e.Graphics.FillRectangle(backBrush, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
 
             // Draw text
-            e.Graphics.DrawString(item.FullName, e.Font, new SolidBrush(e.ForeColor),
-                new Point(e.Bounds.X + 20 + ind, e.Bounds.Y + (e.Bounds.Height - e.Font.Height) / 2));
+            using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(item.FullName, e.Font, foreBrush,
+                    new Point(e.Bounds.X + 20 + ind, e.Bounds.Y + (e.Bounds.Height - e.Font.Height) / 2));
 
             // Draw icon
             e.Graphics.DrawImage(
