@@ -1861,7 +1861,7 @@ namespace RoboPaint
 
 
                 Console.WriteLine("Operazione terminata gruppi " + _ip.DimX + "x" + _ip.DimY + " fine " +
-                                    (DateTime.Now - startDateTime).Seconds + "." +
+                                    (int)(DateTime.Now - startDateTime).TotalSeconds + "." +
                                     (DateTime.Now - startDateTime).Milliseconds + "sec");
                 // Visualizzazione dell'immagine
                 btnShowCompare_Click(this, null);
