@@ -102,5 +102,41 @@ namespace RoboPaint.Tests.DigitalSynoptic
 
             Assert.Equal(new[] { "10=7.75" }, changes);
         }
+
+        [Fact]
+        public void AVariableClickedAgainWhileItIsTyped_IsStillReportedWhenLeft()
+        {
+            GplUpDown count = _machine.AddGplUpDown(3);
+            count.MatrixLine = 11;
+            List<string> changes = new List<string>();
+            _syn.DeviceChange += (dev, value) => changes.Add(dev.MatrixLine + "=" + value);
+            _syn.ShowMachine(_machine);
+            VariableEditBox speed = Of(_syn.bancoDevices, _speed)._editBox;
+            VariableNumericUpDown upDown = Of(_syn.bancoDevices, count)._upDown;
+
+            Ui.Raise(speed, "OnMouseClick", Ui.Click);
+            speed.Text = "7,75";
+            Ui.Raise(speed, "OnMouseClick", Ui.Click);
+            Ui.Raise(speed, "OnLeave", EventArgs.Empty);
+            Ui.Raise(upDown, "OnMouseClick", Ui.Click);
+            ((NumericUpDown)upDown).Value = 4;
+            Ui.Raise(upDown, "OnMouseClick", Ui.Click);
+            Ui.Raise(upDown, "OnLeave", EventArgs.Empty);
+
+            Assert.Equal(new[] { "10=7.75", "11=4" }, changes);
+        }
+
+        [Fact]
+        public void ShowingTheMachineAgain_DisposesTheControlsItReplaces()
+        {
+            _syn.ShowMachine(_machine);
+            DeviceStruct speed = Of(_syn.bancoDevices, _speed);
+
+            _syn.ShowMachine(_machine);
+
+            Assert.True(speed._editBox.IsDisposed);
+            Assert.True(speed.deviceText.IsDisposed);
+            Assert.False(Of(_syn.bancoDevices, _speed)._editBox.IsDisposed);
+        }
     }
 }
