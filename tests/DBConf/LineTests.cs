@@ -233,6 +233,23 @@ namespace RoboPaint.Tests.DBConf
         }
 
         [Fact]
+        public void AProgressBar_CountsInItsTabsOrder_AndTakesANewLanguage()
+        {
+            PrinefenLanguage lang = new PrinefenLanguage();
+            Line line = new Line(lang);
+            Machine machine = line.AddMachine();
+            GplProgressBar level = machine.AddGplProgressBar(2);
+            level.MessageID = 7;
+
+            Assert.Equal(1, machine.AddInput(2).TabOrder);
+
+            File.WriteAllText(Wsc("DBConf.xmlng"), "<messages><message id=\"7\" ENG=\"Paint level\"/></messages>");
+            lang.OpenRead(Wsc("DBConf.xmlng"));
+            line.UpdateLanguage();
+            Assert.Equal("Paint level", level.Message);
+        }
+
+        [Fact]
         public void AddMachine_TakesTheLowestFreeId_AndRefusesMoreThan32()
         {
             Line line = new Line();
