@@ -82,6 +82,21 @@ namespace RoboPaint.Tests.CncInizialization
         }
 
         [Fact]
+        public void StartNotifyCalledAgain_LeavesNoSinkRegistered_AfterTerminateConnection()
+        {
+            CncError cnc = new CncError();
+            cnc.InitConnection();
+            Assert.True(cnc.StartNotify());
+            Assert.True(cnc.StartNotify());
+            Assert.True(cnc.TerminateConnection());
+
+            Hand("system;1;1;Task1;13;0;Axis fault\n");
+            Thread.Sleep(1000);
+
+            Assert.Single(Directory.GetFiles(_folder));
+        }
+
+        [Fact]
         public void ShowAndHide_MoveTheApplicationsWindow_AndTerminateConnectionRestoresItsFirstState()
         {
             CncError panel = new CncError();
