@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using RoboPaint.Tests.RoboPaint;
 using RoboPaint.Tests.Synoptic;
 using RalneVo.ClassLibraries;
 using Xunit;
@@ -242,6 +243,21 @@ namespace RoboPaint.Tests.Camera
             PictureBox preview = _cell.Host.Find<PictureBox>("pbCameraPreview");
             // two short segments (10 and 5 cells), no line from the machine position in mm
             Assert.InRange(CameraCell.Count(preview.Image, Color.Red), 10, 40);
+        }
+
+        [Fact]
+        public void SettingsDialog_KeepsAJigValueTypedForOneSide_WhenTheOtherSideIsShown()
+        {
+            Ui.OnDialog<CameraCrtl_Settings>(settings =>
+            {
+                using (OperatorSession.Keys<NumericKeyBoard>("1", "2", "0"))
+                    Ui.Raise(settings.Controls.Find("iiYJig1", true)[0], "OnMouseDown", Ui.Click);
+                ((Button)settings.Controls.Find("btnSideB", true)[0]).PerformClick();
+                ((Button)settings.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            _cell.Host.Find<Button>("btnOpenCameraSettings").PerformClick();
+
+            Assert.Equal(120, CameraValues.JigYPosHor[0]);
         }
     }
 }

@@ -196,5 +196,33 @@ namespace RoboPaint.Tests.RoboPaint
             Assert.Equal(3, NonVolatileData.E2_ShapeOverlapValue);
             Assert.True(_editor.IsModified);
         }
+
+        [Fact]
+        public void AnEmptyCornerValue_IsTypedAnewOnTheKeypad()
+        {
+            using (Ui.OnDialog<AnglesExecMethod>(d =>
+            {
+                Control surface = d.Controls.Find("tbSurfMinEmpty", true)[0];
+                surface.Text = "";
+                using (OperatorSession.Keys<NumericKeyBoard>("3"))
+                    Ui.Raise(surface, "OnMouseDown", Ui.Click);
+                ((ButtonX)d.Controls.Find("btnOK", true)[0]).PerformClick();
+            }))
+                Ui.Raise(_op.Find<ButtonX>("btnAngles"), "OnClick", EventArgs.Empty);
+
+            Assert.Equal(3, Program.SurfMinEmpty);
+        }
+
+        [Fact]
+        public void OpeningAProgramOfAnotherKind_Cancelled_LeavesTheKindOfTheEditedProgram()
+        {
+            using (OperatorSession.Kind("btnDoor"))
+                _op.Press("btnNew");
+            using (OperatorSession.Kind("btnWindow"))
+            using (OperatorSession.Pick(null))
+                _op.Press("btnOpen");
+
+            Assert.Equal(TypePiece.Door, Program.Type);
+        }
     }
 }
