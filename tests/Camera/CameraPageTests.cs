@@ -259,5 +259,15 @@ namespace RoboPaint.Tests.Camera
 
             Assert.Equal(120, CameraValues.JigYPosHor[0]);
         }
+
+        [Fact]
+        public void Compile_TheEdgePath_StartsAtTheFirstPointOfTheProfile()
+        {
+            Compile();
+            PixelShapeProfile profile = _cell.Camera.TrueShapeOptimizer.PixelProfiles.Single();
+            // the camera works the edge on the profile itself (no edge offset, no lead-in): a path point each profile point
+            Assert.Equal(profile.SmoothedProfile.Count, profile.EdgeProfile.Count);
+            Assert.Equal(0, profile.EdgeProfile[0].PointXY.DistanceFrom(profile.SmoothedProfile[0]), 6);
+        }
     }
 }

@@ -224,5 +224,20 @@ namespace RoboPaint.Tests.RoboPaint
 
             Assert.Equal(TypePiece.Door, Program.Type);
         }
+
+        [Fact]
+        public void AProgram_WhoseHeaderEndsAfterTheShapeOverlaps_OpensWithoutTheCornerSettings()
+        {
+            string file = OperatorSession.Program("Door", "P1.XML", 800, 2000);
+            File.WriteAllLines(file, new[] { ";800;2000;0;0;0;3;3" }.Concat(File.ReadAllLines(file).Skip(1)));
+            using (OperatorSession.Kind("btnDoor"))
+            using (OperatorSession.Pick(@"SpotProgram\Door\P1.XML"))
+                _op.Press("btnOpen");
+
+            Assert.Equal("P1.XML", Text("lblProgramName"));
+            Assert.Equal(new[] { 800, 2000.0 }, new[] { Program.Width, Program.Height });
+            Assert.Equal(new[] { 0, 0.0 }, Program.ShapeOverlap);
+            Assert.Equal(new[] { 10.0 }, Program.ProgramFront.Select(r => r.Zvalue));
+        }
     }
 }

@@ -243,5 +243,27 @@ namespace RoboPaint.Tests.RoboPaint
             Assert.Equal("C1.gpl", field);
             Assert.Equal("800\n / 0\n / 0\n", Row(0)[3]);
         }
+
+        [Fact]
+        public void ACabinetPartHigherThanTheFieldsLeft_IsRefused_AndThePartPlacedBelowStays()
+        {
+            OperatorSession.Program("Cabinet", "C1.gpl", 900, 300);
+            OperatorSession.Program("Cabinet", "C2.gpl", 900, 1200);
+            string[] fields = null;
+            using (OperatorSession.Kind("btnCabinet"))
+            using (Ui.OnDialog<SelectCabinetParts>(d =>
+            {
+                using (OperatorSession.Pick(@"SpotProgram\Cabinet\C1.gpl"))
+                    ((ButtonX)d.Controls["btnAdd3"]).PerformClick();
+                using (OperatorSession.Answer(DialogResult.OK))     // the maximum height is exceeded
+                using (OperatorSession.Pick(@"SpotProgram\Cabinet\C2.gpl"))
+                    ((ButtonX)d.Controls["btnAdd2"]).PerformClick();
+                fields = new[] { "lblField1", "lblField2", "lblField3" }.Select(f => d.Controls[f].Text).ToArray();
+                ((ButtonX)d.Controls["btnCanc"]).PerformClick();
+            }))
+                _op.Press("btnAddLine", "mainCtrl");
+
+            Assert.Equal(new[] { "-", "-", "C1.gpl" }, fields);
+        }
     }
 }
