@@ -91,5 +91,31 @@ namespace RoboPaint.Tests.Synoptic
 
             Assert.Equal(new[] { "normal 3", "free 3" }, _sent);
         }
+
+        [Fact]
+        public void OnAMachineWithCommaDecimals_TheDottedSpeedStepAndPosition_AreSentAsTyped()
+        {
+            List<double> moves = new List<double>();
+            _window.SendAxisAbsoluteEv += (row, v, pos) => moves.AddRange(new[] { v, pos });
+            _window.SendAxisStepEv += (row, v, pos) => moves.AddRange(new[] { v, pos });
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+            try
+            {
+                Find("inputVel").Text = "2.5";
+                ((RadioButton)Find("assolRb")).Checked = true;
+                Find("quotaPos").Text = "120.5";
+                ((Button)Find("plus")).PerformClick();
+                ((RadioButton)Find("stepRb")).Checked = true;
+                Find("stepCb").Text = "0.5";
+                ((Button)Find("minus")).PerformClick();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(new[] { 2.5, 120.5, 2.5, -0.5 }, moves);
+        }
     }
 }
