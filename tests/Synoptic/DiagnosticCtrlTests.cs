@@ -95,5 +95,38 @@ namespace RoboPaint.Tests.Synoptic
             Ui.Raise(Device(4), "OnMouseUp", Ui.Click);
             Assert.Equal(new[] { "4=1" }, _writes);
         }
+
+        [Fact]
+        public void ADeviceShownAtAHigherLevel_LeavesTheScreen_OnceTheLevelDrops()
+        {
+            _ctrl.SendPassword(1);
+            Ui.Pump(() => Device(3) != null, 2000);
+            Assert.True(Device(3).Visible);
+
+            _ctrl.SendPassword(0);
+            _ctrl.Refresh();
+
+            Assert.True(Device(3) == null || !Device(3).Visible);
+        }
+
+        [Fact]
+        public void EveryDeviceTheLevelShows_IsLaidOut_WhenAColumnClosesOnTheMessageHeight()
+        {
+            DiagnosticCtrl ctrl = new DiagnosticCtrl();
+            ctrl.SetLanguageCustom(new PrinefenLanguage());
+            using (XmlReader reader = XmlReader.Create(new StringReader("<DiagnosticCtrl size='big'>" +
+                "<Device msg='1' type='InputAnalog' indexIpc='1' pswLevelRead='1'/><Device msg='2' type='InputAnalog' indexIpc='2'/>" +
+                "<Device msg='3' type='InputAnalog' indexIpc='3'/><Device msg='4' type='InputAnalog' indexIpc='4'/>" +
+                "<Device msg='5' type='InputAnalog' indexIpc='5'/></DiagnosticCtrl>")))
+            {
+                reader.ReadToFollowing(ctrl.NodeXMLName);
+                ctrl.LoadConfiguration(reader);
+            }
+            ctrl.SetSize(700, 200);     // three image rows, but only two devices with their messages
+            _form.Controls.Add(ctrl);
+            ctrl.Compile();
+
+            Assert.Equal(new[] { 2, 3, 4, 5 }, ctrl.Controls.Cast<Control>().Select(c => ((DiagnosticDevice)c.Tag).IndexIpc).OrderBy(n => n));
+        }
     }
 }
