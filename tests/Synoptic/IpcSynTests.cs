@@ -139,5 +139,33 @@ namespace RoboPaint.Tests.Synoptic
             Label axis = Page.Controls.OfType<Panel>().Single().Controls.OfType<Label>().Single(l => l.Tag is AxisData);
             Assert.True(Ui.Pump(() => axis.Text == "X 250.125"));
         }
+
+        [Fact]
+        public void AMessageForEveryPage_ThatAsksToShowItsPage_ReachesEachPage()
+        {
+            Ui.StopPolling(_synoptic);
+            Line line = new Line();
+            foreach (int id in new[] { 7, 8 })
+            {
+                Machine machine = line.AddMachine();
+                machine.ID = id;
+                machine.Enabled = true;
+                machine.Module = 1;
+                machine.MessageRows = 2;
+                machine.ErrorRows = 1;
+            }
+            RalneVo.Synoptic.v2.Synoptic pages = new RalneVo.Synoptic.v2.Synoptic { Dock = DockStyle.Fill };
+            pages.Init(line, new PrinefenLanguage(), new PrinefenLanguage(), 1);
+            _form.Controls.Add(pages);
+            try
+            {
+                Send("IpcMessage", Message("0;104;2;1;1;0", "Task1", "-1", "Door open"));
+                Assert.True(Ui.Pump(() => pages.synPageList.Cast<SynopticPage>().All(p => p.messList.Count == 1)));
+            }
+            finally
+            {
+                Ui.StopPolling(pages);
+            }
+        }
     }
 }
