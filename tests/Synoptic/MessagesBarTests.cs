@@ -99,5 +99,23 @@ namespace RoboPaint.Tests.Synoptic
             Assert.Equal("", Row("txtCycleErr"));
             Assert.Equal("Door open", Row("txtMessages"));
         }
+
+        [Fact]
+        public void InChinese_ASystemError_ShowsItsTextFromTheSystemErrorTable()
+        {
+            File.WriteAllText(Path.Combine(_folder, "ERRSYS.xmlng"), "<messages><message id='12' CHS='Zhou guzhang'/></messages>");
+            File.WriteAllText(Path.Combine(_folder, "USERMSG.xmlng"), "<messages><message id='12' CHS='Men kai'/></messages>");
+            PrinefenIni.PutIniStringInSection("DIRECTORY", "WSC", _folder);
+            PrinefenIni.PutIniStringInSection("LANGUAGE", "LINGUA", "CHS");
+            MessagesBarCTRL bar = new MessagesBarCTRL { Dock = DockStyle.Bottom };
+            _form.Controls.Add(bar);
+
+            bar.AddSystemError(1, 12, "Axis fault", "Task1");
+            Control row = bar.Controls.Find("txtSystemErr", true)[0];
+            Assert.True(Ui.Pump(() => row.Text != ""));
+            bar.CloseConnection();
+
+            Assert.Equal("Zhou guzhang", row.Text);
+        }
     }
 }
