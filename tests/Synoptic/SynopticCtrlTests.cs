@@ -101,5 +101,28 @@ namespace RoboPaint.Tests.Synoptic
             Assert.True(Ui.Pump(() => lcd.Value == 101));
             Assert.Equal(2, lcd.Decimals);
         }
+
+        [Fact]
+        public void ATimer_CarriesAFullMinuteHourAndDay_IntoTheNextUnit()
+        {
+            SynopticCtrl timers = new SynopticCtrl();
+            timers.SetLanguageCustom(new PrinefenLanguage());
+            using (XmlReader reader = XmlReader.Create(new StringReader(
+                "<SynopticCtrl><Timer xStart='10' yStart='10' xEnd='200' yEnd='30' dim='1' indexIpc='1'/>" +
+                "<Timer xStart='10' yStart='40' xEnd='200' yEnd='60' dim='1' indexIpc='2'/></SynopticCtrl>")))
+            {
+                reader.ReadToFollowing(timers.NodeXMLName);
+                timers.LoadConfiguration(reader);
+            }
+            timers.SetSize(400, 300);
+            _form.Controls.Add(timers);
+            timers.BringToFront();
+            timers.Compile();
+
+            double[] seconds = { 3660, 86400 };
+            timers.UpdateDeviceStatus(ref seconds);
+
+            Assert.Equal(new[] { "0d:1h:1m:0s", "1d:0h:0m:0s" }, timers.Controls.Cast<Control>().OrderBy(c => c.Top).Select(c => c.Text));
+        }
     }
 }

@@ -99,5 +99,23 @@ namespace RoboPaint.Tests.Synoptic
             Assert.Equal("", _dialog.FileName);
             Assert.Null(_dialog.FileNames);
         }
+
+        [Fact]
+        public void TheSameDialog_AfterAShowing_CanBeTurnedIntoASaveDialog()
+        {
+            Ui.OnDialog<Form>(dialog => Press(dialog, "btnCanc"), "OpenSaveFileDialog");
+            Assert.Equal(DialogResult.Cancel, _dialog.ShowDialog());
+
+            _dialog.TypeOpen = false;
+            Ui.OnDialog<Form>(dialog =>
+            {
+                dialog.Controls.Find("fileNameTb", true)[0].Text = "new";
+                Press(dialog, "btnOk");
+                if (dialog.DialogResult != DialogResult.OK)
+                    Press(dialog, "btnCanc");
+            }, "OpenSaveFileDialog");
+            Assert.Equal(DialogResult.OK, _dialog.ShowDialog());
+            Assert.Equal(_dir + "\\new.TCN", _dialog.FileName);
+        }
     }
 }
