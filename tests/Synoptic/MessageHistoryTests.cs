@@ -68,5 +68,28 @@ namespace RoboPaint.Tests.Synoptic
             Assert.Equal(2, tabs);
             Assert.Equal(new[] { "Air low", "Door open" }, shown);
         }
+
+        [Fact]
+        public void MessageRows_OfAFlashingMachine_Flash()
+        {
+            Line line = new Line();
+            Machine machine = line.AddMachine();
+            machine.ID = 9;
+            machine.Enabled = true;
+            machine.Module = 1;
+            machine.MessageRows = 2;
+            machine.FlashingMessage = 100;
+            RalneVo.Synoptic.v2.Synoptic flashing = new RalneVo.Synoptic.v2.Synoptic { Dock = DockStyle.Fill };
+            flashing.Init(line, new PrinefenLanguage(), new PrinefenLanguage(), 1);
+            _form.Controls.Add(flashing);
+            flashing.BringToFront();
+            Label row = flashing.synPageHash["9"].Controls.OfType<Panel>().Single().Controls.OfType<Label>().First(l => l.BackColor == SynopticPage.MessageBackColor);
+
+            int hidden = 0;
+            Ui.Pump(() => (row.ForeColor == row.BackColor ? ++hidden : hidden) >= 3, 2000);
+            Ui.StopPolling(flashing);
+
+            Assert.True(hidden >= 3);
+        }
     }
 }
