@@ -128,6 +128,52 @@ namespace RoboPaint.Tests.ImageProcessing
         }
 
         [Fact]
+        public void CompareTwoImages_WithAWidthThatIsNoMultipleOfTheCell_ClearsTheLastColumnAsBorder()
+        {
+            // 205 pixels: 21 cells, the last 5 pixels wide; the piece reaches the right edge
+            string before = Path.Combine(_dir, "before.png"), after = Path.Combine(_dir, "after.png");
+            foreach (string path in new[] { before, after })
+                using (Bitmap bitmap = new Bitmap(205, 100, PixelFormat.Format32bppArgb))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                using (SolidBrush brush = new SolidBrush(Red))
+                {
+                    graphics.Clear(Gray);
+                    if (path == after)
+                        graphics.FillRectangle(brush, 150, 30, 55, 40);
+                    bitmap.Save(path, ImageFormat.Png);
+                }
+
+            string[] piece = new string[10];
+            for (int row = 0; row < 10; row++)
+                piece[row] = row >= 3 && row <= 6 ? "...............#####." : ".....................";
+            Assert.Equal(piece, Map(Compare(Processor(before, after)), 10, 21));
+        }
+
+        [Fact]
+        public void DeltaE94_OnABlackBackground_FindsOnlyThePiece()
+        {
+            string before = MakeImage("before.png", 10, 10, Color.Black);
+            string after = MakeImage("after.png", 10, 10, Color.Black, (new Rectangle(3, 3, 4, 4), Red));
+            ImageProc processor = Processor(before, after);
+            processor.ColorComparisonType = ColorCompareType.DE_CIE94;
+            processor.SingleThreshold = 3.2;
+
+            Assert.Equal(new[]
+            {
+                "..........",
+                "..........",
+                "..........",
+                "...####...",
+                "...####...",
+                "...####...",
+                "...####...",
+                "..........",
+                "..........",
+                "..........",
+            }, Map(Compare(processor), 10, 10));
+        }
+
+        [Fact]
         public void ShadowRemoval_ClearsTheCellsThatMatchTheDarkenedReference()
         {
             Color back = Color.FromArgb(200, 150, 100);
