@@ -70,6 +70,32 @@ namespace RoboPaint.Tests.ElabProfiles
         }
 
         [Fact]
+        public void Profile3D_WithSpeeds_MicroLinearisesEveryElement_AndStopsAtASharpCorner()
+        {
+            Profile3D profile = new Profile3D();
+            profile.StartPointOfProfile(new Point3D(0, 0, 0));
+            Assert.True(profile.AddLinear(new Point3D(10, 0, 0), 500) >= 0);
+            // a right angle after the first element, then an arc that goes on tangentially
+            Assert.True(profile.AddLinear(new Point3D(10, 10, 0), 800) >= 0);
+            Assert.True(profile.AddArc(new Point3D(20, 20, 0), new Point2D(20, 10), false, 300) >= 0);
+
+            List<PointOut> points = profile.GetMicroLin(1, 0.01);
+
+            Assert.Equal(11 + 10 + 18, points.Count);
+            Assert.Equal(10, points[10].PuntoXYZ.X, 9);
+            Assert.Equal(0, points[10].PuntoXYZ.Y, 9);
+            Assert.Equal(500, points[10].Vel);
+            Assert.True(points[10].bStop);
+            Assert.Equal(10, points[20].PuntoXYZ.Y, 9);
+            Assert.Equal(800, points[20].Vel);
+            Assert.False(points[20].bStop);
+            PointOut last = points[points.Count - 1];
+            Assert.Equal(20, last.PuntoXYZ.X, 9);
+            Assert.Equal(20, last.PuntoXYZ.Y, 9);
+            Assert.Equal(300, last.Vel);
+        }
+
+        [Fact]
         public void Profile3D_WrapsOntoAGeneratrix()
         {
             // generatrix: up at 53.13 degrees for 50 mm, then level for 50 mm
@@ -121,6 +147,27 @@ namespace RoboPaint.Tests.ElabProfiles
             markers.SendInfo("COMPILE", "");
 
             Assert.Equal(10.0.ToString("0.0000"), markers.ReceiveInfo("GET_ALFA_ANGLE"));
+            Assert.Equal(5.0.ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_X"));
+            Assert.Equal((-3.0).ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_Y"));
+        }
+
+        [Fact]
+        public void MarkersCalculation_GivesASmallNegativeRotationAcrossTheXAxis()
+        {
+            // as above, turned by -2 degrees: one pair of markers is programmed just above the x axis and found just below it
+            double alfa = -2 * Math.PI / 180;
+            MarkersCalculation markers = new MarkersCalculation();
+            markers.SendInfo("START_MARKER_LIST", "");
+            foreach (double[] p in new[] { new double[] { 0, 0 }, new double[] { 100, 1 }, new double[] { 100, 80 } })
+            {
+                double dx = p[0] + 100, dy = p[1] + 50;
+                double xr = -100 + dx * Math.Cos(alfa) - dy * Math.Sin(alfa) + 5;
+                double yr = -50 + dx * Math.Sin(alfa) + dy * Math.Cos(alfa) - 3;
+                markers.SendInfo("ADD_MARKER", xr.ToString("R") + ";" + yr.ToString("R") + ";" + p[0] + ";" + p[1]);
+            }
+            markers.SendInfo("COMPILE", "");
+
+            Assert.Equal((-2.0).ToString("0.0000"), markers.ReceiveInfo("GET_ALFA_ANGLE"));
             Assert.Equal(5.0.ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_X"));
             Assert.Equal((-3.0).ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_Y"));
         }
