@@ -144,6 +144,26 @@ namespace RoboPaint.Tests.GLStandardPreview
         }
 
         [Fact]
+        public void Dialog_PastesACopiedFileWithoutExtensionAsACopy()
+        {
+            File.WriteAllText(Path.Combine(_dir, "README"), "r");
+            GLFileOpenPreview dialog = new GLFileOpenPreview();
+            dialog.InitialDirectory = _dir;
+            dialog.Filter = "All|*";
+
+            RunDialog(dialog, form =>
+            {
+                ListView list = Find<ListView>(form, "fileListView");
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "README").Selected = true;
+                Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+                Find<Button>(form, "btnCanc").PerformClick();
+            });
+
+            Assert.Equal("r", File.ReadAllText(Path.Combine(_dir, "README - Copy")));
+        }
+
+        [Fact]
         public void ProgramsPreview_DragsTheSelectedProgramWithItsSizeInMm()
         {
             ProgramsPreview.FileCadInfo dropped = null;
@@ -185,6 +205,24 @@ namespace RoboPaint.Tests.GLStandardPreview
             Assert.Equal(254f, dropped.Dimensions.Width, 3);
             Assert.Equal(508f, dropped.Dimensions.Height, 3);
             Assert.Equal(38.1f, dropped.Tickness, 3);
+        }
+
+        [Fact]
+        public void FilePreviewForm_OpensBesideItsParentControl()
+        {
+            using (Form host = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(20, 20), Size = new Size(300, 200) })
+            using (FilePreviewForm form = new FilePreviewForm())
+            {
+                Panel panel = new Panel { Location = new Point(40, 30), Size = new Size(100, 50) };
+                host.Controls.Add(panel);
+                host.Show();
+                Application.DoEvents();
+                form.ParentControl = panel;
+
+                form.ShowPreview(Path.Combine(_dir, "b.dxf"));
+
+                Assert.Equal(host.PointToScreen(new Point(140, 30)), form.Location);
+            }
         }
 
         [Fact]
