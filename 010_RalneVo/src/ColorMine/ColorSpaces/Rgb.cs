@@ -6,6 +6,7 @@ namespace ColorMine.ColorSpaces
 {
     using System;
     using System.Runtime.CompilerServices;
+    using ColorMine.ColorSpaces.Conversions;
 
     public class Rgb : ColorSpace, IRgb
     {
@@ -74,7 +75,7 @@ namespace ColorMine.ColorSpaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Initialize(IRgb color)
         {
-            r.ColorConverter.ToColorSpace(color, this);
+            RgbConverter.ToColorSpace(color, this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -87,7 +88,7 @@ namespace ColorMine.ColorSpaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IRgb ToRgb()
         {
-            return r.ColorConverter.ToColor(this);
+            return RgbConverter.ToColor(this);
         }
 
         /// <summary>

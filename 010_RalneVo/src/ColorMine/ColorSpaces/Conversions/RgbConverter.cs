@@ -2,11 +2,9 @@
  * RGB to RGB conversion for ColorMine's Rgb: Initialize copies the channels of the given colour,
  * ToRgb hands back the value itself.
  */
-namespace r
+namespace ColorMine.ColorSpaces.Conversions
 {
-    using ColorMine.ColorSpaces;
-
-    internal static class ColorConverter
+    internal static class RgbConverter
     {
         internal static void ToColorSpace(IRgb color, Rgb item)
         {
