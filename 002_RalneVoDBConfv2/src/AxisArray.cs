@@ -110,10 +110,10 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Inserts an element into the array at the specified index.</summary>
         public virtual void Insert(int index, Axis value) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((index > this._count)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot exceed Count.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot exceed Count.");
             }
             if ((this._count == this._array.Length)) {
                 this.EnsureCapacity((this._count + 1));
@@ -165,7 +165,7 @@ namespace RalneVo.DBConf.v2 {
                 throw new System.ArgumentException("Argument cannot be multidimensional.", "array");
             }
             if ((arrayIndex < 0)) {
-                throw new System.ArgumentOutOfRangeException("arrayIndex", ((object)(arrayIndex)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("arrayIndex", arrayIndex, "Argument cannot be negative.");
             }
             if ((arrayIndex >= array.Length)) {
                 throw new System.ArgumentException("Argument must be less than array length.", "arrayIndex");
@@ -189,10 +189,10 @@ namespace RalneVo.DBConf.v2 {
         
         private void ValidateIndex(int index) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((index >= this._count)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument must be less than Count.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument must be less than Count.");
             }
         }
         

@@ -23,7 +23,7 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Construct an array with the indicated capacity.</summary>
         public DeviceArray(int capacity) {
             if ((capacity < 0)) {
-                throw new System.ArgumentOutOfRangeException("capacity", ((object)(capacity)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("capacity", capacity, "Argument cannot be negative.");
             }
             this._array = new Device[capacity];
         }
@@ -56,7 +56,7 @@ namespace RalneVo.DBConf.v2 {
                     return;
                 }
                 if ((value < this._count)) {
-                    throw new System.ArgumentOutOfRangeException("Capacity", ((object)(value)), "Value cannot be less than Count.");
+                    throw new System.ArgumentOutOfRangeException("Capacity", value, "Value cannot be less than Count.");
                 }
                 if ((value == 0)) {
                     this._array = new Device[_defaultCapacity];
@@ -248,10 +248,10 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Inserts an element into the array at the specified index.</summary>
         public virtual void Insert(int index, Device value) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((index > this._count)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot exceed Count.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot exceed Count.");
             }
             if ((this._count == this._array.Length)) {
                 this.EnsureCapacity((this._count + 1));
@@ -303,10 +303,10 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Removes a range of elements from the array.</summary>
         public virtual void RemoveRange(int index, int count) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((count < 0)) {
-                throw new System.ArgumentOutOfRangeException("count", ((object)(count)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("count", count, "Argument cannot be negative.");
             }
             if (((index + count) > this._count)) {
                 throw new System.ArgumentException("Arguments denote invalid range of elements.");
@@ -334,10 +334,10 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Reverses the order of the elements in the specified range.</summary>
         public virtual void Reverse(int index, int count) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((count < 0)) {
-                throw new System.ArgumentOutOfRangeException("count", ((object)(count)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("count", count, "Argument cannot be negative.");
             }
             if (((index + count) > this._count)) {
                 throw new System.ArgumentException("Arguments denote invalid range of elements.");
@@ -371,10 +371,10 @@ namespace RalneVo.DBConf.v2 {
         /// <summary>Sorts a section of the array using the given comparer.</summary>
         public virtual void Sort(int index, int count, System.Collections.IComparer comparer) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((count < 0)) {
-                throw new System.ArgumentOutOfRangeException("count", ((object)(count)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("count", count, "Argument cannot be negative.");
             }
             if (((index + count) > this._count)) {
                 throw new System.ArgumentException("Arguments denote invalid range of elements.");
@@ -428,7 +428,7 @@ namespace RalneVo.DBConf.v2 {
                 throw new System.ArgumentException("Argument cannot be multidimensional.", "array");
             }
             if ((arrayIndex < 0)) {
-                throw new System.ArgumentOutOfRangeException("arrayIndex", ((object)(arrayIndex)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("arrayIndex", arrayIndex, "Argument cannot be negative.");
             }
             if ((arrayIndex >= array.Length)) {
                 throw new System.ArgumentException("Argument must be less than array length.", "arrayIndex");
@@ -450,10 +450,10 @@ namespace RalneVo.DBConf.v2 {
         
         private void ValidateIndex(int index) {
             if ((index < 0)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument cannot be negative.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument cannot be negative.");
             }
             if ((index >= this._count)) {
-                throw new System.ArgumentOutOfRangeException("index", ((object)(index)), "Argument must be less than Count.");
+                throw new System.ArgumentOutOfRangeException("index", index, "Argument must be less than Count.");
             }
         }
         

@@ -160,7 +160,7 @@ namespace RalneVo.Synoptic.v2
             {
                 _systemErr.RemoveAt(_systemErr.Count - 1);
             }
-            _systemErr.Insert(0, (object)m);
+            _systemErr.Insert(0, m);
             ProcessMessages();
         }
 
@@ -178,7 +178,7 @@ namespace RalneVo.Synoptic.v2
             {
                 _cycleErr.RemoveAt(_cycleErr.Count - 1);
             }
-            _cycleErr.Insert(0, (object)m);
+            _cycleErr.Insert(0, m);
             ProcessMessages();
         }
 
@@ -196,7 +196,7 @@ namespace RalneVo.Synoptic.v2
             {
                 _messages.RemoveAt(_messages.Count - 1);
             }
-            _messages.Insert(0, (object)m);
+            _messages.Insert(0, m);
             ProcessMessages();
         }
         #endregion

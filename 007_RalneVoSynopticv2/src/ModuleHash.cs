@@ -120,7 +120,7 @@ namespace RalneVo.Synoptic.v2
 
         public void Add(int key, Module value)
         {
-            _innerHash.Add((object)key, (object)value);
+            _innerHash.Add(key, value);
         }
 
         void IDictionary.Add(object key, object value)

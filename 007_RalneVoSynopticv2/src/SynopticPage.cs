@@ -1093,13 +1093,13 @@ namespace RalneVo.Synoptic.v2
 			{
 				if (axis.axis.Type == 0)
 				{
-					AxisControl ac = (AxisControl)(object)axis.plancetta;
+					AxisControl ac = (AxisControl)axis.plancetta;
 					ac.Show();
 					ac.Activate();
 				}
 				else
 				{
-					StepAxisControl ac = (StepAxisControl)(object)axis.plancetta;
+					StepAxisControl ac = (StepAxisControl)axis.plancetta;
 					ac.Show();
 					ac.Activate();
 				}

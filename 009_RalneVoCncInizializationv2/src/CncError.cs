@@ -217,7 +217,7 @@ namespace RalneVo.CncInizialization.v2
             bool functionReturnValue;
             try
             {
-                functionReturnValue = Conversions.ToBoolean((object)(Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Ardence").OpenSubKey("RTX").GetValue("ProductVersion") != null));
+                functionReturnValue = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Ardence").OpenSubKey("RTX").GetValue("ProductVersion") != null;
             }
             catch (Exception ex)
             {
@@ -237,7 +237,7 @@ namespace RalneVo.CncInizialization.v2
             bool functionReturnValue;
             try
             {
-                functionReturnValue = Conversions.ToBoolean((object)(Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("IntervalZero").OpenSubKey("RTX").GetValue("ProductVersion") != null));
+                functionReturnValue = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("IntervalZero").OpenSubKey("RTX").GetValue("ProductVersion") != null;
             }
             catch (Exception ex)
             {
