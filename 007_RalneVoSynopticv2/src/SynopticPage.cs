@@ -16,6 +16,7 @@ using System.Reflection;
 
 using Microsoft.Win32;
 
+using RalneVo.Share.v2;
 using RalneVo.DBConf.v2;
 using RalneVo.Password.v2;
 using RalneVo.CncInizialization.v2;
@@ -512,9 +513,9 @@ namespace RalneVo.Synoptic.v2
 					// module's axis table in the owning Synoptic.
 					synoptic.modHash[mod.modNum].axises[axis.MatrixLine-1]=axisData;
 					
-					// Type 0 gets an AxisControl and any other type a StepAxisControl; each is
+					// A ROTATIVE axis gets an AxisControl and any other type a StepAxisControl; each is
 					// built hidden with its fields disabled and is shown later by a double click.
-					if (axisData.axis.Type == 0)
+					if (axisData.axis.Type == CncAxis.AxisType.ROTATIVE)
 					{
 						AxisControl ac = new AxisControl(synoptic.synLang, axisData, mod);
 						ac.Hide();
@@ -1091,7 +1092,7 @@ namespace RalneVo.Synoptic.v2
 			// that Init chose from the axis type.
 			if (synoptic.PasswordLevel >= 1)
 			{
-				if (axis.axis.Type == 0)
+				if (axis.axis.Type == CncAxis.AxisType.ROTATIVE)
 				{
 					AxisControl ac = (AxisControl)axis.plancetta;
 					ac.Show();
