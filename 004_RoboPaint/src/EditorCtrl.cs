@@ -561,76 +561,76 @@ namespace RoboPaint
 
         private double GetDefaultValues(FaceSide faceSide, int Value)
         {
-            double[] array = new double[15];
+            double[] defaults = new double[15];
             switch (faceSide)
             {
                 case FaceSide.E1:
-                    array = NonVolatileData.E1_Default;
+                    defaults = NonVolatileData.E1_Default;
                     break;
                 case FaceSide.E2:
-                    array = NonVolatileData.E2_Default;
+                    defaults = NonVolatileData.E2_Default;
                     break;
                 case FaceSide.E3:
-                    array = NonVolatileData.E3_Default;
+                    defaults = NonVolatileData.E3_Default;
                     break;
                 case FaceSide.E4:
-                    array = NonVolatileData.E4_Default;
+                    defaults = NonVolatileData.E4_Default;
                     break;
                 case FaceSide.E5:
-                    array = NonVolatileData.E5_Default;
+                    defaults = NonVolatileData.E5_Default;
                     break;
                 case FaceSide.E6:
-                    array = NonVolatileData.E6_Default;
+                    defaults = NonVolatileData.E6_Default;
                     break;
                 case FaceSide.E7:
-                    array = NonVolatileData.E7_Default;
+                    defaults = NonVolatileData.E7_Default;
                     break;
                 case FaceSide.E8:
-                    array = NonVolatileData.E8_Default;
+                    defaults = NonVolatileData.E8_Default;
                     break;
                 case FaceSide.S9:
-                    array = NonVolatileData.S9_Default;
+                    defaults = NonVolatileData.S9_Default;
                     break;
                 case FaceSide.S10:
-                    array = NonVolatileData.S10_Default;
+                    defaults = NonVolatileData.S10_Default;
                     break;
                 case FaceSide.S11:
-                    array = NonVolatileData.S11_Default;
+                    defaults = NonVolatileData.S11_Default;
                     break;
                 case FaceSide.S12:
-                    array = NonVolatileData.S12_Default;
+                    defaults = NonVolatileData.S12_Default;
                     break;
             }
             switch (Value)
             {
                 case 2:
-                    return array[0];
+                    return defaults[0];
                 case 3:
-                    return array[1];
+                    return defaults[1];
                 case 4:
-                    return array[2];
+                    return defaults[2];
                 case 5:
-                    return array[3];
+                    return defaults[3];
                 case 6:
-                    return array[4];
+                    return defaults[4];
                 case 7:
-                    return array[5];
+                    return defaults[5];
                 case 8:
-                    return array[6];
+                    return defaults[6];
                 case 9:
-                    return array[7];
+                    return defaults[7];
                 case 10:
-                    return array[8];
+                    return defaults[8];
                 case 11:
-                    return array[9];
+                    return defaults[9];
                 case 12:
-                    return array[10];
+                    return defaults[10];
                 case 13:
-                    return array[11];
+                    return defaults[11];
                 case 14:
-                    return array[12];
+                    return defaults[12];
                 case 15:
-                    return array[13];
+                    return defaults[13];
                 default:
                     return 0.0;
             }

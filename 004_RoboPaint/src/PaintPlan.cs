@@ -235,41 +235,41 @@ namespace RoboPaint
 
 		internal void Add(bool frontSide, PaintRecord newRec)
 		{
-			int num = (frontSide ? 0 : 1);
-			InsertAt(frontSide, newRec, _program[num].Count);
+			int side = (frontSide ? 0 : 1);
+			InsertAt(frontSide, newRec, _program[side].Count);
 		}
 
 		internal void InsertAt(bool frontSide, PaintRecord newRec, int index)
 		{
-			int num = (frontSide ? 0 : 1);
+			int side = (frontSide ? 0 : 1);
 			if (index <= 0)
 			{
-				_program[num].Insert(0, newRec);
+				_program[side].Insert(0, newRec);
 				newRec.LineIndex = 0u;
 			}
-			else if (index >= _program[num].Count)
+			else if (index >= _program[side].Count)
 			{
-				_program[num].Add(newRec);
-				newRec.LineIndex = (uint)(_program[num].Count - 1);
+				_program[side].Add(newRec);
+				newRec.LineIndex = (uint)(_program[side].Count - 1);
 			}
 			else
 			{
-				_program[num].Insert(index, newRec);
+				_program[side].Insert(index, newRec);
 				newRec.LineIndex = (uint)index;
 			}
 		}
 
 		internal void DeleteAt(bool frontSide, int index)
 		{
-			int index2 = (frontSide ? 0 : 1);
-			_program[index2].RemoveAt(index);
+			int side = (frontSide ? 0 : 1);
+			_program[side].RemoveAt(index);
 		}
 
 		internal void ModifyAt(bool frontSide, PaintRecord newRec, int index)
 		{
-			int num = (frontSide ? 0 : 1);
-			_program[num].RemoveAt(index);
-			_program[num].Insert(index, newRec);
+			int side = (frontSide ? 0 : 1);
+			_program[side].RemoveAt(index);
+			_program[side].Insert(index, newRec);
 		}
 
 		internal void MoveUp(bool frontSide, int index)
@@ -278,22 +278,22 @@ namespace RoboPaint
 			{
 				return;
 			}
-			int index2 = (frontSide ? 0 : 1);
-			PaintRecord item = _program[index2][index];
-			_program[index2].RemoveAt(index);
-			_program[index2].Insert(index - 1, item);
+			int side = (frontSide ? 0 : 1);
+			PaintRecord item = _program[side][index];
+			_program[side].RemoveAt(index);
+			_program[side].Insert(index - 1, item);
 		}
 
 		internal void MoveDown(bool frontSide, int index)
 		{
-			int index2 = (frontSide ? 0 : 1);
-			if (index >= _program[index2].Count - 1)
+			int side = (frontSide ? 0 : 1);
+			if (index >= _program[side].Count - 1)
 			{
 				return;
 			}
-			PaintRecord item = _program[index2][index];
-			_program[index2].RemoveAt(index);
-			_program[index2].Insert(index + 1, item);
+			PaintRecord item = _program[side][index];
+			_program[side].RemoveAt(index);
+			_program[side].Insert(index + 1, item);
 		}
 
 		internal void Save(string pathfile)
@@ -346,8 +346,8 @@ namespace RoboPaint
 
 		internal bool Open(string pathfile)
 		{
-			bool flag = true;
-			int num = 0;
+			bool firstLine = true;
+			int side = 0;
 			if (!File.Exists(pathfile))
 			{
 				return false;
@@ -358,23 +358,23 @@ namespace RoboPaint
 			{
 				while (!streamReader.EndOfStream)
 				{
-					string text = streamReader.ReadLine();
-					if (flag)
+					string line = streamReader.ReadLine();
+					if (firstLine)
 					{
-						ReadHeader(text);
-						flag = false;
+						ReadHeader(line);
+						firstLine = false;
 					}
-					else if (text.Equals(StringTable.Get(24600)))
+					else if (line.Equals(StringTable.Get(24600)))
 					{
-						num = 0;
+						side = 0;
 					}
-					else if (text.Equals(StringTable.Get(24614)))
+					else if (line.Equals(StringTable.Get(24614)))
 					{
-						num = 1;
+						side = 1;
 					}
 					else
 					{
-						_program[num].Add(new PaintRecord(text));
+						_program[side].Add(new PaintRecord(line));
 					}
 				}
 				streamReader.Close();
@@ -384,21 +384,21 @@ namespace RoboPaint
 
 		private void ReadHeader(string line)
 		{
-			string[] array = line.Split(new char[1] { ';' });
-			string text = array[0];
-			if (text == StringTable.Get(24632))
+			string[] fields = line.Split(new char[1] { ';' });
+			string typeName = fields[0];
+			if (typeName == StringTable.Get(24632))
 			{
 				_type = TypePiece.Door;
 			}
-			else if (text == StringTable.Get(24626))
+			else if (typeName == StringTable.Get(24626))
 			{
 				_type = TypePiece.Windows;
 			}
-			else if (text == StringTable.Get(24638))
+			else if (typeName == StringTable.Get(24638))
 			{
 				_type = TypePiece.Box;
 			}
-			else if (text == StringTable.Get(24644))
+			else if (typeName == StringTable.Get(24644))
 			{
 				if (!NonVolatileData.CameraSystemEnabled)
 				{
@@ -413,33 +413,33 @@ namespace RoboPaint
 			{
 				_type = TypePiece.Cabinet;
 			}
-			_width = double.Parse(array[1]);
-			_height = double.Parse(array[2]);
-			if (array.Length >= 5)
+			_width = double.Parse(fields[1]);
+			_height = double.Parse(fields[2]);
+			if (fields.Length >= 5)
 			{
-				_widthInner = double.Parse(array[3]);
-				_heightInner = double.Parse(array[4]);
-				if (array.Length > 5)
+				_widthInner = double.Parse(fields[3]);
+				_heightInner = double.Parse(fields[4]);
+				if (fields.Length > 5)
 				{
-					double.TryParse(array[5], out _edgesHeight);
+					double.TryParse(fields[5], out _edgesHeight);
 				}
 			}
-			if (array.Length > 19)
+			if (fields.Length > 19)
 			{
-				_shapeOverlap[0] = double.Parse(array[6]);
-				_shapeOverlap[1] = double.Parse(array[7]);
-				_angleTriggerSpace[0] = double.Parse(array[8]);
-				_angleTriggerSpace[1] = double.Parse(array[9]);
-				_angleTriggerAngle[0] = double.Parse(array[10]);
-				_angleTriggerAngle[1] = double.Parse(array[11]);
-				_bStep[0] = double.Parse(array[12]);
-				_bStep[1] = double.Parse(array[13]);
-				_delay[0] = double.Parse(array[14]);
-				_delay[1] = double.Parse(array[15]);
-				_surfMinEmpty = double.Parse(array[16]);
-				_surfMinLine = double.Parse(array[17]);
-				_selectedMethod[0] = int.Parse(array[18]);
-				_selectedMethod[1] = int.Parse(array[19]);
+				_shapeOverlap[0] = double.Parse(fields[6]);
+				_shapeOverlap[1] = double.Parse(fields[7]);
+				_angleTriggerSpace[0] = double.Parse(fields[8]);
+				_angleTriggerSpace[1] = double.Parse(fields[9]);
+				_angleTriggerAngle[0] = double.Parse(fields[10]);
+				_angleTriggerAngle[1] = double.Parse(fields[11]);
+				_bStep[0] = double.Parse(fields[12]);
+				_bStep[1] = double.Parse(fields[13]);
+				_delay[0] = double.Parse(fields[14]);
+				_delay[1] = double.Parse(fields[15]);
+				_surfMinEmpty = double.Parse(fields[16]);
+				_surfMinLine = double.Parse(fields[17]);
+				_selectedMethod[0] = int.Parse(fields[18]);
+				_selectedMethod[1] = int.Parse(fields[19]);
 			}
 			else
 			{
@@ -456,8 +456,8 @@ namespace RoboPaint
 
 		internal void Save(bool frontSide, BinaryWriter bw)
 		{
-			int num = (frontSide ? 0 : 1);
-			foreach (PaintRecord item in _program[num])
+			int side = (frontSide ? 0 : 1);
+			foreach (PaintRecord item in _program[side])
 			{
 				item.Write(bw);
 			}

@@ -72,25 +72,25 @@ namespace RoboPaint
 
 		public PaintRecord(string line)
 		{
-			string[] array = line.Split(new char[1] { ';' });
-			LineIndex = uint.Parse(array[0]);
-			EdgeSurface = (FaceSide)short.Parse(array[1]);
-			Zvalue = double.Parse(array[2]);
-			Avalue = double.Parse(array[3]);
-			Bvalue = double.Parse(array[4]);
-			Step = double.Parse(array[5]);
-			Right = double.Parse(array[6]);
-			Left = double.Parse(array[7]);
-			Offset = double.Parse(array[8]);
-			Edge = double.Parse(array[9]);
-			Repeat = uint.Parse(array[10]);
-			MaskGuns = uint.Parse(array[11]);
-			Open = double.Parse(array[12]);
-			Close = double.Parse(array[13]);
-			Speed = double.Parse(array[14]);
-			if (array.Length > 15)
+			string[] fields = line.Split(new char[1] { ';' });
+			LineIndex = uint.Parse(fields[0]);
+			EdgeSurface = (FaceSide)short.Parse(fields[1]);
+			Zvalue = double.Parse(fields[2]);
+			Avalue = double.Parse(fields[3]);
+			Bvalue = double.Parse(fields[4]);
+			Step = double.Parse(fields[5]);
+			Right = double.Parse(fields[6]);
+			Left = double.Parse(fields[7]);
+			Offset = double.Parse(fields[8]);
+			Edge = double.Parse(fields[9]);
+			Repeat = uint.Parse(fields[10]);
+			MaskGuns = uint.Parse(fields[11]);
+			Open = double.Parse(fields[12]);
+			Close = double.Parse(fields[13]);
+			Speed = double.Parse(fields[14]);
+			if (fields.Length > 15)
 			{
-				Delay = double.Parse(array[15]);
+				Delay = double.Parse(fields[15]);
 			}
 			else
 			{

@@ -688,8 +688,8 @@ namespace RoboPaint
                     nextA = Math.Atan2(SmoothedProfile[i + 2].Y - SmoothedProfile[i + 1].Y, SmoothedProfile[i + 2].X - SmoothedProfile[i + 1].X) + addAngle;
 
                     int remainder = (int)(Avalue / (2 * Math.PI));
-                    double num2 = nextA % (2 * Math.PI);
-                    nextA = (2 * Math.PI) * remainder + num2;
+                    double turnAngle = nextA % (2 * Math.PI);
+                    nextA = (2 * Math.PI) * remainder + turnAngle;
                     var minDelta = Math.Abs(nextA - Avalue);
                     if (Math.Abs(nextA + (2 * Math.PI) - Avalue) < minDelta)
                     {

@@ -23,12 +23,12 @@ namespace RoboPaint
 			Process[] processesByName = Process.GetProcessesByName(currentProcess.ProcessName);
 			if (processesByName.Length > 1)
 			{
-				int num = 0;
+				int otherIndex = 0;
 				if (processesByName[0].Id == currentProcess.Id)
 				{
-					num = 1;
+					otherIndex = 1;
 				}
-				IntPtr mainWindowHandle = processesByName[num].MainWindowHandle;
+				IntPtr mainWindowHandle = processesByName[otherIndex].MainWindowHandle;
 				if (IsIconic(mainWindowHandle))
 				{
 					ShowWindowAsync(mainWindowHandle, 9);

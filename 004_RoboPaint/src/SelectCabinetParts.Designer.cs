@@ -252,14 +252,14 @@ namespace RoboPaint
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InsertPiece(string pieceName, int index)
 		{
-			int num = index;
+			int lastField = index;
 			double maxValue;
 			PaintPlan paintPlan = new PaintPlan();
 			paintPlan.Open(pieceName);
 			maxValue = paintPlan.Height;
-			for (; num < this._fieldMaxHeight.Length; num++)
+			for (; lastField < this._fieldMaxHeight.Length; lastField++)
 			{
-				maxValue -= this._fieldMaxHeight[num];
+				maxValue -= this._fieldMaxHeight[lastField];
 				if (maxValue < 0.0)
 				{
 					break;
@@ -270,7 +270,7 @@ namespace RoboPaint
 				MessageBox.Show(this.GetLangMessage("Maximum height exceeded"));
 				return;
 			}
-			for (int i = index; i <= num && i < this._fieldMaxHeight.Length; i++)
+			for (int i = index; i <= lastField && i < this._fieldMaxHeight.Length; i++)
 			{
 				this.FreeField(i);
 			}
@@ -293,25 +293,25 @@ namespace RoboPaint
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CheckBlockedFields()
 		{
-			bool[] array = new bool[3];
+			bool[] blocked = new bool[3];
 			if (!string.IsNullOrEmpty(this._fieldPrgNames[1]) && this._programHeight[1] > this._fieldMaxHeight[1])
 			{
-				array[2] = true;
+				blocked[2] = true;
 			}
 			if (!string.IsNullOrEmpty(this._fieldPrgNames[0]))
 			{
 				if (this._programHeight[0] > this._fieldMaxHeight[0])
 				{
-					array[1] = true;
+					blocked[1] = true;
 				}
 				if (this._programHeight[0] - this._fieldMaxHeight[0] > this._fieldMaxHeight[1])
 				{
-					array[2] = true;
+					blocked[2] = true;
 				}
 			}
-			this.BlockFields(0, array[0]);
-			this.BlockFields(1, array[1]);
-			this.BlockFields(2, array[2]);
+			this.BlockFields(0, blocked[0]);
+			this.BlockFields(1, blocked[1]);
+			this.BlockFields(2, blocked[2]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

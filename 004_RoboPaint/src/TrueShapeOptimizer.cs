@@ -58,15 +58,14 @@ namespace RoboPaint
 		{
 			int id = 0;
 			bool done;
-			bool flag;
+			bool found;
 			string path = "v0m80lkdb\\";
 			string[] files = Directory.GetFiles(PrinefenIni.GetDirTmp(), path);
 			PixelProfiles.Clear();
 
-			string[] array = files;
-			foreach (string path2 in array)
+			foreach (string file in files)
 			{
-				File.Delete(path2);
+				File.Delete(file);
 			}
 			if (NonVolatileData.JigRemoval && NonVolatileData.ConveyorLoading)
 			{
@@ -75,13 +74,13 @@ namespace RoboPaint
 			LaserMatrixUnsafe laserMatrixUnsafe = _laserMatrix.Clone();
 			for (int i = 0; i < 6; i++)
 			{
-				flag = false;
+				found = false;
 				PixelShapeProfile pixelShapeProfile = new PixelShapeProfile(_filterFilename);
 				pixelShapeProfile.LaserMatrix = laserMatrixUnsafe;
 				pixelShapeProfile.SetLimitA(_limApos, _limAneg);
 				if (pixelShapeProfile.IdentifyExternalProfile(out done, NonVolatileData.E1_ShapeOverlapValue) && pixelShapeProfile.MaxCol <= _laserMatrix.ColumnsCount + 2 && pixelShapeProfile.MaxRow <= _laserMatrix.RowsCount + 2)
 				{
-					flag = true;
+					found = true;
 					pixelShapeProfile.IdentifyInternalProfiles(++id);
 					PixelProfiles.Add(pixelShapeProfile);
 				}
@@ -89,7 +88,7 @@ namespace RoboPaint
 				{
 					break;
 				}
-				if (flag)
+				if (found)
 				{
 					pixelShapeProfile.ClearPixel(ref laserMatrixUnsafe);
 					if (NonVolatileData.DebugEnabled)
@@ -372,16 +371,16 @@ namespace RoboPaint
 			{
 				return;
 			}
-			bool flag = false;
+			bool fromFiles = false;
 			if (!isScanner)
 			{
 				if (matrix == null)
 				{
-					flag = true;
+					fromFiles = true;
 					_laserMatrix.ReadFromFile(PrinefenIni.GetDirTmp() + "؜ؕؖ", PrinefenIni.GetDirTmp() + "䇩䇮䇚", PrinefenIni.GetDirTmp() + "脪脫脨", out matrix, out xPositions, out yPositions);
 				}
 				_laserMatrix.AddImageMatrix(matrix, xPositions, yPositions);
-				if (NonVolatileData.DebugEnabled && !flag)
+				if (NonVolatileData.DebugEnabled && !fromFiles)
 				{
 					_laserMatrix.MatricesToLogFiles();
 				}
