@@ -148,65 +148,65 @@ namespace RalneVo.Synoptic.v2
 
 		private int GetNumDivices(RalneVo.DBConf.v2.Machine tmac)
 		{
-			int num = 0;
+			int count = 0;
 			foreach (DBConf.v2.Device d in tmac.Inputs)
 			{
                 if (d.Visible)
-				    num++;
+				    count++;
 			}
             foreach (DBConf.v2.Device d in tmac.Outputs)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.FlagBits)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.FlagSwitches)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.Selectors)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.ImageDevice)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
 
             //Aggiunti per gestire qualsiasi device GPL
             foreach (DBConf.v2.Device d in tmac.GplUpDown)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.GplVariable)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.GplTrack)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.GplCheckBox)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
             foreach (DBConf.v2.Device d in tmac.GplProgressBar)
             {
                 if (d.Visible)
-                    num++;
+                    count++;
             }
-            return num;
+            return count;
 		}
 
 		private void loadMachines()
@@ -329,12 +329,12 @@ namespace RalneVo.Synoptic.v2
 
 		private void updateErrNo(string errorDescription)
 		{
-			int num = 0;
+			int errorCount = 0;
 
 			foreach (Module mod in modHash.Values)
-				num += mod.errorList.Count;
+				errorCount += mod.errorList.Count;
 
-			ErrorNumber = num;
+			ErrorNumber = errorCount;
             LastErrorText = errorDescription;
 			if(updateErrorsNo != null)
 				updateErrorsNo();

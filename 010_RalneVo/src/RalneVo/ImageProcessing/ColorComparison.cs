@@ -106,15 +106,15 @@ namespace RalneVo.ImageProcessing
 
         private unsafe bool CompareRgb(byte* Rgb0, byte* Rgb1)
         {
-            bool flag = true;
+            bool matches = true;
             for (byte b = 0; b < 3; b++)
             {
                 // The byte operands are promoted to int, so the bounds may fall below 0 or above
                 // 255 without wrapping. A reference of 250 with tolerance 5 accepts 245 through
                 // 255.
-                flag &= (Rgb0[b] >= Rgb1[b] - Tolerance_RGB[2 - b] && Rgb0[b] <= Rgb1[b] + Tolerance_RGB[2 - b]);
+                matches &= (Rgb0[b] >= Rgb1[b] - Tolerance_RGB[2 - b] && Rgb0[b] <= Rgb1[b] + Tolerance_RGB[2 - b]);
             }
-            return flag;
+            return matches;
         }
 
         /// <summary>
