@@ -492,7 +492,7 @@ namespace RoboPaint
 			}
 		}
 
-		private static double ParseText(string text)
+		internal static double ParseText(string text)
 		{
 			double value;
 			return double.TryParse(text, out value) ? value : 0.0;

@@ -383,7 +383,7 @@ namespace RoboPaint
 		private void tbBrightness_MouseDown(object sender, MouseEventArgs e)
 		{
 			numKey.IsInteger = false;
-			numKey.ValoreFP = ParseDouble(tbBrightness.Text);
+			numKey.ValoreFP = AnglesExecMethod.ParseText(tbBrightness.Text);
 			if (numKey.ShowDialog() == DialogResult.OK)
 			{
 				NonVolatileData.FF_ShadowBrightness = numKey.ValoreFP;
@@ -414,12 +414,6 @@ namespace RoboPaint
 		{
 			int value;
 			return int.TryParse(text, out value) ? value : 0;
-		}
-
-		private static double ParseDouble(string text)
-		{
-			double value;
-			return double.TryParse(text, out value) ? value : 0.0;
 		}
 
 		private void btnCessCalibration_Click(object sender, EventArgs e)
