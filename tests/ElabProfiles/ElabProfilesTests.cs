@@ -133,18 +133,7 @@ namespace RoboPaint.Tests.ElabProfiles
         [Fact]
         public void MarkersCalculation_GivesOffsetAndAngleFromMarkerPairs()
         {
-            // real = programmed turned by 10 degrees about the programmed origin (-100, -50), then moved by (5, -3)
-            double alfa = 10 * Math.PI / 180;
-            MarkersCalculation markers = new MarkersCalculation();
-            markers.SendInfo("START_MARKER_LIST", "");
-            foreach (double[] p in new[] { new double[] { 0, 0 }, new double[] { 100, 0 }, new double[] { 100, 80 } })
-            {
-                double dx = p[0] + 100, dy = p[1] + 50;
-                double xr = -100 + dx * Math.Cos(alfa) - dy * Math.Sin(alfa) + 5;
-                double yr = -50 + dx * Math.Sin(alfa) + dy * Math.Cos(alfa) - 3;
-                markers.SendInfo("ADD_MARKER", xr.ToString("R") + ";" + yr.ToString("R") + ";" + p[0] + ";" + p[1]);
-            }
-            markers.SendInfo("COMPILE", "");
+            MarkersCalculation markers = Markers(10, new[] { new double[] { 0, 0 }, new double[] { 100, 0 }, new double[] { 100, 80 } });
 
             Assert.Equal(10.0.ToString("0.0000"), markers.ReceiveInfo("GET_ALFA_ANGLE"));
             Assert.Equal(5.0.ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_X"));
@@ -154,11 +143,21 @@ namespace RoboPaint.Tests.ElabProfiles
         [Fact]
         public void MarkersCalculation_GivesASmallNegativeRotationAcrossTheXAxis()
         {
-            // as above, turned by -2 degrees: one pair of markers is programmed just above the x axis and found just below it
-            double alfa = -2 * Math.PI / 180;
+            // one pair of markers is programmed just above the x axis and found just below it
+            MarkersCalculation markers = Markers(-2, new[] { new double[] { 0, 0 }, new double[] { 100, 1 }, new double[] { 100, 80 } });
+
+            Assert.Equal((-2.0).ToString("0.0000"), markers.ReceiveInfo("GET_ALFA_ANGLE"));
+            Assert.Equal(5.0.ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_X"));
+            Assert.Equal((-3.0).ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_Y"));
+        }
+
+        // the markers found where the programmed ones are turned by the given degrees about the programmed origin (-100, -50), then moved by (5, -3)
+        private static MarkersCalculation Markers(double degrees, double[][] programmed)
+        {
+            double alfa = degrees * Math.PI / 180;
             MarkersCalculation markers = new MarkersCalculation();
             markers.SendInfo("START_MARKER_LIST", "");
-            foreach (double[] p in new[] { new double[] { 0, 0 }, new double[] { 100, 1 }, new double[] { 100, 80 } })
+            foreach (double[] p in programmed)
             {
                 double dx = p[0] + 100, dy = p[1] + 50;
                 double xr = -100 + dx * Math.Cos(alfa) - dy * Math.Sin(alfa) + 5;
@@ -166,10 +165,7 @@ namespace RoboPaint.Tests.ElabProfiles
                 markers.SendInfo("ADD_MARKER", xr.ToString("R") + ";" + yr.ToString("R") + ";" + p[0] + ";" + p[1]);
             }
             markers.SendInfo("COMPILE", "");
-
-            Assert.Equal((-2.0).ToString("0.0000"), markers.ReceiveInfo("GET_ALFA_ANGLE"));
-            Assert.Equal(5.0.ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_X"));
-            Assert.Equal((-3.0).ToString("0.0000"), markers.ReceiveInfo("GET_OFFSET_Y"));
+            return markers;
         }
 
         private static SingleProfile Profile(object element)

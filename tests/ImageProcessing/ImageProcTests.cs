@@ -16,6 +16,20 @@ namespace RoboPaint.Tests.ImageProcessing
     {
         static readonly Color Gray = Color.FromArgb(128, 128, 128);
         static readonly Color Red = Color.FromArgb(200, 30, 30);
+        // the cells of a 10 x 10 picture that only the 4 x 4 red square at (3, 3) tells apart
+        static readonly string[] RedSquare =
+        {
+            "..........",
+            "..........",
+            "..........",
+            "...####...",
+            "...####...",
+            "...####...",
+            "...####...",
+            "..........",
+            "..........",
+            "..........",
+        };
         readonly string _dir = Path.Combine(Path.GetTempPath(), "ImageProcTests-" + Guid.NewGuid().ToString("N"));
 
         public ImageProcTests()
@@ -102,19 +116,7 @@ namespace RoboPaint.Tests.ImageProcessing
             double[,] x = null, y = null;
             Assert.True(processor.CompareTwoImagesUnSafe(Output, ref cells, ref x, ref y));
 
-            Assert.Equal(new[]
-            {
-                "..........",
-                "..........",
-                "..........",
-                "...####...",
-                "...####...",
-                "...####...",
-                "...####...",
-                "..........",
-                "..........",
-                "..........",
-            }, Map(cells, 10, 10));
+            Assert.Equal(RedSquare, Map(cells, 10, 10));
             Assert.Equal(Red.ToArgb(), Pixel(Output, 4, 4).ToArgb());
             Assert.Equal(Color.Aqua.ToArgb(), Pixel(Output, 1, 1).ToArgb());
             string floodFillImage = Path.Combine(_dir, "result_ff.png");
@@ -158,19 +160,7 @@ namespace RoboPaint.Tests.ImageProcessing
             processor.ColorComparisonType = ColorCompareType.DE_CIE94;
             processor.SingleThreshold = 3.2;
 
-            Assert.Equal(new[]
-            {
-                "..........",
-                "..........",
-                "..........",
-                "...####...",
-                "...####...",
-                "...####...",
-                "...####...",
-                "..........",
-                "..........",
-                "..........",
-            }, Map(Compare(processor), 10, 10));
+            Assert.Equal(RedSquare, Map(Compare(processor), 10, 10));
         }
 
         [Fact]
