@@ -871,8 +871,8 @@ namespace RoboPaint
         /// <param name="height"></param>
         public void SetScannerPieceDImension(double width, double height)
         {
-            listTable[4, 1].Value = "1";
-            listTable[3, 1].Value = "1";
+            listTable[4, 0].Value = height.ToString();
+            listTable[3, 0].Value = width.ToString();
         }
 
         public void FlipSimulationGrap()
@@ -1147,6 +1147,7 @@ namespace RoboPaint
                 {
                     _actualCompiled = false;
                     MessageBox.Show(_lang.GetMessage(_cameraPhotoProgramErr) + ex.Message);
+                    return false;
                 }
             }
             else

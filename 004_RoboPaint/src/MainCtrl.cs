@@ -215,6 +215,7 @@ namespace RoboPaint
 
         public void UnockFromStart()
         {
+            btnCameraSystem.Enabled = true;
             btnAddLine.Enabled = true;
 
             if (NonVolatileData.RotaryLoading && !NonVolatileData.CameraSystemEnabled)
@@ -479,7 +480,7 @@ namespace RoboPaint
             _TSOpt.ProgramPLC = new List<ProgramRecord>();
             worksCount = 0;
             PaintRecord pr;
-            List<PaintRecord> workProgram = this._actualLoaded.ProgramFront;
+            List<PaintRecord> workProgram = backSide ? this._actualLoaded.ProgramBack : this._actualLoaded.ProgramFront;
 
             ImageDebugCreator.ScannerData = true;
             _TSOpt.ClearSurfaces();
@@ -1195,6 +1196,12 @@ namespace RoboPaint
                 FileInfo fi = new FileInfo(tofd.FileName);
                 plr.Type = this._selType.Type;
                 plr.ProgramName = tofd.FileName;
+                PaintPlan pInt = new PaintPlan();
+                pInt.Open(tofd.FileName);
+                plr.ProgramSizes[0].Width = (float)pInt.Width;
+                plr.ProgramSizes[0].Height = (float)pInt.Height;
+                plr.InnerSize.Width = (float)pInt.InnerWidth;
+                plr.InnerSize.Height = (float)pInt.InnerHeight;
                 _list.ModifyAt(plr, rowIndex);
                 this.listTable[colIndex, rowIndex].Value = fi.Name;
                 switch (plr.Type)
@@ -1380,7 +1387,7 @@ namespace RoboPaint
                     this.listTable.Rows[nRow].Cells[3].Value = "LIBERO";
 
                     // next if added as a workaround (should be removed when LIBERO works fine)
-                    if (Convert.ToDouble(GetHeightStr(plr)) != 0)
+                    if (plr.ProgramSizes[0].Height != 0)
                         this.listTable.Rows[nRow].Cells[4].Value = GetHeightStr(plr);
                     else
                         this.listTable.Rows[nRow].Cells[4].Value = "LIBERO";
@@ -1725,7 +1732,7 @@ namespace RoboPaint
             {
                 this.listTable.Rows[nRiga + 1].Cells[3].Value = "LIBERO";
                 // next if added as a workaround (should be removed when LIBERO works fine)
-                if (Convert.ToDouble(GetHeightStr(plr)) != 0)
+                if (plr.ProgramSizes[0].Height != 0)
                     this.listTable.Rows[nRiga + 1].Cells[4].Value = GetHeightStr(plr);
                 else
                     this.listTable.Rows[nRiga + 1].Cells[4].Value = "LIBERO";

@@ -22,7 +22,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _doorsEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _doorsEnabled = value; SaveNewData(); }
+            set { Read(); _doorsEnabled = value; SaveNewData(); }
         }
 
         public static bool WindowsEnabled
@@ -30,7 +30,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _windowsEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _windowsEnabled = value; SaveNewData(); }
+            set { Read(); _windowsEnabled = value; SaveNewData(); }
         }
 
         public static bool SpareEnabled
@@ -38,7 +38,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _spareEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _spareEnabled = value; SaveNewData(); }
+            set { Read(); _spareEnabled = value; SaveNewData(); }
         }
 
         public static bool BoxEnabled
@@ -46,7 +46,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _boxEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _boxEnabled = value; SaveNewData(); }
+            set { Read(); _boxEnabled = value; SaveNewData(); }
         }
 
         public static bool ShapeEnabled
@@ -54,7 +54,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _shapeEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _shapeEnabled = value; SaveNewData(); }
+            set { Read(); _shapeEnabled = value; SaveNewData(); }
         }
 
         public static bool RotaryLoading
@@ -62,7 +62,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _rotaryLoading; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _rotaryLoading = value; SaveNewData(); }
+            set { Read(); _rotaryLoading = value; SaveNewData(); }
         }
 
         public static bool ConveyorLoading
@@ -70,7 +70,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _conveyorLoading; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _conveyorLoading = value; SaveNewData(); }
+            set { Read(); _conveyorLoading = value; SaveNewData(); }
         }
 
         public static double E1_ShapeOverlapValue
@@ -239,7 +239,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _debugEnabled; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _debugEnabled = value; SaveNewData(); }
+            set { Read(); _debugEnabled = value; SaveNewData(); }
         }
 
         public static bool OvenPresence
@@ -247,7 +247,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _ovenPresence; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _ovenPresence = value; SaveNewData(); }
+            set { Read(); _ovenPresence = value; SaveNewData(); }
         }
 
         public static double MinLineToPaint
@@ -255,7 +255,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _minLineToPaint; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _minLineToPaint = value; SaveNewData(); }
+            set { Read(); _minLineToPaint = value; SaveNewData(); }
         }
 
 
@@ -264,7 +264,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _debugCompileShape; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _debugCompileShape = value; SaveNewData(); }
+            set { Read(); _debugCompileShape = value; SaveNewData(); }
         }
 
         public static bool CameraSystemEnabled
@@ -272,7 +272,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _cameraSystem; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _cameraSystem = value; SaveNewData(); }
+            set { Read(); _cameraSystem = value; SaveNewData(); }
         }
 
         public static string LastCameraSettings
@@ -280,7 +280,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _lastCameraSettings; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _lastCameraSettings = value; SaveNewData(); }
+            set { Read(); _lastCameraSettings = value; SaveNewData(); }
         }
 
         public static int CameraSettingNumber
@@ -288,7 +288,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _cameraParamNumber; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _cameraParamNumber = value; SaveNewData(); }
+            set { Read(); _cameraParamNumber = value; SaveNewData(); }
         }
 
         public static int FF_GridX_A
@@ -296,7 +296,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _A_FFGridX; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _A_FFGridX = value; SaveNewData(); }
+            set { Read(); _A_FFGridX = value; SaveNewData(); }
         }
 
         public static int FF_GridY_A
@@ -304,7 +304,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _A_FFGridY; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _A_FFGridY = value; SaveNewData(); }
+            set { Read(); _A_FFGridY = value; SaveNewData(); }
         }
 
         public static int FF_GridX_B
@@ -312,7 +312,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _B_FFGridX; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _B_FFGridX = value; SaveNewData(); }
+            set { Read(); _B_FFGridX = value; SaveNewData(); }
         }
 
         public static int FF_GridY_B
@@ -320,7 +320,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _B_FFGridY; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _B_FFGridY = value; SaveNewData(); }
+            set { Read(); _B_FFGridY = value; SaveNewData(); }
         }
 
         public static bool FF_ShadowManagement
@@ -328,7 +328,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _shadowRemoving; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _shadowRemoving = value; SaveNewData(); }
+            set { Read(); _shadowRemoving = value; SaveNewData(); }
 
 
         }
@@ -338,7 +338,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _brightnessForShadow; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _brightnessForShadow = value; SaveNewData(); }
+            set { Read(); _brightnessForShadow = value; SaveNewData(); }
 
 
         }
@@ -348,7 +348,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _simulOfsX; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _simulOfsX = value; SaveNewData(); }
+            set { Read(); _simulOfsX = value; SaveNewData(); }
 
 
         }
@@ -358,7 +358,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _simulOfsY; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _simulOfsY = value; SaveNewData(); }
+            set { Read(); _simulOfsY = value; SaveNewData(); }
 
 
         }
@@ -368,7 +368,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _simulOfsXFlip; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _simulOfsXFlip = value; SaveNewData(); }
+            set { Read(); _simulOfsXFlip = value; SaveNewData(); }
 
 
         }
@@ -378,7 +378,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _simulOfsYFlip; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _simulOfsYFlip = value; SaveNewData(); }
+            set { Read(); _simulOfsYFlip = value; SaveNewData(); }
 
 
         }
@@ -388,7 +388,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _lastHomePage; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _lastHomePage = value; SaveNewData(); }
+            set { Read(); _lastHomePage = value; SaveNewData(); }
 
 
         }
@@ -398,7 +398,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _minFragmentedLine; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _minFragmentedLine = value; SaveNewData(); }
+            set { Read(); _minFragmentedLine = value; SaveNewData(); }
 
 
         }
@@ -408,7 +408,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _jigRemoval; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _jigRemoval = value; SaveNewData(); }
+            set { Read(); _jigRemoval = value; SaveNewData(); }
         }
 
 
@@ -417,7 +417,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _colorJigRemoval; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _colorJigRemoval = value; SaveNewData(); }
+            set { Read(); _colorJigRemoval = value; SaveNewData(); }
         }
 
 
@@ -426,7 +426,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_red_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_red_val = value; SaveNewData(); }
+            set { Read(); _sat_red_val = value; SaveNewData(); }
         }
 
 
@@ -435,7 +435,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_yellow_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_yellow_val = value; SaveNewData(); }
+            set { Read(); _sat_yellow_val = value; SaveNewData(); }
         }
 
 
@@ -444,7 +444,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_green_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_green_val = value; SaveNewData(); }
+            set { Read(); _sat_green_val = value; SaveNewData(); }
         }
 
         public static int SatCyan
@@ -452,7 +452,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_cyan_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_cyan_val = value; SaveNewData(); }
+            set { Read(); _sat_cyan_val = value; SaveNewData(); }
         }
 
 
@@ -461,7 +461,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_blue_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_blue_val = value; SaveNewData(); }
+            set { Read(); _sat_blue_val = value; SaveNewData(); }
         }
 
 
@@ -470,7 +470,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _sat_magenta_val; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _sat_magenta_val = value; SaveNewData(); }
+            set { Read(); _sat_magenta_val = value; SaveNewData(); }
         }
 
 
@@ -479,7 +479,7 @@ namespace RoboPaint
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
             get { Read(); return _jigREmovalTickness; }
             [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-            set { _jigREmovalTickness = value; SaveNewData(); }
+            set { Read(); _jigREmovalTickness = value; SaveNewData(); }
         }
 
 
@@ -588,9 +588,9 @@ namespace RoboPaint
                 else
                 { WriteDefault(PATH_DEFAULT_FILE); }
 
-                DebugEnabled = TpaIni.GetDebug();
-
                 _readed = true;
+
+                DebugEnabled = TpaIni.GetDebug();
             }
         }
 
@@ -647,8 +647,8 @@ namespace RoboPaint
                 }
                 else if (reader.NodeType == XmlNodeType.Text)
                 {
-                    // Use Parse() to convert the text to a number.
-                    defContainer[i] = System.Double.Parse(reader.Value);
+                    // XmlConvert reads the number in the invariant form that WriteDefault writes.
+                    defContainer[i] = XmlConvert.ToDouble(reader.Value);
 
                     i++;
 

@@ -218,8 +218,8 @@ namespace RoboPaint
 
             string[] w;
             // Expects the layout Write produces: names joined by %, then Executed, Repetitions and
-            // Type as a short, six program size values and two inner size values, each field
-            // ending in a semicolon.
+            // Type as a short, six program size values, two inner size values and the edges
+            // height, each field ending in a semicolon.
             string[] w1 = line.Split(';');
             ProgramName = w1[0];
             // A name without % stays whole, leaving ProgramName2 and ProgramName3 null. With %,
@@ -246,8 +246,8 @@ namespace RoboPaint
                 ProgramSizes[2].Width = float.Parse(w1[8]);
                 ProgramSizes[2].Height = float.Parse(w1[9]);
             }
-            // Because Write ends every value with a semicolon, its line splits into 13 fields and
-            // w1[12] is empty. That empty field loads EdgesHeight.Height as 0.
+            // Write ends the line with the edges height; lines written without it have an empty
+            // w1[12], which loads EdgesHeight.Height as 0.
             if (w1.Length > 10) {
                 // EDGES DIMENSIONS
                 InnerSize.Width = float.Parse(w1[10]);
@@ -277,8 +277,8 @@ namespace RoboPaint
         //**********************************************************************
         internal PaintListRow Clone()
         {
-            // Copies names, counts, type, the three program sizes and the inner size into a fresh
-            // row; EdgesHeight is not copied and stays zero.
+            // Copies names, counts, type, the three program sizes, the inner size and the edges
+            // height into a fresh row.
             PaintListRow plr = new PaintListRow();
             plr.LineIndex = LineIndex;
             plr.ProgramName = ProgramName;
@@ -295,6 +295,7 @@ namespace RoboPaint
             plr.ProgramSizes[1].Width = ProgramSizes[1].Width;
             plr.ProgramSizes[2].Width = ProgramSizes[2].Width;
             plr.InnerSize = InnerSize;
+            plr.EdgesHeight = EdgesHeight;
             return plr;
         }
         //**********************************************************************
@@ -303,13 +304,14 @@ namespace RoboPaint
         {
             // Null names concatenate as empty text, so a row with only ProgramName is written as
             // Name%%. Numbers are formatted with the current culture, which is also what
-            // float.Parse reads back. EdgesHeight is not written.
+            // float.Parse reads back.
             string line = ProgramName + "%" + ProgramName2 + "%" + ProgramName3 + ";";
             line += Executed + ";" + Repetitions + ";" + (short)Type + ";";
             line += ProgramSizes[0].Width + ";" + ProgramSizes[0].Height + ";";
             line += ProgramSizes[1].Width + ";" + ProgramSizes[1].Height + ";";
             line += ProgramSizes[2].Width + ";" + ProgramSizes[2].Height + ";";
             line += InnerSize.Width + ";" + InnerSize.Height + ";";
+            line += EdgesHeight.Height + ";";
 
 
             bw.WriteLine(line);

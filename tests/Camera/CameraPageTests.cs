@@ -60,6 +60,16 @@ namespace RoboPaint.Tests.Camera
             Assert.InRange(profile.PieceOrigin.Y, 40, 50);
         }
 
+        [Fact]
+        public void TheScannedSize_ShowsInTheRowOfTheList()
+        {
+            _cell.AddProgram("Rect.XML", "1;1;0;0;0;0;0;0;0;20;1;15;0;0;1000;0");
+            _cell.Controller.Command(IpcComm.GET_SCAN_DIM, 612.5, 810.25);      // height, width
+
+            DataGridView list = (DataGridView)_cell.Camera.Controls.Find("listTable", true)[0];
+            Assert.Equal(new object[] { 810.25.ToString(), 612.5.ToString() }, new[] { list[3, 0].Value, list[4, 0].Value });
+        }
+
         /// <summary>Row 1 (asked for first, as the controller does) photographed and compiled for the given side; the answer.</summary>
         string Compile(params object[] side)
         {

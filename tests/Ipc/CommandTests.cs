@@ -60,6 +60,7 @@ namespace RoboPaint.Tests.Ipc
             _plc.Command(IpcComm.BOARD_NOTHING);
             Assert.Equal(" /  / ", State());
             Assert.True(_list.Enabled);
+            Assert.True(_plc.Host.Find<MainCtrl>("mainCtrl").Controls.Find("btnCameraSystem", true)[0].Enabled);
             _plc.Command(IpcComm.BOARD_SETPOINT);
             Assert.Equal("btnSetP / btnStart / ", State());
         }

@@ -36,11 +36,11 @@ namespace RoboPaint.Tests.RoboPaint
                 _op.Press("btnAddLine", "mainCtrl");
         }
 
-        /// <summary>Opens a list file of rows (program, executed, repetitions, kind, width, height, inner width, inner height).</summary>
+        /// <summary>Opens a list file of rows (program, executed, repetitions, kind, width, height, inner width, inner height[, edges height]).</summary>
         void OpenList(params object[][] rows)
         {
             File.WriteAllLines(Path.Combine(_programs, "L0.lxp"), rows.Select(r => string.Join(";",
-                @".\PRODUCT\SpotProgram\" + r[0] + "%%", r[1], r[2], r[3], r[4], r[5], 0, 0, 0, 0, r[6], r[7], "")));
+                @".\PRODUCT\SpotProgram\" + r[0] + "%%", r[1], r[2], r[3], r[4], r[5], 0, 0, 0, 0, r[6], r[7], r.Length > 8 ? r[8] : "")));
             using (OperatorSession.Pick(@"Programs\L0.lxp"))
                 _op.Press("btnOpen");
         }
@@ -115,8 +115,8 @@ namespace RoboPaint.Tests.RoboPaint
                 _op.Press("btnSave");
             Assert.False(asked);
             string sep = ";";
-            string windowRow = string.Join(sep, window + "%%", 0, 1, 1, 1000, 1200, 0, 0, 0, 0, 600, 800, "");
-            Assert.Equal(new[] { string.Join(sep, door + "%%", 0, 1, 0, 800, 2000, 0, 0, 0, 0, 0, 0, ""), windowRow, windowRow },
+            string windowRow = string.Join(sep, window + "%%", 0, 1, 1, 1000, 1200, 0, 0, 0, 0, 600, 800, 0, "");
+            Assert.Equal(new[] { string.Join(sep, door + "%%", 0, 1, 0, 800, 2000, 0, 0, 0, 0, 0, 0, 0, ""), windowRow, windowRow },
                 File.ReadAllLines(file));
 
             _op.Press("btnNew");
@@ -136,7 +136,7 @@ namespace RoboPaint.Tests.RoboPaint
         public void Rows_AreMovedDuplicatedAndDeleted_AndTheirExecutedCountsReset()
         {
             OpenList(new object[] { @"Door\D1.lxp", 2, 3, 0, 800, 2000, 0, 0 },
-                new object[] { @"Window\W1.lxp", 1, 1, 1, 1000, 1200, 600, 800 },
+                new object[] { @"Window\W1.lxp", 1, 1, 1, 1000, 1200, 600, 800, 30 },
                 new object[] { @"Box\B1.lxp", 0, 2, 3, 500, 600, 300, 400 });
 
             OperatorSession.Select(_list, 0);
@@ -152,8 +152,8 @@ namespace RoboPaint.Tests.RoboPaint
 
             Assert.Equal(new[] { "0", "0", "0" }, Enumerable.Range(0, 3).Select(r => Row(r)[4]));
             Assert.Equal(new[] { "1", "2", "3" }, Enumerable.Range(0, 3).Select(r => Row(r)[0]));
-            Assert.Equal(new[] { "W1.lxp%%;0;1;1;1000;1200;0;0;0;0;600;800;", "W1.lxp%%;0;1;1;1000;1200;0;0;0;0;600;800;",
-                "D1.lxp%%;0;3;0;800;2000;0;0;0;0;0;0;" }, Saved());
+            Assert.Equal(new[] { "W1.lxp%%;0;1;1;1000;1200;0;0;0;0;600;800;30;", "W1.lxp%%;0;1;1;1000;1200;0;0;0;0;600;800;30;",
+                "D1.lxp%%;0;3;0;800;2000;0;0;0;0;0;0;0;" }, Saved());
         }
 
         [Fact]
@@ -166,6 +166,10 @@ namespace RoboPaint.Tests.RoboPaint
                 new object[] { @"Window\W1.lxp", 1, 1, 1, 1000, 1200, 600, 800 },
                 new object[] { @"Cabinet\C1.gpl%" + @".\PRODUCT\SpotProgram\Cabinet\C2.gpl%" + @".\PRODUCT\SpotProgram\Cabinet\C3.gpl", 0, 1, 2, 900, 400, 0, 0 });
 
+            using (OperatorSession.Kind("btnDoor"))
+            using (OperatorSession.Pick(@"SpotProgram\Door\D2.lxp"))
+                _op.Touch(_list, 2, 0);
+            Assert.Equal(new[] { "1", "D2.lxp", "700", "1900", "2", "3" }, Row(0));
             using (OperatorSession.Keys<NumericKeyBoard>("7"))
                 _op.Touch(_list, 5, 0);
             using (OperatorSession.Keys<NumericKeyBoard>("4"))
@@ -174,9 +178,6 @@ namespace RoboPaint.Tests.RoboPaint
                 _op.Touch(_list, 3, 0);
             using (OperatorSession.Keys<NumericKeyBoard>("2", "1", "0", "0"))
                 _op.Touch(_list, 4, 0);
-            using (OperatorSession.Kind("btnDoor"))
-            using (OperatorSession.Pick(@"SpotProgram\Door\D2.lxp"))
-                _op.Touch(_list, 2, 0);
             using (Ui.OnDialog<ModifyWinDimensions>(d =>
             {
                 using (OperatorSession.Keys<NumericKeyBoard>("5", "0", "0"))
@@ -195,8 +196,30 @@ namespace RoboPaint.Tests.RoboPaint
             Assert.Equal(new[] { "1", "D2.lxp", "900", "2100", "7", "4" }, Row(0));
             Assert.Equal(new[] { "2", "W1.lxp", "1000 (500)", "1200 (800)", "1", "1" }, Row(1));
             Assert.Equal("350\n / 0\n / 0\n", Row(2)[3]);
-            Assert.Equal(new[] { "D2.lxp%%;7;4;0;900;2100;0;0;0;0;0;0;", "W1.lxp%%;1;1;1;1000;1200;0;0;0;0;500;800;",
-                "C3.gpl;0;1;2;900;350;0;0;0;0;0;0;" }, Saved());
+            Assert.Equal(new[] { "D2.lxp%%;7;4;0;900;2100;0;0;0;0;0;0;0;", "W1.lxp%%;1;1;1;1000;1200;0;0;0;0;500;800;0;",
+                "C3.gpl;0;1;2;900;350;0;0;0;0;0;0;0;" }, Saved());
+        }
+
+        [Fact]
+        public void UnderConveyorLoading_ACabinetRow_IsDuplicated_AndItsHeightsChanged()
+        {
+            NonVolatileData.ConveyorLoading = true;
+            for (int part = 1; part <= 3; part++)
+                OperatorSession.Program("Cabinet", "C" + part + ".gpl", 900, 500 - 100 * part);
+            OpenList(new object[] { @"Cabinet\C1.gpl%" + @".\PRODUCT\SpotProgram\Cabinet\C2.gpl%" + @".\PRODUCT\SpotProgram\Cabinet\C3.gpl", 0, 1, 2, 900, 400, 0, 0 });
+
+            OperatorSession.Select(_list, 0);
+            _op.Press("btnDuplicate", "mainCtrl");
+            Assert.Equal(new[] { "LIBERO", "400\n / 0\n / 0\n" }, Row(1).Skip(2).Take(2));
+            using (Ui.OnDialog<SelectCabinetParts>(d =>
+            {
+                using (OperatorSession.Keys<NumericKeyBoard>("3", "5", "0"))
+                    Ui.Raise(d.Controls.Find("lblProgramHeight1", true)[0], "OnMouseDown", Ui.Click);
+                ((ButtonX)d.Controls["btnOK"]).PerformClick();
+            }))
+                _op.Touch(_list, 4, 1);
+
+            Assert.Equal(new[] { "LIBERO", "350\n / 0\n / 0\n" }, Row(1).Skip(2).Take(2));
         }
 
         [Fact]

@@ -154,6 +154,37 @@ namespace RoboPaint.Tests.RoboPaint
         }
 
         [Fact]
+        public void AnOptionSet_BeforeAnyIsRead_KeepsTheOthersStored()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            typeof(NonVolatileData).TypeInitializer.Invoke(null, null);
+            File.WriteAllText(NonVolatileData.PATH_OPTIONS_FILE, "<varlist><data id=\"PRESENCE_OVEN\">True</data></varlist>");
+            NonVolatileData.DoorsEnabled = true;
+
+            typeof(NonVolatileData).TypeInitializer.Invoke(null, null);
+            Assert.True(NonVolatileData.OvenPresence);
+            Assert.True(NonVolatileData.DoorsEnabled);
+        }
+
+        [Fact]
+        public void TheDefaultValues_AreReadBackAsWritten_WhereTheDecimalSeparatorIsAComma()
+        {
+            NonVolatileData.E2_Default[4] = 0.5;
+            NonVolatileData.WriteDefault(NonVolatileData.PATH_DEFAULT_FILE);
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+            try
+            {
+                NonVolatileData.ReadDefault(NonVolatileData.PATH_DEFAULT_FILE);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(0.5, NonVolatileData.E2_Default[4]);
+        }
+
+        [Fact]
         public void TheChosenLanguage_ShowsAtTheNextStart()
         {
             using (Ui.OnDialog<SelectLang>(d => MainFormHost.Field<ButtonX>(d, "btnITA").PerformClick()))

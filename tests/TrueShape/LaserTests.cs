@@ -84,6 +84,11 @@ namespace RoboPaint.Tests.TrueShape
             Assert.InRange(lines[0].PX, -310, -290);    // the upper line ends at the notch
             // the reads logged as the scanner test routine reads them back: positions, then one line a beam
             Assert.Equal(1 + 256, File.ReadAllLines("TMP/laserReadLog.txt").Length);
+
+            // the program has no back side: the back compiles to no works
+            _cell.Controller.Command(IpcComm.GET_COMPILE, 1, 1, "back");
+            Assert.Equal((int)GplGenerationEnum.Ts_Optimizer_Compilation + " 0", _cell.Controller.Answer());
+            Assert.Empty(Optimizer.ProgramPLC);
         }
 
         [Fact]
